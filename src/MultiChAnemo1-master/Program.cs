@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace MultiChAnemo1
+{
+    public static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイントです。
+        /// </summary>
+        [MTAThread]
+        static void Main()
+        {
+            Application.Run(new BaseForm());
+        }
+    }
+}

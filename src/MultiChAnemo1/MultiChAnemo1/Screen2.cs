@@ -1,0 +1,565 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace MultiChAnemo1
+{
+	public partial class BaseForm : global::System.Windows.Forms.Form
+	{
+		private void pictureBox206_Click(global::System.Object sender, global::System.EventArgs e)
+		{
+			bool analogSaveFlg = BaseForm.AnaSaveFlg;
+			if (!analogSaveFlg)
+			{
+				bool firstUpDateFlag = BaseForm.BaseUnit1.UnitConnectSeq_EXIT_FirstUpDateFlag;
+				if (firstUpDateFlag)
+				{
+					BaseForm.AnaSaveFlg = true;
+					this.ScreenSaverKeyClickSoundBase();
+					string message_NEW2 = global::System.String.Format("{0}{1}{0}", '\n', global::MultiChAnemo1.Properties.Resources.MessageBox_Hozon1);
+					FormMbox2 formMbox2 = new FormMbox2(message_NEW2, MBOX_KEY_Enum.YES, MBOX_KEY_Enum.NO);
+					formMbox2.ShowDialog();
+					MBOX_KEY_Enum mbox_ANSWER = formMbox2.Mbox_GetValue();
+					((global::System.ComponentModel.Component)formMbox2).Dispose();
+					bool op_Equality2 = mbox_ANSWER == MBOX_KEY_Enum.NO;
+					if (!op_Equality2)
+					{
+						BaseForm.FileXml1.Save1("\\Storage_Card\\DATA1\\Set.Xml");
+						bool flag = !this.AnalogOutSetting_StartMgt();
+						if (!flag)
+						{
+							this.tabControl1.Enabled = false;
+							global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
+							global::System.Windows.Forms.Cursor.Show();
+							this.OcnStartMgt_PartsClear();
+							this.TabVisibleOther(TAB_KIND_Enum.ANALOG_SETTEI, false);
+							BaseForm.BaseUnit1.DisableOcnBaseUnitRequestFlag = true;
+						}
+					}
+				}
+			}
+		}
+
+		public bool ConnectTreeDispExpand()
+		{
+			bool result = this.CreateConnectTree();
+			bool flag = !result;
+			bool result2;
+			if (flag)
+			{
+				result2 = false;
+			}
+			else
+			{
+				this.treeView1.Font = new global::System.Drawing.Font(this.treeView1.Font.Name, 12f, this.treeView1.Font.Style);
+				this.treeView1.ExpandAll();
+				result2 = true;
+			}
+			return result2;
+		}
+
+		public bool AnalogOutSettingDuringInfo()
+		{
+			bool result = false;
+			UNIT_SEQ_Enum unit_SEQ_Enum = BaseForm.BaseUnit1.BaseUnitSeqGet();
+			switch (unit_SEQ_Enum)
+			{
+			case UNIT_SEQ_Enum.HUB_DATA_TO_ANALOG_UNIT_RECV_WAIT:
+			case UNIT_SEQ_Enum.ANALOG_UNIT_SETTING_SEND:
+				result = true;
+				break;
+			default:
+				result = false;
+				break;
+			}
+			return result;
+		}
+
+		public bool UnitConnectScanDuringInfo()
+		{
+			bool result = false;
+			UNIT_SEQ_Enum unit_SEQ_Enum = BaseForm.BaseUnit1.BaseUnitSeqGet();
+			switch (unit_SEQ_Enum)
+			{
+			case UNIT_SEQ_Enum.UNIT_INFO_SEARCH_SEND:
+				result = true;
+				break;
+			case UNIT_SEQ_Enum.UNIT_INFO_SEARCH_RECV_WAIT:
+				result = true;
+				break;
+			case UNIT_SEQ_Enum.UNIT_OUTPUT_POWER_SEND:
+				result = true;
+				break;
+			case UNIT_SEQ_Enum.UNIT_OUTPUT_POWER_RECV_WAIT:
+				result = true;
+				break;
+			case UNIT_SEQ_Enum.PROBE_INFO_GET_SEND:
+				result = true;
+				break;
+			case UNIT_SEQ_Enum.PROBE_INFO_GET_RECV_WAIT:
+				result = true;
+				break;
+			default:
+				result = false;
+				break;
+			}
+			return result;
+		}
+
+		public bool OperationInfo()
+		{
+			return this.OperationFlag;
+		}
+
+		public bool StartUpOperationInfo()
+		{
+			return this.StartUpOperationFlag;
+		}
+
+		public void OperationInfoSet(bool Flag)
+		{
+			this.OperationFlag = Flag;
+		}
+
+		public void StartUpOperationSet(bool Flag)
+		{
+			this.StartUpOperationFlag = Flag;
+		}
+
+		public void GUIdataToXmlVal_KeisokuSettei()
+		{
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk501Cnt = BaseForm.Pk501.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk502Cnt = BaseForm.Pk502.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk503Cnt = BaseForm.Pk503.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk504Cnt = BaseForm.Pk504.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk505Cnt = BaseForm.Pk505.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk511Cnt = BaseForm.Pk511.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk512Cnt = BaseForm.Pk512.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk513Cnt = BaseForm.Pk513.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk514Cnt = BaseForm.Pk514.GlobalCntGet();
+			BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox506_Value = this.DispCheckBox506_Value;
+			BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value = this.DispCheckBox507_Value;
+			BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox540_Value = this.DispCheckBox540_Value;
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second = this.Pk541TsDisp.TotalSeconds;
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk542Cnt = this.Pk542CntDisp;
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second = this.Pk543TsDisp.TotalSeconds;
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
+		}
+
+		public void XmlValToGUIdata_KeisokuSettei()
+		{
+			BaseForm.Pk501.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk501Cnt);
+			BaseForm.Pk502.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk502Cnt);
+			BaseForm.Pk503.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk503Cnt);
+			BaseForm.Pk504.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk504Cnt);
+			BaseForm.Pk505.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk505Cnt);
+			BaseForm.Pk511.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk511Cnt);
+			BaseForm.Pk512.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk512Cnt);
+			BaseForm.Pk513.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk513Cnt);
+			BaseForm.Pk514.GlobalCntSet(BaseForm.FileXml1.Set1.KeisokuSettei.Pk514Cnt);
+			this.DispCheckBox506_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox506_Value;
+			this.DispCheckBox507_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value;
+			this.DispCheckBox540_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox540_Value;
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
+		}
+
+		private bool GUI_OnOffKeyImageMake(ref global::System.Drawing.Image MakeImage, string Str1, global::System.Drawing.Bitmap BitmapName, int PosX, int PosY, float StrFontSize, global::System.Drawing.FontStyle StrFontStyle, global::System.Drawing.Color StrColor)
+		{
+			global::System.Drawing.Graphics graphics = global::System.Drawing.Graphics.FromImage(BitmapName);
+			global::System.Drawing.Font font = new global::System.Drawing.Font(BaseForm.BaseUnit1.CommonFontName, StrFontSize, StrFontStyle);
+			global::System.Drawing.SolidBrush brush = new global::System.Drawing.SolidBrush(StrColor);
+			graphics.DrawString(Str1, font, brush, (float)PosX, (float)PosY);
+			MakeImage = BitmapName;
+			return true;
+		}
+
+		private bool GUI_FuncKey1Init(ref global::System.Windows.Forms.PictureBox InPB, string Str1, global::System.Drawing.Bitmap BitmapName, int PosX, int PosY, float StrFontSize, global::System.Drawing.FontStyle StrFontStyle, global::System.Drawing.Color StrColor)
+		{
+			global::System.Drawing.Image initImage = null;
+			this.GUI_OnOffKeyImageMake(ref initImage, Str1, BitmapName, PosX, PosY, StrFontSize, StrFontStyle, StrColor);
+			InPB.Image = initImage;
+			return true;
+		}
+
+		public void ChartInit()
+		{
+			this.label3031_Init();
+			this.ChartKeyInit();
+			this.ChartKeyEventsInit();
+		}
+
+		public void DispInit1()
+		{
+			LANGUAGE_KIND_Enum langKind = this.LangKind;
+			LANGUAGE_KIND_Enum langKind2 = langKind;
+			switch (langKind2)
+			{
+			case LANGUAGE_KIND_Enum.EN_US:
+				BaseForm.BaseUnit1.CommonFontName = "tahoma";
+				break;
+			case LANGUAGE_KIND_Enum.ZH_CN:
+				BaseForm.BaseUnit1.CommonFontName = "SimSun";
+				break;
+			default:
+				BaseForm.BaseUnit1.CommonFontName = "tahoma";
+				break;
+			}
+			this.AutoScroll = false;
+			this.ForeColor = CONST.COMPANY_COLOR_MIDDLE1;
+			this.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
+			this.labelTitle1.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
+			this.Label_DateTime.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
+			this.labelMsr1.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
+			this.labelTitle1.Text = global::MultiChAnemo1.Properties.Resources.STR_APL_NAME;
+			global::System.Drawing.Font font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold);
+			this.labelTitle1.Font = font;
+			this.labelTitle1.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
+			this.pictureBoxLogo.Image = global::MultiChAnemo1.Properties.Resources.logo;
+			this.labelMsr1.Visible = false;
+			this.KeisokuSokuteiInit();
+			this.SetsuzokuInit();
+			this.FileInit();
+			this.KankyoSetteiInit();
+			this.AnalogSetteiInit();
+			this.SokuteiInit();
+			this.KeisokuPanelDispReStruct(BaseForm.Msr.SelectHubNo);
+			this.XmlValToGUIdata_KeisokuSettei();
+			this.XmlValToGUIdata_KankyouSettei();
+			this.KeisokuSokutei_GUI_ChkBoxDispRef();
+			this.KeisokuSokutei_DispRef_541();
+			this.KeisokuSokutei_DispRef_542();
+			this.TabDispInit(0);
+		}
+
+		public bool AnalogOutSetting_StartMgt()
+		{
+			bool flag = !this.AnalogOutSetting_StartChk();
+			bool result;
+			if (flag)
+			{
+				result = false;
+			}
+			else
+			{
+				this.AnalogOutSettingExitFlag = false;
+				this.AnalogOutSettingRequestFlag = true;
+				result = true;
+			}
+			return result;
+		}
+
+		public bool AnalogOutSetting_StartChk()
+		{
+			bool flag = BaseForm.BaseUnit1.AnalogUnitVol < 1;
+			bool result;
+			if (flag)
+			{
+				FormMbox2 formMbox = new FormMbox2(global::MultiChAnemo1.Properties.Resources.ANALOG_UNIT_NONE, MBOX_KEY_Enum.OK, MBOX_KEY_Enum.NOT_APPLICABLE);
+				formMbox.ShowDialog();
+				((global::System.ComponentModel.Component)formMbox).Dispose();
+				result = false;
+			}
+			else
+			{
+				result = true;
+			}
+			return result;
+		}
+
+		private void KeisokuPanelSubPanelDispONOFF(int DispVol)
+		{
+			for (int i = 0; i < 12; i++)
+			{
+				bool dispONOFF;
+				bool flag = i < DispVol;
+				if (flag)
+				{
+					dispONOFF = true;
+				}
+				else
+				{
+					dispONOFF = false;
+				}
+				this.KeisokuPanelSubPanelDispONOFF_Each(i, dispONOFF);
+			}
+		}
+
+		private void KeisokuPanelSubPanelDispONOFF_Each(int idNo, bool DispONOFF)
+		{
+			bool flag = DispONOFF;
+			if (flag)
+			{
+				BaseForm.SubPanel[idNo].Land.Visible = true;
+			}
+			else
+			{
+				BaseForm.SubPanel[idNo].Land.Visible = false;
+			}
+		}
+
+		private void KeisokuPanelSubPanelReStruct(int DispVol, EnumPanelKindKeisoku PanelKind)
+		{
+			for (int i = 0; i < DispVol; i++)
+			{
+				this.KeisokuPanelSubPanelReStructEach(i, PanelKind);
+			}
+		}
+
+		private void KeisokuPanelSubPanelReStructEach(int idNo, EnumPanelKindKeisoku PanelKind)
+		{
+			int width = this.Ptn_PanelSize[(int)PanelKind].Width;
+			int height = this.Ptn_PanelSize[(int)PanelKind].Height;
+			BaseForm.SubPanel[idNo].Land.Size = new global::System.Drawing.Size(width, height);
+			int x = this.Ptn_PanelPos[idNo].x;
+			int y = this.Ptn_PanelPos[idNo].y;
+			BaseForm.SubPanel[idNo].Land.Location = new global::System.Drawing.Point(x, y);
+			BaseForm.SubPanel[idNo].Land.BackColor = global::System.Drawing.Color.FromArgb(166, 174, 191);
+			int x2 = this.Ptn_UnitPos[0].x;
+			int y2 = this.Ptn_UnitPos[0].y;
+			BaseForm.SubPanel[idNo].ChName.Location = new global::System.Drawing.Point(x2, y2);
+			int width2 = this.Ptn_UnitSize[0].Width;
+			int height2 = this.Ptn_UnitSize[0].Height;
+			BaseForm.SubPanel[idNo].ChName.Size = new global::System.Drawing.Size(width2, height2);
+			BaseForm.SubPanel[idNo].ChName.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[0], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].ChName.ForeColor = this.Ptn_UnitColor[0];
+			BaseForm.SubPanel[idNo].ChName.BackColor = global::System.Drawing.Color.White;
+			BaseForm.SubPanel[idNo].ChName.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
+			int x3 = this.Ptn_UnitPos[1].x;
+			int y3 = this.Ptn_UnitPos[1].y;
+			BaseForm.SubPanel[idNo].V_Square.Location = new global::System.Drawing.Point(x3, y3);
+			int width3 = this.Ptn_UnitSize[1].Width;
+			int height3 = this.Ptn_UnitSize[1].Height;
+			BaseForm.SubPanel[idNo].V_Square.Size = new global::System.Drawing.Size(width3, height3);
+			BaseForm.SubPanel[idNo].V_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[1], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Square.ForeColor = this.Ptn_UnitColor[1];
+			BaseForm.SubPanel[idNo].V_Square.BackColor = global::System.Drawing.Color.White;
+			BaseForm.SubPanel[idNo].V_Square.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
+			int x4 = this.Ptn_UnitPos[2].x;
+			int y4 = this.Ptn_UnitPos[2].y;
+			BaseForm.SubPanel[idNo].V_Value.Location = new global::System.Drawing.Point(x4, y4);
+			int width4 = this.Ptn_UnitSize[2].Width;
+			int height4 = this.Ptn_UnitSize[2].Height;
+			BaseForm.SubPanel[idNo].V_Value.Size = new global::System.Drawing.Size(width4, height4);
+			BaseForm.SubPanel[idNo].V_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[2], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Value.ForeColor = this.Ptn_UnitColor[2];
+			BaseForm.SubPanel[idNo].V_Value.BackColor = global::System.Drawing.Color.White;
+			int x5 = this.Ptn_UnitPos[3].x;
+			int y5 = this.Ptn_UnitPos[3].y;
+			BaseForm.SubPanel[idNo].V_Str1.Location = new global::System.Drawing.Point(x5, y5);
+			int width5 = this.Ptn_UnitSize[3].Width;
+			int height5 = this.Ptn_UnitSize[3].Height;
+			BaseForm.SubPanel[idNo].V_Str1.Size = new global::System.Drawing.Size(width5, height5);
+			BaseForm.SubPanel[idNo].V_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[3], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Str1.ForeColor = this.Ptn_UnitColor[3];
+			BaseForm.SubPanel[idNo].V_Str1.BackColor = global::System.Drawing.Color.White;
+			int x6 = this.Ptn_UnitPos[4].x;
+			int y6 = this.Ptn_UnitPos[4].y;
+			BaseForm.SubPanel[idNo].T_Square.Location = new global::System.Drawing.Point(x6, y6);
+			int width6 = this.Ptn_UnitSize[4].Width;
+			int height6 = this.Ptn_UnitSize[4].Height;
+			BaseForm.SubPanel[idNo].T_Square.Size = new global::System.Drawing.Size(width6, height6);
+			BaseForm.SubPanel[idNo].T_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[4], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Square.ForeColor = this.Ptn_UnitColor[4];
+			BaseForm.SubPanel[idNo].T_Square.BackColor = global::System.Drawing.Color.White;
+			int x7 = this.Ptn_UnitPos[5].x;
+			int y7 = this.Ptn_UnitPos[5].y;
+			BaseForm.SubPanel[idNo].T_Value.Location = new global::System.Drawing.Point(x7, y7);
+			int width7 = this.Ptn_UnitSize[5].Width;
+			int height7 = this.Ptn_UnitSize[5].Height;
+			BaseForm.SubPanel[idNo].T_Value.Size = new global::System.Drawing.Size(width7, height7);
+			BaseForm.SubPanel[idNo].T_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[5], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Value.ForeColor = this.Ptn_UnitColor[5];
+			BaseForm.SubPanel[idNo].T_Value.BackColor = global::System.Drawing.Color.White;
+			int x8 = this.Ptn_UnitPos[6].x;
+			int y8 = this.Ptn_UnitPos[6].y;
+			BaseForm.SubPanel[idNo].T_Str1.Location = new global::System.Drawing.Point(x8, y8);
+			int width8 = this.Ptn_UnitSize[6].Width;
+			int height8 = this.Ptn_UnitSize[6].Height;
+			BaseForm.SubPanel[idNo].T_Str1.Size = new global::System.Drawing.Size(width8, height8);
+			BaseForm.SubPanel[idNo].T_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[6], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Str1.ForeColor = this.Ptn_UnitColor[6];
+			BaseForm.SubPanel[idNo].T_Str1.BackColor = global::System.Drawing.Color.White;
+			int x9 = this.Ptn_UnitPos[7].x;
+			int y9 = this.Ptn_UnitPos[7].y;
+			BaseForm.SubPanel[idNo].H_Square.Location = new global::System.Drawing.Point(x9, y9);
+			int width9 = this.Ptn_UnitSize[7].Width;
+			int height9 = this.Ptn_UnitSize[7].Height;
+			BaseForm.SubPanel[idNo].H_Square.Size = new global::System.Drawing.Size(width9, height9);
+			BaseForm.SubPanel[idNo].H_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[7], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].H_Square.ForeColor = this.Ptn_UnitColor[7];
+			BaseForm.SubPanel[idNo].H_Square.BackColor = global::System.Drawing.Color.White;
+			int x10 = this.Ptn_UnitPos[8].x;
+			int y10 = this.Ptn_UnitPos[8].y;
+			BaseForm.SubPanel[idNo].H_Value.Location = new global::System.Drawing.Point(x10, y10);
+			int width10 = this.Ptn_UnitSize[8].Width;
+			int height10 = this.Ptn_UnitSize[8].Height;
+			BaseForm.SubPanel[idNo].H_Value.Size = new global::System.Drawing.Size(width10, height10);
+			BaseForm.SubPanel[idNo].H_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[8], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].H_Value.ForeColor = this.Ptn_UnitColor[8];
+			BaseForm.SubPanel[idNo].H_Value.BackColor = global::System.Drawing.Color.White;
+			int x11 = this.Ptn_UnitPos[9].x;
+			int y11 = this.Ptn_UnitPos[9].y;
+			BaseForm.SubPanel[idNo].H_Str1.Location = new global::System.Drawing.Point(x11, y11);
+			int width11 = this.Ptn_UnitSize[9].Width;
+			int height11 = this.Ptn_UnitSize[9].Height;
+			BaseForm.SubPanel[idNo].H_Str1.Size = new global::System.Drawing.Size(width11, height11);
+			BaseForm.SubPanel[idNo].H_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[9], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].H_Str1.ForeColor = this.Ptn_UnitColor[9];
+			BaseForm.SubPanel[idNo].H_Str1.BackColor = global::System.Drawing.Color.White;
+		}
+
+		public void File_ReNameInit()
+		{
+			this.panel810.Visible = false;
+			this.panel810.SendToBack();
+			this.panel810.BackColor = global::System.Drawing.Color.DeepSkyBlue;
+			LANGUAGE_KIND_Enum langKind = this.LangKind;
+			LANGUAGE_KIND_Enum langKind2 = langKind;
+			switch (langKind2)
+			{
+			case LANGUAGE_KIND_Enum.ZH_CN:
+				this.textBox810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
+				break;
+			default:
+				this.textBox810.Font = (this.listView800.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold));
+				break;
+			}
+			this.textBox810.Multiline = false;
+			LANGUAGE_KIND_Enum langKind3 = this.LangKind;
+			LANGUAGE_KIND_Enum langKind4 = langKind3;
+			switch (langKind4)
+			{
+			case LANGUAGE_KIND_Enum.ZH_CN:
+				this.label810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
+				break;
+			default:
+				this.label810.Font = (this.listView800.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold));
+				break;
+			}
+			this.label810.Text = ".CSV";
+			this.label810.ForeColor = global::System.Drawing.Color.White;
+		}
+
+		public bool ClearTree()
+		{
+			this.treeView1.Nodes.Clear();
+			return true;
+		}
+
+		public bool ComparePreviousUnitList()
+		{
+			bool flag = false;
+			bool flag2 = BaseForm.BaseUnit1.UnitList.Count < 1 && BaseForm.BaseUnit1.UnitListPrevious.Count < 1;
+			if (flag2)
+			{
+				flag = true;
+			}
+			else
+			{
+				bool flag3 = BaseForm.BaseUnit1.UnitList.Count == BaseForm.BaseUnit1.UnitListPrevious.Count;
+				if (flag3)
+				{
+					for (int i = 0; i < BaseForm.BaseUnit1.UnitList.Count; i++)
+					{
+						bool flag4 = !BaseForm.BaseUnit1.UnitList[i].RecvSerialNo.Equals(BaseForm.BaseUnit1.UnitListPrevious[i].RecvSerialNo);
+						if (flag4)
+						{
+							flag = false;
+							break;
+						}
+						bool flag5 = i >= BaseForm.BaseUnit1.UnitList.Count - 1;
+						if (flag5)
+						{
+							flag = true;
+							break;
+						}
+					}
+				}
+				else
+				{
+					flag = false;
+				}
+			}
+			bool flag6 = flag;
+			bool result;
+			if (flag6)
+			{
+				result = true;
+			}
+			else
+			{
+				BaseForm.BaseUnit1.UnitListPrevious = new global::System.Collections.Generic.List<StructUnit>(BaseForm.BaseUnit1.UnitList);
+				result = false;
+			}
+			return result;
+		}
+
+		public void InitAutoResetEvent()
+		{
+			for (int i = 0; i < 13; i++)
+			{
+				BaseForm.AutoEvent[i] = new global::System.Threading.AutoResetEvent(false);
+				BaseForm.AutoEventSuspendFlag[i] = false;
+				BaseForm.AutoEventSuspendFlag[i] = true;
+			}
+		}
+
+		public void AnalogSetteiInit()
+		{
+			this.label208.Text = global::MultiChAnemo1.Properties.Resources.AN_OUTPUT_CH_SETTING;
+			this.label208.ForeColor = global::System.Drawing.Color.FromArgb(70, 93, 144);
+			this.label208.BackColor = global::System.Drawing.Color.FromArgb(208, 223, 255);
+			this.label207.Text = global::MultiChAnemo1.Properties.Resources.AN_INPUT_CH_SETTING;
+			this.label207.ForeColor = global::System.Drawing.Color.FromArgb(70, 93, 144);
+			this.label207.BackColor = global::System.Drawing.Color.FromArgb(208, 223, 255);
+			this.AnalogSettei_AnalogInit();
+			this.AnalogSettei_HubInit(true);
+			this.AnalogSetteiKeyInit();
+			for (int i = 0; i < 12; i++)
+			{
+				BaseForm.AnalogData[i] = new StructAnalogUnit();
+				BaseForm.AnalogData[i].ID_No = 0;
+				BaseForm.AnalogData[i].ID_No = 0;
+				BaseForm.AnalogData[i].ResponseCode_OutSend = 0;
+				BaseForm.AnalogData[i].ResponseCode_OutSend = -1;
+				BaseForm.AnalogData[i].ResponseCode_OutSetting = 0;
+				BaseForm.AnalogData[i].ResponseCode_OutSetting = -1;
+				BaseForm.AnalogData[i].ValOut = new short[12];
+				for (int j = 0; j < 12; j++)
+				{
+					BaseForm.AnalogData[i].ValOut[j] = 0;
+					BaseForm.AnalogData[i].ValOut[j] = 0;
+				}
+			}
+		}
+
+		private void DispDateTime_Invoke()
+		{
+			this.DispDateTime();
+		}
+
+		private void DispMsrTime_Invoke()
+		{
+			this.DispMsrTime();
+		}
+
+		private void KankyoSettei_DateTimePickerDisp_Invoke()
+		{
+			this.KankyoSettei_DateTimePickerDisp();
+		}
+
+		private void DispIpMacAddress()
+		{
+			string text = "";
+			string text2 = "";
+			BaseForm.Tcp1.Get_IP_MAC_addr(ref text, ref text2);
+			this.label763.Text = text;
+			this.label765.Text = text2;
+		}
+	}
+}

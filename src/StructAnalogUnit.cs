@@ -1,0 +1,13 @@
+namespace MultiChAnemo1
+{
+    public class StructAnalogUnit
+    {
+        public int ID_No;
+
+        public short[] ValOut = new short[CONST.HUB_UNIT_CH_VOL];
+
+        public int ResponseCode_OutSend;
+
+        public int ResponseCode_OutSetting;
+    }
+}
