@@ -123,7 +123,7 @@ namespace MultiChAnemo1
                     KeisokuSokutei_DispRef_541();
                     KeisokuSokutei_DispRef_542();
                     break;
-                case (int)TAB_KIND_Enum.IN_PUT:
+                case (int)TAB_KIND_Enum.KEISOKU:
                     i = Msr.SelectHubNo;
                     Pk401.GlobalCntSet((uint)i);
 

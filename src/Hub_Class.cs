@@ -88,73 +88,73 @@ namespace MultiChAnemo1
             //Hubユニットのデフォルト値
 
             //表示チャンネルを有効にするフラグ
-            ListHub[HubNo].DispEnableFlag = new bool[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].DispEnableFlag = new bool[CONST.EACH_HUB_CH_MAX_VOL];
 
             //欠測、運転状態フラグ
             ListHub[HubNo].MissingOperationFlag = false;
 
             //測定単位設定を測定中かどうかを表す
-            ListHub[HubNo].SokuteiMsrFlag = new bool[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].SokuteiMsrFlag = new bool[CONST.EACH_HUB_CH_MAX_VOL];
 
             //H/Uのプローブ端子値
-            ListHub[HubNo].Val_V_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].Val_T_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].Val_H_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].Val_V_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].Val_T_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].Val_H_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
 
             //H/Uの取付プローブ情報
-            ListHub[HubNo].ProbeSN = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVR_LowLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVR_HighLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVR_Digit = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_LowLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_HighLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_Digit = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_LowLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_HighLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_Digit = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_LowLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_HighLimit_16 = new ushort[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_Digit = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeFW = new int[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeMN = new string[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeDE = new string[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].LastCalibrationDate = new DateTime[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].ProbeSN = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVR_LowLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVR_HighLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVR_Digit = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_LowLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_HighLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_Digit = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_LowLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_HighLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_Digit = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_LowLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_HighLimit_16 = new ushort[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_Digit = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeFW = new int[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeMN = new string[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeDE = new string[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].LastCalibrationDate = new DateTime[CONST.EACH_HUB_CH_MAX_VOL];
 
             //H/Uのプローブデータ（リミット値と物理値をdoubleで）
             //プローブの物理値
-            ListHub[HubNo].Val_V = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].Val_T = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].Val_H = new double[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].Val_V = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].Val_T = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].Val_H = new double[CONST.EACH_HUB_CH_MAX_VOL];
             //プローブのリミット値
-            ListHub[HubNo].ProbeVR_LowLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVR_HighLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_LowLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_HighLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_LowLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_HighLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_LowLimit = new double[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_HighLimit = new double[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].ProbeVR_LowLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVR_HighLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_LowLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_HighLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_LowLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_HighLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_LowLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_HighLimit = new double[CONST.EACH_HUB_CH_MAX_VOL];
 
             //可能なプローブ
-            ListHub[HubNo].ProbeVRpossible = new bool[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVTpossible = new bool[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTRpossible = new bool[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHRpossible = new bool[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].ProbeVRpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVTpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTRpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHRpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
 
             //プローブ状態
-            ListHub[HubNo].ProbeVR_Status = new ProbeStatusEnum[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeVT_Status = new ProbeStatusEnum[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeTR_Status = new ProbeStatusEnum[CONST.HUB_UNIT_CH_VOL];
-            ListHub[HubNo].ProbeHR_Status = new ProbeStatusEnum[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].ProbeVR_Status = new ProbeStatusEnum[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeVT_Status = new ProbeStatusEnum[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeTR_Status = new ProbeStatusEnum[CONST.EACH_HUB_CH_MAX_VOL];
+            ListHub[HubNo].ProbeHR_Status = new ProbeStatusEnum[CONST.EACH_HUB_CH_MAX_VOL];
 
             //ﾌﾟﾛｰﾌﾞ種別
-            ListHub[HubNo].InKind = new IN_DATA_KIND_Enum[CONST.HUB_UNIT_CH_VOL];
+            ListHub[HubNo].InKind = new IN_DATA_KIND_Enum[CONST.EACH_HUB_CH_MAX_VOL];
 
             //欠測、運転状態フラグ
             ListHub[HubNo].MissingOperationFlag = true;
 
             //Hubユニットの各アナログchのデフォルト値
-            for (int i = 0; i < CONST.HUB_UNIT_CH_VOL; i++)
+            for (int i = 0; i < CONST.EACH_HUB_CH_MAX_VOL; i++)
             {
                 //表示チャンネルを有効にするフラグ
                 ListHub[HubNo].DispEnableFlag[i] = true;
@@ -233,7 +233,7 @@ namespace MultiChAnemo1
                 IN_DATA_KIND_Enum.KIND_H,
             };
 
-            for (int i = 0; i < CONST.HUB_UNIT_CH_VOL; i++)
+            for (int i = 0; i < CONST.EACH_HUB_CH_MAX_VOL; i++)
             {
                 for (int j = 0; j < KindList.Count; j++)
                 {
@@ -395,7 +395,7 @@ namespace MultiChAnemo1
         /// </summary>
         public void UnitDataConv_16ToFloat(int HubNo)
         {
-            for (int HubCh = 0; HubCh < CONST.HUB_UNIT_CH_VOL; HubCh++)
+            for (int HubCh = 0; HubCh < CONST.EACH_HUB_CH_MAX_VOL; HubCh++)
             {
                 //データをまとめて行う
                 UnitDataConv_16ToFloatEach(HubNo, HubCh);
@@ -483,7 +483,7 @@ namespace MultiChAnemo1
         /// <param name="HubNo">HubのListHub配列の要素数</param>
         public void UnitDataChk(int HubNo)
         {
-            for (int HubCh = 0; HubCh < CONST.HUB_UNIT_CH_VOL; HubCh++)
+            for (int HubCh = 0; HubCh < CONST.EACH_HUB_CH_MAX_VOL; HubCh++)
             {
                 //プローブ端子値や時刻などがおかしい値なら補正をして、データが更新されたことを判別するフラグを暫定セットして、ListHubを更新。一つを対象に実施
                 UnitDataChkEach(HubNo, HubCh);

@@ -4,7 +4,7 @@ namespace MultiChAnemo1
     {
         public int ID_No;
 
-        public short[] ValOut = new short[CONST.HUB_UNIT_CH_VOL];
+        public short[] ValOut = new short[CONST.EACH_HUB_CH_MAX_VOL];
 
         public int ResponseCode_OutSend;
 

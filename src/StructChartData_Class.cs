@@ -10,13 +10,13 @@ namespace MultiChAnemo1
         /// <summary>
         /// 測定データ
         /// </summary>
-        public double[] Val_V = new double[CONST.HUB_UNIT_CH_VOL];
-        public double[] Val_T = new double[CONST.HUB_UNIT_CH_VOL];
-        public double[] Val_H = new double[CONST.HUB_UNIT_CH_VOL];
+        public double[] Val_V = new double[CONST.EACH_HUB_CH_MAX_VOL];
+        public double[] Val_T = new double[CONST.EACH_HUB_CH_MAX_VOL];
+        public double[] Val_H = new double[CONST.EACH_HUB_CH_MAX_VOL];
 
         /// <summary>
         /// 欠測、運転状態フラグ
         /// </summary>
-        public bool[] MissingOperationFlag = new bool[CONST.HUB_UNIT_CH_VOL];
+        public bool[] MissingOperationFlag = new bool[CONST.EACH_HUB_CH_MAX_VOL];
     }
 }

@@ -91,13 +91,13 @@ namespace MultiChAnemo1
 
             if (Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.NETWORK)
             {
-                RetSts = this.Tcp1.DataSend(data);
+                RetSts = Tcp1.DataSend(data);
             }
             else
             {
                 OcnPortNoEnum targetPort = OcnPortNoEnum.USB_HOST;
 
-                RetSts = this.CommSERIAL.DataSend(targetPort,data);
+                RetSts = CommSERIAL.DataSend(targetPort,data);
             }
 
             return RetSts;
@@ -310,9 +310,9 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (this.AutoEventSuspendFlag[1] == true)
+                if (AutoEventSuspendFlag[1] == true)
                 {
-                    this.AutoEvent[1].WaitOne();
+                    AutoEvent[1].WaitOne();
                 }
                 if ((FormLoadCompleted < 1) ||
                     (BaseTimer2_DoFlag == false))
@@ -353,7 +353,7 @@ namespace MultiChAnemo1
                                 string Set = "";
                                 string MAC = "";
 
-                                this.Tcp1.Get_IP_MAC_addr(ref Set, ref MAC);
+                                Tcp1.Get_IP_MAC_addr(ref Set, ref MAC);
 
                                 this.label763.Text = Set;
                                 this.label765.Text = MAC;
@@ -399,7 +399,7 @@ namespace MultiChAnemo1
                             System.Threading.Thread.Sleep(0);
                             this.Invoke(new Action(() =>
                             {
-                                if ((tabControl1.SelectedIndex == (int)TabCtrlEnum.Tcs010_KeisokuPanel) &&
+                                if ((tabControl1.SelectedIndex == (int)TAB_KIND_Enum.KEISOKU) &&
                                     (OperationInfo() == false))
                                 {
                                     if (((FileXml1.Set1.KeisokuSettei.Pk541Ts > TimeSpan.FromMilliseconds(500)) &&
@@ -473,12 +473,12 @@ namespace MultiChAnemo1
 
                 if (WorkFlg == true)
                 {
-                    this.AutoEventSuspendFlag[i] = false;
+                    AutoEventSuspendFlag[i] = false;
                     AutoEvent[i].Set();
                 }
                 else
                 {
-                    this.AutoEventSuspendFlag[i] = true;
+                    AutoEventSuspendFlag[i] = true;
                 }
             }
         }
@@ -493,12 +493,12 @@ namespace MultiChAnemo1
 
                 if (WorkFlg == true)
                 {
-                    this.AutoEventSuspendFlag[i] = false;
+                    AutoEventSuspendFlag[i] = false;
                     AutoEvent[i].Set();
                 }
                 else
                 {
-                    this.AutoEventSuspendFlag[i] = true;
+                    AutoEventSuspendFlag[i] = true;
                 }
             }
         }
@@ -518,15 +518,15 @@ namespace MultiChAnemo1
             string VTH_Str = "";
             if (Hub.ListHub[UnitNo].ProbeVRpossible[ChNo] == true)
             {
-                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)Hub_VTH_Enum.VEL] + " ";
+                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)VTH_Enum.KIND_V] + " ";
             }
             if (Hub.ListHub[UnitNo].ProbeTRpossible[ChNo] == true)
             {
-                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)Hub_VTH_Enum.TMP] + " ";
+                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)VTH_Enum.KIND_T] + " ";
             }
             if (Hub.ListHub[UnitNo].ProbeHRpossible[ChNo] == true)
             {
-                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)Hub_VTH_Enum.HUM];
+                VTH_Str = VTH_Str + CONST.ListHub_VTH_Str[(int)VTH_Enum.KIND_H];
             }
 
             label300.Text = CONST.ListHubUnitStrSpace[UnitNo];

@@ -371,17 +371,17 @@ namespace MultiChAnemo1
                 {
                     if (BaseForm.Hub.ListHub[HubCnt].MissingOperationFlag == false)
                     {
-                        if (BaseForm.Hub.ListHub[HubCnt].ProbeVR_Status[i] == ProbeStatusEnum.ORIGINAL)
+                        if (BaseForm.Hub.ListHub[HubCnt].ProbeVR_Status[i] == ProbeStatusEnum.NORMAL)
                         {
                             VsumResult = VsumResult + BaseForm.Hub.ListHub[HubCnt].Val_V[i];
                             VcntResult++;
                         }
-                        if (BaseForm.Hub.ListHub[HubCnt].ProbeTR_Status[i] == ProbeStatusEnum.ORIGINAL)
+                        if (BaseForm.Hub.ListHub[HubCnt].ProbeTR_Status[i] == ProbeStatusEnum.NORMAL)
                         {
                             TsumResult = TsumResult + BaseForm.Hub.ListHub[HubCnt].Val_T[i];
                             TcntResult++;
                         }
-                        if (BaseForm.Hub.ListHub[HubCnt].ProbeHR_Status[i] == ProbeStatusEnum.ORIGINAL)
+                        if (BaseForm.Hub.ListHub[HubCnt].ProbeHR_Status[i] == ProbeStatusEnum.NORMAL)
                         {
                             HsumResult = HsumResult + BaseForm.Hub.ListHub[HubCnt].Val_H[i];
                             HcntResult++;

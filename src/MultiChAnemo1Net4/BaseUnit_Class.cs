@@ -788,7 +788,7 @@ namespace MultiChAnemo1
             StructChartData_Class kk = new StructChartData_Class();
             kk.DispTime = DateTime.Now.ToString("HH:mm:ss");
 
-            for (int i = 0; i < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; i++)
+            for (int i = 0; i < CONST.EACH_HUB_CH_MAX_VOL; i++)
             {
                 Double OperationValue = BaseForm.Hub.ListHub[HubNo].Val_V[i];
                 kk.Val_V[i] = OperationValue;
@@ -1163,7 +1163,7 @@ namespace MultiChAnemo1
                 RecvCmdCompleteFlag[HubCnt] = true;     // ここに来たと言うことは明示的に「計測完了」している
                 BaseForm.Hub.ListHub[HubCnt].MissingOperationFlag = false;
 
-                for (Int32 ValNo = 0; ValNo < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; ValNo++)
+                for (Int32 ValNo = 0; ValNo < CONST.EACH_HUB_CH_MAX_VOL; ValNo++)
                 {
                     if (BuffPos + 2 >= RecvLen)
                     {
@@ -1199,8 +1199,8 @@ namespace MultiChAnemo1
 
                     BaseForm.Hub.UnitDataChkEach(HubCnt, ValNo);
 
-                    Int32 tmpPos = (HubCnt * (Int32)Val_ByteVol_Enum.HUB_VALSAVE) + ValNo;
-                    Int32 ModbusAddr = (tmpPos * 3) + CONST.MODBUS_READ_3000_ADDR;
+                    Int32 tmpPos = (HubCnt * CONST.EACH_HUB_CH_MAX_VOL) + ValNo;
+                    Int32 ModbusAddr = (tmpPos * 3) + CONST.MODBUS_REGISTER_ADR_3000_HEAD;
 
                     Modbus_Write_Register(ModbusAddr++, BaseForm.Hub.ListHub[HubCnt].Val_V_16[Val_pos]);
                     Modbus_Write_Register(ModbusAddr++, BaseForm.Hub.ListHub[HubCnt].Val_T_16[Val_pos]);
@@ -1430,7 +1430,7 @@ namespace MultiChAnemo1
 
             BuffPos = 4;
 
-            for (Int32 ValNo = 0; ValNo < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; ValNo++)
+            for (Int32 ValNo = 0; ValNo < CONST.EACH_HUB_CH_MAX_VOL; ValNo++)
             {
                 Int32 Val_byte = RecvByte[BuffPos++];
                 Int32 Val_pos = Val_byte - 1;
@@ -1629,7 +1629,7 @@ namespace MultiChAnemo1
             SendByte[BuffPos++] = (Byte)CONST.CW_UNIT_LIST.MODIFY_Ofs_Ocn_Out_Settings80;
             SendByte[BuffPos++] = (Byte)AnalogID_No;    //アナログユニットの識別ID
             UInt16 TmpCodeMode = 0;
-            for (UInt16 OfsCnt = 0; OfsCnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; OfsCnt++)
+            for (UInt16 OfsCnt = 0; OfsCnt < CONST.EACH_HUB_CH_MAX_VOL; OfsCnt++)
             {
                 TmpCodeMode <<= 1;
                 switch (BaseForm.FileXml1.Set1.ListAnalog[AnalogNo].OutKind[OfsCnt])
@@ -1848,23 +1848,23 @@ namespace MultiChAnemo1
             UnitConnectScanPauseSwLock = new Object();
 
             //ユニット配下探知時の変数--------
-            ValV_Acc = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
-            ValT_Acc = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
-            ValH_Acc = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
+            ValV_Acc = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
+            ValT_Acc = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
+            ValH_Acc = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
 
-            ValV_AccCnt = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
-            ValT_AccCnt = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
-            ValH_AccCnt = new UInt32[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
+            ValV_AccCnt = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
+            ValT_AccCnt = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
+            ValH_AccCnt = new UInt32[CONST.EACH_HUB_CH_MAX_VOL];
 
             Lock_Modbus_DataReceiveChk = new Object();
 
             RecvTimeOutSwUnit = new Stopwatch();
-            OperationRecvTimeOutCnt = new UInt16[CONST.COMM_PORT_MAX];
+            OperationRecvTimeOutCnt = new UInt16[(int)OcnPortNoEnum.ENUM_MAX];
             DisableOcnBaseUnitRecvData = (int)CONST.Fix.FIX_MINUS1;
 
             Modbus_SendMakeBuff = new List<Byte>();
 
-            ListMovingAverage = new List<StructMovingAverageEachHub>[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
+            ListMovingAverage = new List<StructMovingAverageEachHub>[CONST.EACH_HUB_CH_MAX_VOL];
             MovingAverageSettingSize = (int)CONST.Fix.FIX_MINUS1;
 
             LockSendBeepReq = new Object();
@@ -1901,11 +1901,11 @@ namespace MultiChAnemo1
             //Modbus
             //------
             ModbusInfo = new StructModbusInfo();
-            Modbus_Register_001 = new UInt16[CONST.MODBUS_REGISTER_001_VOL];        //テストレジスター領域。読取/書込
-            Modbus_Register_1000 = new UInt16[CONST.MODBUS_REGISTER_1000_VOL];      //全ユニット探知時に得られた情報領域。ただし、「センサーID」は読み込み。
-            Modbus_Register_3000 = new UInt16[CONST.MODBUS_REGISTER_3000_VOL];      //ユニット検出後に現在の計測値を保持する領域。読み込みのみ。
+            Modbus_Register_001 = new UInt16[CONST.MODBUS_REGISTER_VOL_001];        //テストレジスター領域。読取/書込
+            Modbus_Register_1000 = new UInt16[CONST.MODBUS_REGISTER_VOL_1000];      //全ユニット探知時に得られた情報領域。ただし、「センサーID」は読み込み。
+            Modbus_Register_3000 = new UInt16[CONST.MODBUS_REGISTER_VOL_3000];      //ユニット検出後に現在の計測値を保持する領域。読み込みのみ。
             Lock_Modbus_Register = new Object();
-            RecvCmdCompleteFlag = new Boolean[(Int32)Val_ByteVol_Enum.HUB_VALSAVE];
+            RecvCmdCompleteFlag = new Boolean[CONST.EACH_HUB_CH_MAX_VOL];
 
             List<PictureBox> TmpPictureBoxMboxKey = new List<PictureBox>();
             TmpPictureBoxMboxKey.Add(pictureBoxMboxKey_Ok);
@@ -2504,10 +2504,10 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (BaseForm.AutoEventSuspendFlag[(int)AUTOEVENT.THREAD2] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.BaseUnitSend] == true)
                 {
                     //自らシグナル状態を非シグナル状態へ変更しつつブロック
-                    BaseForm.AutoEvent[(int)AUTOEVENT.THREAD2].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.BaseUnitSend].WaitOne();
                 }
 
                 System.Threading.Thread.Sleep(10); //指定したミリ秒待機
@@ -3115,7 +3115,7 @@ namespace MultiChAnemo1
             lock (BaseForm.Hub.ListHubLock)
             {
                 BaseForm.Hub.ListHub[HubNo].MissingOperationFlag = true; //'エラー該当アッパーを表すマーク
-                for (Int32 Ofs4Cnt = 0; Ofs4Cnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; Ofs4Cnt++)     //'１本目から１２本目クリアかけたいので１２回繰り返す
+                for (Int32 Ofs4Cnt = 0; Ofs4Cnt < CONST.EACH_HUB_CH_MAX_VOL; Ofs4Cnt++)     //'１本目から１２本目クリアかけたいので１２回繰り返す
                 {
                     BaseForm.Hub.ListHub[HubNo].SokuteiMsrFlag[Ofs4Cnt] = false;
                     BaseForm.Hub.ListHub[HubNo].Val_V_16[Ofs4Cnt] = 0;
@@ -3533,10 +3533,10 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (BaseForm.AutoEventSuspendFlag[(int)AUTOEVENT.THREAD1] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.UnitSeq1] == true)
                 {
                     //自らシグナル状態を非シグナル状態へ変更しつつブロック
-                    BaseForm.AutoEvent[(int)AUTOEVENT.THREAD1].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.UnitSeq1].WaitOne();
                 }
 
                 System.Threading.Thread.Sleep(5); //指定したミリ秒待機
@@ -3899,7 +3899,7 @@ namespace MultiChAnemo1
             }
 
             StructMovingAverageEachHub EachHubAna = new StructMovingAverageEachHub();
-            for (Int32 PowCnt = 0; PowCnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; PowCnt++)
+            for (Int32 PowCnt = 0; PowCnt < CONST.EACH_HUB_CH_MAX_VOL; PowCnt++)
             {
                 UInt16 TmpVal_V_16 = BaseForm.Hub.ListHub[HubNo].Val_V_16[PowCnt];
                 UInt16 TmpVal_T_16 = BaseForm.Hub.ListHub[HubNo].Val_T_16[PowCnt];
@@ -3935,7 +3935,7 @@ namespace MultiChAnemo1
         public void MovingAverageCalcEach(Int32 HubNo)
         {
             //各加算変数を0クリアする
-            for (Int32 PowCnt = 0; PowCnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; PowCnt++)
+            for (Int32 PowCnt = 0; PowCnt < CONST.EACH_HUB_CH_MAX_VOL; PowCnt++)
             {
                 ValV_Acc[PowCnt] = 0;
                 ValT_Acc[PowCnt] = 0;
@@ -3948,22 +3948,22 @@ namespace MultiChAnemo1
 
             for (Int32 Cnt1 = 0; Cnt1 < ListMovingAverage[HubNo].Count; Cnt1++)
             {
-                for (Int32 PowCnt = 0; PowCnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; PowCnt++)
+                for (Int32 PowCnt = 0; PowCnt < CONST.EACH_HUB_CH_MAX_VOL; PowCnt++)
                 {
                     //加算
-                    if (ListMovingAverage[HubNo][Cnt1].ProbeVR_Status[PowCnt] == ProbeStatusEnum.HW_OP_STAT_NORMAL)
+                    if (ListMovingAverage[HubNo][Cnt1].ProbeVR_Status[PowCnt] == ProbeStatusEnum.NORMAL)
                     {
                         UInt16 TmpVal_V_16 = ListMovingAverage[HubNo][Cnt1].Val_V_16[PowCnt];
                         ValV_Acc[PowCnt] += TmpVal_V_16;
                         ValV_AccCnt[PowCnt]++;
                     }
-                    if (ListMovingAverage[HubNo][Cnt1].ProbeTR_Status[PowCnt] == ProbeStatusEnum.HW_OP_STAT_NORMAL)
+                    if (ListMovingAverage[HubNo][Cnt1].ProbeTR_Status[PowCnt] == ProbeStatusEnum.NORMAL)
                     {
                         UInt16 TmpVal_T_16 = ListMovingAverage[HubNo][Cnt1].Val_T_16[PowCnt];
                         ValT_Acc[PowCnt] += TmpVal_T_16;
                         ValT_AccCnt[PowCnt]++;
                     }
-                    if (ListMovingAverage[HubNo][Cnt1].ProbeHR_Status[PowCnt] == ProbeStatusEnum.HW_OP_STAT_NORMAL)
+                    if (ListMovingAverage[HubNo][Cnt1].ProbeHR_Status[PowCnt] == ProbeStatusEnum.NORMAL)
                     {
                         UInt16 TmpVal_H_16 = ListMovingAverage[HubNo][Cnt1].Val_H_16[PowCnt];
                         ValH_Acc[PowCnt] += TmpVal_H_16;
@@ -3973,7 +3973,7 @@ namespace MultiChAnemo1
             }
 
             //各加算変数をリストの要素数（件数）で割り戻す
-            for (Int32 PowCnt = 0; PowCnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; PowCnt++)
+            for (Int32 PowCnt = 0; PowCnt < CONST.EACH_HUB_CH_MAX_VOL; PowCnt++)
             {
                 //いったんローカル変数に値を格納する
                 UInt32 LocalV_AccCnt = ValV_AccCnt[PowCnt];
@@ -4147,21 +4147,21 @@ namespace MultiChAnemo1
             Boolean RetSts = true;
 
             //テストレジスター
-            if (1 <= Addr && Addr < CONST.MODBUS_REGISTER_001_VOL)
+            if (1 <= Addr && Addr < CONST.MODBUS_REGISTER_VOL_001)
             {
                 RetSts = Modbus_Write_Register_001(Addr, Data);
             }
             else
             {
                 //全ユニット探知時に得られた情報領域。ただし、「センサーID」は読み込み。
-                if (CONST.MODBUS_READ_1000_ADDR <= Addr && Addr < CONST.MODBUS_READ_1000_ADDR + CONST.MODBUS_REGISTER_1000_VOL)
+                if (CONST.MODBUS_REGISTER_ADR_1000_HEAD <= Addr && Addr < CONST.MODBUS_REGISTER_ADR_1000_HEAD + CONST.MODBUS_REGISTER_VOL_1000)
                 {
                     RetSts = Modbus_Write_Register_1000(Addr, Data);
                 }
                 else
                 {
                     //ユニット検出後に現在の計測値を保持する領域。読み込みのみ。
-                    if (CONST.MODBUS_READ_3000_ADDR <= Addr && Addr < CONST.MODBUS_READ_3000_ADDR + CONST.MODBUS_REGISTER_3000_VOL)
+                    if (CONST.MODBUS_REGISTER_ADR_3000_HEAD <= Addr && Addr < CONST.MODBUS_REGISTER_ADR_3000_HEAD + CONST.MODBUS_REGISTER_VOL_3000)
                     {
                         RetSts = Modbus_Write_Register_3000(Addr, Data);
                     }
@@ -4230,12 +4230,12 @@ namespace MultiChAnemo1
                 }
 
                 //送受信キューをクリアしておく
-                BaseForm.Ocn1.SendPacketQue[(int)CONST.COMM_PORT.USB].Clear();
-                BaseForm.Ocn1.RecvPacketQue[(int)CONST.COMM_PORT.USB].Clear();
-                BaseForm.Ocn1.RecvCmdBuff[(int)CONST.COMM_PORT.USB].Clear();
+                BaseForm.Ocn1.SendPacketQue[(int)OcnPortNoEnum.USB_HOST].Clear();
+                BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.USB_HOST].Clear();
+                BaseForm.Ocn1.RecvCmdBuff[(int)OcnPortNoEnum.USB_HOST].Clear();
 
-                BaseForm.Ocn1.SendPacketQue[(int)CONST.COMM_PORT.LAN_U2].Clear();
-                BaseForm.Ocn1.RecvPacketQue[(int)CONST.COMM_PORT.LAN_U2].Clear();
+                BaseForm.Ocn1.SendPacketQue[(int)OcnPortNoEnum.LAN_HOST].Clear();
+                BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.LAN_HOST].Clear();
 
                 //ModbusServerモード
                 RetSts = Modbus_OperationInfoSet(true);
@@ -4258,7 +4258,7 @@ namespace MultiChAnemo1
 
         public bool Modbus_Write_Register_1000(Int32 Addr, UInt16 Data)
         {
-            Int32 AddrTmp = Addr - CONST.MODBUS_READ_1000_ADDR;
+            Int32 AddrTmp = Addr - CONST.MODBUS_REGISTER_ADR_1000_HEAD;
 
             Modbus_Register_1000[AddrTmp] = Data;
 
@@ -4267,7 +4267,7 @@ namespace MultiChAnemo1
 
         public bool Modbus_Write_Register_3000(Int32 Addr, UInt16 Data)
         {
-            Int32 AddrTmp = Addr - CONST.MODBUS_READ_3000_ADDR;
+            Int32 AddrTmp = Addr - CONST.MODBUS_REGISTER_ADR_3000_HEAD;
 
             Modbus_Register_3000[AddrTmp] = Data;
 
@@ -4277,21 +4277,21 @@ namespace MultiChAnemo1
         public bool Modbus_Read_Register(Int32 Addr, ref UInt16 Data)
         {
             //テストレジスター
-            if (1 <= Addr && Addr < CONST.MODBUS_REGISTER_001_VOL)
+            if (1 <= Addr && Addr < CONST.MODBUS_REGISTER_VOL_001)
             {
                 Data = Modbus_Read_Register_001(Addr);
             }
             else
             {
                 //全ユニット探知時に得られた情報領域。ただし、「センサーID」は読み込み。
-                if (CONST.MODBUS_READ_1000_ADDR <= Addr && Addr < CONST.MODBUS_READ_1000_ADDR + CONST.MODBUS_REGISTER_1000_VOL)
+                if (CONST.MODBUS_REGISTER_ADR_1000_HEAD <= Addr && Addr < CONST.MODBUS_REGISTER_ADR_1000_HEAD + CONST.MODBUS_REGISTER_VOL_1000)
                 {
                     Data = Modbus_Read_Register_1000(Addr);
                 }
                 else
                 {
                     //ユニット検出後に現在の計測値を保持する領域。読み込みのみ。
-                    if (CONST.MODBUS_READ_3000_ADDR <= Addr && Addr < CONST.MODBUS_READ_3000_ADDR + CONST.MODBUS_REGISTER_3000_VOL)
+                    if (CONST.MODBUS_REGISTER_ADR_3000_HEAD <= Addr && Addr < CONST.MODBUS_REGISTER_ADR_3000_HEAD + CONST.MODBUS_REGISTER_VOL_3000)
                     {
                         Data = Modbus_Read_Register_3000(Addr);
                     }
@@ -4315,7 +4315,7 @@ namespace MultiChAnemo1
 
         public UInt16 Modbus_Read_Register_1000(Int32 Addr)
         {
-            Int32 AddrTmp = Addr - CONST.MODBUS_READ_1000_ADDR;
+            Int32 AddrTmp = Addr - CONST.MODBUS_REGISTER_ADR_1000_HEAD;
 
             UInt16 Data = Modbus_Register_1000[AddrTmp];
 
@@ -4324,7 +4324,7 @@ namespace MultiChAnemo1
 
         public UInt16 Modbus_Read_Register_3000(Int32 Addr)
         {
-            Int32 AddrTmp = Addr - CONST.MODBUS_READ_3000_ADDR;
+            Int32 AddrTmp = Addr - CONST.MODBUS_REGISTER_ADR_3000_HEAD;
 
             UInt16 Data = Modbus_Register_3000[AddrTmp];
 
@@ -4725,28 +4725,28 @@ namespace MultiChAnemo1
 
             switch (ModbusInfo.RecvFuncCode)
             {
-                case (Int32)CONST.Modbus_Cmd_Enum.READ_COIL_STATUS1:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_COIL_STATUS:
                     Modbus_SendCmd84(1);
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.READ_INPUT_COIL_STATUS2:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_STATUS:
                     Modbus_SendCmd84(1);
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.READ_HOLDING_REGISTERS3:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_HOLDING_REGISTER:
                     Modbus_RecvCmd03(RecvPacketBuff);
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.READ_INPUT_REGISTER4:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_REGISTER:
                     Modbus_SendCmd84(1); 
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.FORCE_SINGLE_COIL5:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_SINGLE_COIL:
                     Modbus_SendCmd84(1);
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.PRESET_SINGLE_REGISTER6:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.PRESET_SINGLE_REGISTER:
                     Modbus_RecvCmd06(RecvPacketBuff); 
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.FORCE_MULTIPLE_COIL15:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_COILS:
                     Modbus_SendCmd84(1); 
                     break;
-                case (Int32)CONST.Modbus_Cmd_Enum.PRESET_MULTIPLE_REGISTERS16:
+                case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_REGISTERS:
                     Modbus_RecvCmd10(RecvPacketBuff); 
                     break;
                 default:
@@ -4847,7 +4847,7 @@ namespace MultiChAnemo1
             MovingAverageCheckBoxFlag = MovingAverageFlagLocal;
             MovingAverageSettingSize = MovingAverageSizeLocal;
 
-            for (Int32 Cnt = 0; Cnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; Cnt++)
+            for (Int32 Cnt = 0; Cnt < CONST.EACH_HUB_CH_MAX_VOL; Cnt++)
             {
                 ListMovingAverage[Cnt] = new List<StructMovingAverageEachHub>();
                 ListMovingAverage[Cnt].Clear();
@@ -5296,7 +5296,7 @@ namespace MultiChAnemo1
 
             ListRecvCmd41Local.Add(RecvByte);
 
-            for (Int32 ValNo = 0; ValNo < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; ValNo++)
+            for (Int32 ValNo = 0; ValNo < CONST.EACH_HUB_CH_MAX_VOL; ValNo++)
             {
                 if (BuffPos + 2 >= RecvLen)
                 {
@@ -5415,7 +5415,7 @@ namespace MultiChAnemo1
                     char Date8_Char = (char)RecvByte[BuffPos++];
                     if (Date8_Char < CONST.DEC_0 || Date8_Char > CONST.DEC_9)
                     {
-                        Date8 = CONST.CALIBRATION_DATE_STR;
+                        Date8 = CONST.DEFAULT_CALIBRATION_DATE_STR;
                         BuffPos += (7 - CntC);
                         break;
                     }
@@ -5472,7 +5472,7 @@ namespace MultiChAnemo1
                     TmpModel += new String(' ', Calc);
                 }
 
-                Int32 tmpPos = (HubNo * (Int32)Val_ByteVol_Enum.HUB_VALSAVE) + Val_B_pos;
+                Int32 tmpPos = (HubNo * CONST.EACH_HUB_CH_MAX_VOL) + Val_B_pos;
                 Int32 TmpAddr = (tmpPos * 7) + 1000;
 
                 Int32 Pos1 = 0;
@@ -5519,7 +5519,7 @@ namespace MultiChAnemo1
             switch (spn)
             {
                 case OcnPortNoEnum.USB_HOST:
-                    if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.USB)
+                    if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.USB_HOST)
                     {
                         RecvDestinationPC = spn;
                         RetSts = BaseUnitRecvMgtStandbyPC(CmdCode, spn, RecvByte);
@@ -5568,17 +5568,17 @@ namespace MultiChAnemo1
         public Boolean Modbus_Init_Register_001()
         {
             Int32 Cnt;
-            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_001_VOL; Cnt++)
+            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_VOL_001; Cnt++)
             {
                 Modbus_Register_001[Cnt] = 0;
             }
 
-            Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.ISA_TYPE] = CONST.MODBUS_ISA_TYPE;    //ブランク対策　ISA種別
+            Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.ISA_TYPE] = CONST.MODBUS_MODEL_NAME;    //ブランク対策　ISA種別
 
             Int32 TmpMyAddr = BaseForm.FileXml1.Set1.ModbusMyAddr;
             if (TmpMyAddr < CONST.MODBUS_MYADDR_MIN || TmpMyAddr > CONST.MODBUS_MYADDR_MAX)
             {
-                Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.LOCAL_NODE_NO] = CONST.MODBUS_NODENO;    //ブランク対策　ローカルノード番号
+                Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.LOCAL_NODE_NO] = CONST.MODBUS_MY_ADDR_DEFAULT;    //ブランク対策　ローカルノード番号
             }
             else
             {
@@ -5611,7 +5611,7 @@ namespace MultiChAnemo1
         public Boolean Modbus_Init_Register_1000()
         {
             Int32 Cnt;
-            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_1000_VOL; Cnt++)
+            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_VOL_1000; Cnt++)
             {
                 Modbus_Register_1000[Cnt] = 0;
             }
@@ -5622,7 +5622,7 @@ namespace MultiChAnemo1
         public Boolean Modbus_Init_Register_3000()
         {
             Int32 Cnt;
-            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_3000_VOL; Cnt++)
+            for (Cnt = 0; Cnt < CONST.MODBUS_REGISTER_VOL_3000; Cnt++)
             {
                 Modbus_Register_3000[Cnt] = 0;
             }
@@ -5650,7 +5650,7 @@ namespace MultiChAnemo1
         public Boolean ChkRecvCmdCompleteFlag(Int32 UnitVol)
         {
             Int32 TmpVol = 0;
-            for (Int32 Cnt = 0; Cnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; Cnt++)
+            for (Int32 Cnt = 0; Cnt < CONST.EACH_HUB_CH_MAX_VOL; Cnt++)
             {
                 if (RecvCmdCompleteFlag[Cnt] == true)
                 {
@@ -5669,7 +5669,7 @@ namespace MultiChAnemo1
 
         public void ClearRecvCmdCompleteFlag()
         {
-            for (Int32 Cnt = 0; Cnt < (Int32)Val_ByteVol_Enum.HUB_VALSAVE; Cnt++)
+            for (Int32 Cnt = 0; Cnt < CONST.EACH_HUB_CH_MAX_VOL; Cnt++)
             {
                 RecvCmdCompleteFlag[Cnt] = false;
             }

@@ -473,6 +473,45 @@ namespace MultiChAnemo1 {
         public static readonly TimeSpan MSR_SEC_MAX_TS = TimeSpan.FromSeconds(MSR_SEC_MAX_F);
 
 
+        //  ==================================================================
+        //  ユニットとの通信コマンド（名前の末尾はコマンドの10進値）
+
+        public enum CW_UNIT_LIST
+        {
+            GET_UNIT_CNF_64 = 0x40,
+            GET_SRAM_DATA_65 = 0x41,
+            HUB_UNIT_DATA_REQUEST_72 = 0x48,
+            ANALOG_OUT_80 = 0x50,
+            MODIFY_Ofs_Ocn_Out_Settings80 = 0x50,
+            DATETIME_94 = 0x5E,
+            OUTPUT_POWER_95 = 0x5F,
+            BUZZER_FQ_SET_160 = 0xA0,
+            SCREEN_SAVER_161 = 0xA1,
+            RSSI_RESPONSE_176 = 0xB0,
+            SEND_EXT_AP_SSID_PASM_176 = 0xB0,
+            GET_SRAM_RES_179 = 0xB3,
+            SEND_EXT_AP_SSID_PASM_182 = 0xB6,
+            DISABLE_OCN_START_REQUEST_PC = 0xE0,
+        }
+
+        public enum CW_Dev_ID { LED_EN = 0, BUZ_EN = 1, SSID_NAME = 2, }    // 指示灯／ブザー／SSID 制御対象
+        public enum Mode_BUZ_EN { BEEP = 1, }
+        public enum Fix { FIX_MINUS1 = -1, }                                 // 未受信
+        public enum PRJT_COMMON { LastCalibrationDatePOS = 8, ProbeMN = 10, } // 校正日 yyyyMMdd ／ 型式文字数
+        public enum REC_Byte_posNum { BUFF_POS = 2, }                        // AA LEN CMD
+        public enum REC_Byte_posNumEP { BUFF_POS = 4, }                      // AA 00 LH LL CMD
+
+        public const byte ASCII_CODE_TOP = 0x20;
+        public const byte ASCII_CODE_END = 0x7E;
+        public const char DEC_0 = '0';
+        public const char DEC_9 = '9';
+
+        public const int MSR_RES_CMD_LEN = 90;          // 0x48応答 AA LEN CMD ID + 12ch x 7byte + CRC
+        public const int PROB_INFO_RES_CMD_LEN = 52;    // 0x41応答 AA LEN CMD ID + 1ch 46byte + CRC
+
+        public const int MODBUS_MYADDR_MIN = 1;
+        public const int MODBUS_MYADDR_MAX = 247;
+
         public const bool DEBUG_FLAG = false;   // 開発中 Debug_Flag()などで利用している
         public const bool ELEASE_FLAG = true;    // リリース用			
 

@@ -65,7 +65,7 @@ namespace MultiChAnemo1
                      
                     switch (unit_kind)
                     {
-                        case UNIT_KIND_Enum.PDP:
+                        case UNIT_KIND_Enum.WINCE_UNIT:
                             break;
                         case UNIT_KIND_Enum.PIC_UNIT:
                             break;
@@ -189,6 +189,7 @@ namespace MultiChAnemo1
                 return;
             }
 
+            GUIdataToXmlVal_KeisokuSettei();
             FileXml1.Save1("\\Storage_Card\\DATA1\\Set.Xml");
 
             //-----------------------------------------------
@@ -542,7 +543,7 @@ namespace MultiChAnemo1
                 PBDN501,
                 label501,
                 null,
-                Pk501Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk501Cnt,
                 65536u,
                 1,
                 8194,
@@ -560,7 +561,7 @@ namespace MultiChAnemo1
                 PBDN502,
                 label502,
                 null,
-                Pk502Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk502Cnt,
                 65536u,
                 1,
                 8192,
@@ -578,7 +579,7 @@ namespace MultiChAnemo1
                 PBDN503,
                 label503,
                 null,
-                Pk503Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk503Cnt,
                 Pk503CntMAX,
                 1,
                 8194,
@@ -596,7 +597,7 @@ namespace MultiChAnemo1
                 null,
                 label504,
                 CONST.ListPk504Str,
-                Pk504Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk504Cnt,
                 (uint)CONST.ListPk504Str.Count,
                 0,
                 1,
@@ -614,7 +615,7 @@ namespace MultiChAnemo1
                 null,
                 label505,
                 CONST.ListPk505Str,
-                Pk505Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk505Cnt,
                 (uint)CONST.ListPk505Str.Count,
                 0,
                 1,
@@ -632,7 +633,7 @@ namespace MultiChAnemo1
                 PBDN511,
                 label511,
                 CONST.ListPk511Str,
-                Pk505Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk511Cnt,
                 (uint)CONST.ListPk511Str.Count,
                 0,
                 1,
@@ -650,7 +651,7 @@ namespace MultiChAnemo1
                 PBDN512,
                 label512,
                 CONST.ListPk512Str,
-                Pk505Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk512Cnt,
                 (uint)CONST.ListPk512Str.Count,
                 0,
                 1,
@@ -668,7 +669,7 @@ namespace MultiChAnemo1
                 PBDN513,
                 label513,
                 CONST.ListPk513Str,
-                Pk505Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk513Cnt,
                 (uint)CONST.ListPk513Str.Count,
                 0,
                 1,
@@ -686,7 +687,7 @@ namespace MultiChAnemo1
                 PBDN514,
                 label514,
                 null,
-                Pk514Cnt,
+                FileXml1.Set1.KeisokuSettei.Pk514Cnt,
                 100u,
                 1,
                 1,
@@ -929,6 +930,7 @@ namespace MultiChAnemo1
             if (key1 == MBOX_KEY_Enum.NO)
                 return;
 
+            GUIdataToXmlVal_KankyouSettei();
             FileXml1.Save1("\\Storage_Card\\DATA1\\Set.Xml");
 
             if (DateTimePicker740GotFocusFlag == true || DateTimePicker741GotFocusFlag == true)

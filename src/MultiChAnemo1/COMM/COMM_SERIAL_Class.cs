@@ -137,14 +137,14 @@ namespace MultiChAnemo1
 
 
             ListSerialPortName = new List<string>();
-            ListSerialPortName.Add(SERIALPORT_NAME1);
-            ListSerialPortName.Add(SERIALPORT_NAME2);
-            ListSerialPortName.Add(SERIALPORT_NAME3);
+            ListSerialPortName.Add(CONST.SERIAL_PORT_NAME_PIC);
+            ListSerialPortName.Add(CONST.SERIAL_PORT_NAME_USB_HOST);
+            ListSerialPortName.Add(CONST.SERIAL_PORT_NAME_WIFI);
 
             ListSerialPortBaudRate = new List<int>();
-            ListSerialPortBaudRate.Add(SERIALPORT_BAUDRATE1);
-            ListSerialPortBaudRate.Add(SERIALPORT_BAUDRATE2);
-            ListSerialPortBaudRate.Add(SERIALPORT_BAUDRATE3);
+            ListSerialPortBaudRate.Add(CONST.SERIAL_PORT_BAUD_RATE_PIC);
+            ListSerialPortBaudRate.Add(CONST.SERIAL_PORT_BAUD_RATE_USB);
+            ListSerialPortBaudRate.Add(CONST.SERIAL_PORT_BAUD_RATE_WIFI);
 
 
             Form1Obj = Form1_OrgObj;

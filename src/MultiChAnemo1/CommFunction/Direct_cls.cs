@@ -250,7 +250,7 @@ namespace MultiChAnemo1
 
             OcnPortNoEnum PortNo = BaseForm.BaseUnit1.RecvDestinationPC;
 
-            if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.COM)
+            if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.USB_HOST)
             {
                 RecvFlagNET = false;
                 RecvFlagUSB = Direct_RecvUsbChk(ref PassData);

@@ -150,7 +150,7 @@ namespace MultiChAnemo1
             ThreadInfo = ThreadInfoEnum.RUNNING;
 
             BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_HOST] = true;  // Recv
-            BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_PC] = true;  // Send
+            BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_MODBUS] = true;  // Send
 
             Thread1_ID = Thread.CurrentThread.ManagedThreadId;
             while (true)
@@ -202,7 +202,7 @@ namespace MultiChAnemo1
             //スレッド終了処理-->
 
             BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_HOST] = false;  // Recv
-            BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_PC] = false;  // Send
+            BaseForm.Ocn1.DoFlags[(int)OcnPortNoEnum.LAN_MODBUS] = false;  // Send
 
             CloseTcpServer();
 

@@ -507,4 +507,39 @@ public struct Size_Class
     public int Width;
     public int Height;
 }
+//==============================================================================================================================================================
+/* ユニットとの通信フレーム（AA LEN CMD ... CRC）のコマンド・長さ・バイト位置 */ //==================================================================================
+public enum CmdCodeLenght_Enum
+{
+    CMD_SRAM                = 0xB3,     // SRAMデータ再送要求（応答 GET_SRAM_RES_179）
+    CMD_SET_TIME            = 0x5E,     // 日時設定（応答 DATETIME_94）
+    CMD_SSID_NAME           = 0x5A,
+    CMD_LED_EN              = 0xA1,
+    CMD_BUZ_EN              = 0xA0,     // BUZZER_FQ_SET_160
+    CMD_SRAM_LEN            = 6,        // CMD ID NUMh NUMl CRC CRC
+    CMD_LED_EN_LEN          = 5,        // CMD SPEC ON_FLG CRC CRC
+    CMD_BUZ_EN_LEN          = 5,
+    CMD_SSID_NAME_LEN       = 36,       // CMD SPEC SSID[32] CRC CRC
+    CMD_SSID_PASS_LEN       = 99,       // CMD SSID[32] PASS[64] CRC CRC
+    CMD_DATETIME_LEN        = 17,       // CMD yyyyMMdd HHmmss CRC CRC
+    CMD_DIS_BASE_UNIT_LEN   = 4,        // CMD FLAG CRC CRC
+    CMD_BASE_UNIT_INFO_LEN  = 7,        // CMD FW[4] CRC CRC
+    CMD_0x40_TOL_LEN        = 15,
+    CMD_0x41_TOL_LEN        = 52,
+    CMD_UNIT_LEN            = 7,
+}
+public enum Modbus_ReadReg001Offset_Info
+{
+    ISA_TYPE        = 1,
+    LOCAL_NODE_NO   = 4,        // ノード番号
+}
+public enum IN_Byte_pos_SRAM { TOP = 0, LEN, CMD, ID, NUMhigh, NUMlow, }
+public enum IN_Byte_pos_LedEn { CMD = 2, SPEC, ON_FLG, }
+public enum IN_Byte_pos_BuzEn { OFS_CMD = 2, OFS_SPEC, OFS_FLAG, }
+public enum IN_Byte_pos_SSID_NAME { OFS_CMD = 2, OFS_SPEC, OFS_Val_0, OFS_MAX = 32, }
+public enum IN_Byte_pos_SSID_PASS { OFS_TOP = 0, OFS_LEN, OFS_CMD, OFS_VAL_0, OFS_MAX = 32, }
+public enum IN_Byte_pos_Set_Time { OFS_TOP = 0, OFS_LEN, OFS_CMD, OFS_D1, }
+public enum IN_Byte_pos_GetUnit { UnitBuff_TOP = 0, UnitBuff_LEN, UnitBuff_CMD, UnitBuff_ID_GET, EXTERNAL, }
+public enum IN_Byte_pos_BaseInfoSend { OFS_0 = 0, OFS_LEN, OFS_CMD, OFS_Val_0, }
+public enum IN_Byte_pos_Dis_Ocn_Base { FLAG = 3, }
 }

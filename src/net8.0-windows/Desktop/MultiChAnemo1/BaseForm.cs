@@ -1054,7 +1054,7 @@ namespace MultiChAnemo1
             numericUpDown772.Maximum = 11;
             label774.Text = "";
             ExConnectInfoEnum TmpStatus = BaseUnit1.ExConnectInfoGet();
-            if (TmpStatus == ExConnectInfoEnum.CONNECTED_E)
+            if (TmpStatus == ExConnectInfoEnum.RS485_BuiltInWiFi_Mountain)
             {
                 label772.Visible = true;
                 numericUpDown772.Visible = true;

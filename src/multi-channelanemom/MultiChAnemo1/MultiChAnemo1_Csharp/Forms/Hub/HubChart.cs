@@ -936,7 +936,7 @@ namespace MultiChAnemo1
 					bool HpossibleFlag = false;
 
 					if (BaseForm.Hub.ListHub[UnitNo].ProbeVR_Status[ChNo] ==
-						ProbeStatusEnum.OK ||
+						ProbeStatusEnum.NORMAL ||
 						ProbeStatusEnum.ERR_MEAS_OVER ==
 						BaseForm.Hub.ListHub[UnitNo].ProbeVR_Status[ChNo]
 					) {
@@ -945,7 +945,7 @@ namespace MultiChAnemo1
 						}
 					}
 					if (BaseForm.Hub.ListHub[UnitNo].ProbeTR_Status[ChNo] ==
-						ProbeStatusEnum.OK ||
+						ProbeStatusEnum.NORMAL ||
 						ProbeStatusEnum.ERR_MEAS_OVER ==
 						BaseForm.Hub.ListHub[UnitNo].ProbeTR_Status[ChNo]
 					) {
@@ -954,7 +954,7 @@ namespace MultiChAnemo1
 						}
 					}
 					if (BaseForm.Hub.ListHub[UnitNo].ProbeHR_Status[ChNo] ==
-						ProbeStatusEnum.OK ||
+						ProbeStatusEnum.NORMAL ||
 						ProbeStatusEnum.ERR_MEAS_OVER ==
 						BaseForm.Hub.ListHub[UnitNo].ProbeHR_Status[ChNo]
 					) {

@@ -1,0 +1,20 @@
+# Stand-ins for the handheld's OS (Windows CE) on this machine; not part of the product.
+# Sourced by stubs/start.sh before it starts mono (". stubs/os.sh", bash). It only builds and sets up, and exports:
+#   LD_LIBRARY_PATH  libcoredll.so (coredll.c: KernelIoControl reboot / power-off, FileSystemPowerFunction,
+#                    PowerOffSystem) and libiphlpapi.so (iphlpapi.c: SendARP), which Mono loads for
+#                    DllImport("coredll.dll") / DllImport("iphlpapi.dll")
+#   MONO_PATH        Microsoft.VisualBasic.dll (Microsoft.VisualBasic/DateAndTime.cs: DateAndTime.Today / TimeOfDay)
+#   PATH             Language.exe (sets HKCU\MUI\CurLang), which ChangeLanguage runs by name
+# and gives Mono's registry HKCU\MUI\CurLang = 1041 (Japanese) when it is missing, as the handheld always has it.
+# Built into $OS_STUB_DIR (default /tmp/multichanemo1-os).
+OS_SRC=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
+OS_STUB_DIR=${OS_STUB_DIR:-${TMPDIR:-/tmp}/multichanemo1-os}
+mkdir -p "$OS_STUB_DIR"
+gcc -shared -fPIC -o "$OS_STUB_DIR/libcoredll.so" "$OS_SRC/coredll.c"
+gcc -shared -fPIC -o "$OS_STUB_DIR/libiphlpapi.so" "$OS_SRC/iphlpapi.c"
+mcs -nologo -target:library -out:"$OS_STUB_DIR/Microsoft.VisualBasic.dll" "$OS_SRC/Microsoft.VisualBasic/DateAndTime.cs"
+ln -sf "$OS_SRC/Language.exe" "$OS_STUB_DIR/Language.exe"
+export LD_LIBRARY_PATH="$OS_STUB_DIR${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+export MONO_PATH="$OS_STUB_DIR${MONO_PATH:+:$MONO_PATH}"
+export PATH="$OS_STUB_DIR:$PATH"
+grep -qs '"CurLang"' "$HOME/.mono/registry/CurrentUser/mui/values.xml" || Language.exe 1041
