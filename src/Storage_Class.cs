@@ -75,10 +75,6 @@ namespace MultiChAnemo1
         /// </summary>
         public void Init()
         {
-            SendSRAMdataReqFlag = false;
-            MsrBinFileChkDuringFlag = false;
-            WaitMakingCSVFlg = false;
-
             Directory.CreateDirectory(CONST.CSV_DIR_NAME1);
             Directory.CreateDirectory(CONST.CSV_DIR_WORK_NAME1);
         }
@@ -165,7 +161,7 @@ namespace MultiChAnemo1
         /// </summary>
         private string MsrBinFileName(int HubNo)
         {
-            return CONST.CSV_DIR_WORK_NAME1 + "\\" + CONST.CSV_TMP_FILE_NAME[HubNo] + CONST.BIN_EXTENSION;
+            return Path.Combine(CONST.CSV_DIR_WORK_NAME1, CONST.CSV_TMP_FILE_NAME[HubNo] + CONST.BIN_EXTENSION);
         }
 
         /// <summary>
@@ -371,7 +367,6 @@ namespace MultiChAnemo1
                         if (SramSsw != null)
                         {
                             Ssw = SramSsw;
-                            Ssw.OperationTs = BaseForm.BaseUnit1.GetOperationTs_CycleStartTimeCalc(Cnt);
                             lock (LockMsrDataBin)
                             {
                                 MsrBinRecordWrite(Ssw);
@@ -518,7 +513,7 @@ namespace MultiChAnemo1
                     {
                         continue;
                     }
-                    string ChName = CONST.ListHubUnitStr[HubNo] + " " + CONST.ListChStr[Ch];
+                    string ChName = Properties.Resources.CSV_STR_Hub_No + (HubNo + 1).ToString() + " " + CONST.ListChStr[Ch];
                     Sb.Append(Sep + string.Format(Properties.Resources.CSV_STR_item_name, ChName + " V(" + CONST.ListPk504Str[Pk504Cnt] + ")"));
                     Sb.Append(Sep + string.Format(Properties.Resources.CSV_STR_item_name, ChName + " T(" + CONST.ListPk505Str[Pk505Cnt] + ")"));
                     Sb.Append(Sep + string.Format(Properties.Resources.CSV_STR_item_name, ChName + " H(" + CONST.ListPk506Str[0] + ")"));
@@ -568,7 +563,7 @@ namespace MultiChAnemo1
             }
 
             Directory.CreateDirectory(CONST.CSV_DIR_NAME1);
-            string CsvFileName = CONST.CSV_DIR_NAME1 + "\\" + StartTime.ToString(CONST.TIME_FORMAT_CSV1) + CONST.CSV_EXTENSION;
+            string CsvFileName = Path.Combine(CONST.CSV_DIR_NAME1, StartTime.ToString(CONST.TIME_FORMAT_CSV1) + CONST.CSV_EXTENSION);
             File.WriteAllText(CsvFileName, Sb.ToString(), new UTF8Encoding(true));
         }
 

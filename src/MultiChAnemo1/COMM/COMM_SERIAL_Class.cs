@@ -222,7 +222,6 @@ namespace MultiChAnemo1
             }
             sp.WriteBufferSize = 2048;           //送信バッファ
 
-            sp.ReceivedBytesThreshold = 1;          //バイト受信イベントの送出しきい値
 
 
 
