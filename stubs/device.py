@@ -1,13 +1,14 @@
 #!/usr/bin/env python3
 # Stand-in for the PIC board of the MultiChAnemo1 base unit and the units behind it (hub units with
 # probes, one analog-output unit) on this machine; not part of the product.
-# It is the far end of a pty that the program opens as COM5 (115200 8N1, frames AA LEN CMD data CRC16 AB,
-# see ../shared/design/device-protocol.md and src/cp/MultiChAnemo1/ocn_class.cs). It only answers:
-#   0x40 unit scan, 0x5F output power, 0x41 probe information, 0x48 measured values (computed from time,
-#   hub and channel), 0x50 analog-output setting, 0x30 analog-output values (logged), the SRAM read-back
-#   (reply 0xB3, the values sent for that sample), the date-time frame (digits logged).
-#   LED, buzzer, SSID and anything else: logged, no answer.
-# Every frame received and the values sent go to the log file (--log or $DEVICE_LOG).
+# It is the far end of a pty that the program opens as COM5 (115200 8N1; frames AA LEN CMD data CRC16 AB as
+# src/cp/MultiChAnemo1/ocn_class.cs builds and checks them, contents as src/MultiChAnemo1Net4/BaseUnit_Class.cs
+# reads them). It answers 0x40 unit scan, 0x5F output power, 0x41 probe information, 0x48 measured values
+# (computed from time, hub and channel), 0x50 analog-output setting, the SRAM read-back (reply 0xB3 with the
+# values sent for that sample) and the date-time frame; 0x30 analog-output values, LED, buzzer and anything
+# else are only logged. Units: hub 1 with probes on ch1-5 (ch5 V only), hub 2 on ch1-3, analog unit 3;
+# hub 2 ch3 reports V over range (--fault). The log (--log or $DEVICE_LOG) has every frame received
+# (decoded: unescaped, without AB) and the values sent.
 # Usage: device.py --link RUNDIR/COM5 [--log FILE] [--hubs 5,3] [--analog 1] [--fault HUB:CH:K|none]
 import argparse, math, os, random, select, signal, sys, time, tty
 

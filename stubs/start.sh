@@ -18,6 +18,7 @@ mkdir -p /Storage_Card/DATA1
 if [ "$1" != "--no-usb" ]; then mkdir -p "/Hard Disk"; elif [ -e "/Hard Disk" ]; then echo "note: /Hard Disk exists (USB stick present)"; fi
 
 export DEVICE_LOG=${DEVICE_LOG:-$RUN/device.log}
+rm -f "$RUN/COM5" "$RUN/COM1" "$RUN/PC_COM1"
 python3 stubs/device.py --link "$RUN/COM5" $DEVICE_ARGS &
 DEV=$!
 socat pty,link="$RUN/COM1",rawer pty,link="$RUN/PC_COM1",rawer &

@@ -399,8 +399,7 @@ namespace MultiChAnemo1
                             System.Threading.Thread.Sleep(0);
                             this.Invoke(new Action(() =>
                             {
-                                if ((tabControl1.SelectedIndex == (int)TAB_KIND_Enum.KEISOKU) &&
-                                    (OperationInfo() == false))
+                                if (tabControl1.SelectedIndex == (int)TAB_KIND_Enum.KEISOKU)
                                 {
                                     if (((FileXml1.Set1.KeisokuSettei.Pk541Ts > TimeSpan.FromMilliseconds(500)) &&
                                         (AnalogSetFlg != false)) ||

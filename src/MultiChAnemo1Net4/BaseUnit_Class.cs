@@ -5584,6 +5584,7 @@ namespace MultiChAnemo1
             {
                 Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.LOCAL_NODE_NO] = (UInt16)TmpMyAddr;    //ブランク対策　ローカルノード番号
             }
+            ModbusInfo.MyAddr = Modbus_Register_001[(Int32)Modbus_ReadReg001Offset_Info.LOCAL_NODE_NO];    //保存したノード番号で応答する
 
 
             //ブランク対策　シリアル番号

@@ -316,7 +316,7 @@ namespace MultiChAnemo1
                     BaseForm.Ocn1.Thread1.Priority = System.Threading.ThreadPriority.BelowNormal;
                     BaseForm.Ocn1.Thread2.Priority = System.Threading.ThreadPriority.BelowNormal;
                     BaseForm.BaseUnit1.Thread2.Priority = System.Threading.ThreadPriority.Highest;
-                    while (!BaseForm.BaseUnit1.ScanSeq_Flg)
+                    while (!BaseForm.BaseUnit1.ScanSeq_Flg && BaseForm.BaseUnit1.FirstScanFlg) // 初回探知後は探知が再実行されないため待たない
                     {
                         Thread.Sleep(0);
                         System.Windows.Forms.Application.DoEvents();

@@ -475,6 +475,7 @@ namespace MultiChAnemo1
                         if ((DoFlags[(int)DeviceKind] == true))
                         {
                             DataSendThread(DeviceKind);
+                            if ((int)DeviceKind < 2) { BaseForm.CommSERIAL.SerialPort_DataReceived(BaseForm.CommSERIAL.ListSerialPorts[(int)DeviceKind], null); } //Mono: DataReceivedイベントが来ないので受信をポーリング
                         }
                     }
                 }
