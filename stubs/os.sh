@@ -6,9 +6,9 @@
 #   MONO_PATH        Microsoft.VisualBasic.dll (Microsoft.VisualBasic/DateAndTime.cs: DateAndTime.Today / TimeOfDay)
 #   PATH             Language.exe (sets HKCU\MUI\CurLang), which ChangeLanguage runs by name
 # and gives Mono's registry HKCU\MUI\CurLang = 1041 (Japanese) when it is missing, as the handheld always has it.
-# Built into $OS_STUB_DIR (default /tmp/multichanemo1-os).
+# Built into $OS_STUB_DIR (default stubs/bin).
 OS_SRC=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
-OS_STUB_DIR=${OS_STUB_DIR:-${TMPDIR:-/tmp}/multichanemo1-os}
+OS_STUB_DIR=${OS_STUB_DIR:-$OS_SRC/bin}
 mkdir -p "$OS_STUB_DIR"
 gcc -shared -fPIC -o "$OS_STUB_DIR/libcoredll.so" "$OS_SRC/coredll.c"
 gcc -shared -fPIC -o "$OS_STUB_DIR/libiphlpapi.so" "$OS_SRC/iphlpapi.c"

@@ -1539,18 +1539,18 @@ namespace MultiChAnemo1
                         //スクリーンセーバ
                         Byte onOffFlg;
 
-                        ScreenLock screenLock = new ScreenLock();
+                        ScreenLock screenLock = (ScreenLock)Form1Obj.Invoke((Func<ScreenLock>)(() => new ScreenLock()));    //画面はUIスレッドで作る
 
                         RecvDestinationPC = RecvSpn;    //connect時のみ受信すること。
 
                         onOffFlg = RecvByte[3];
                         if (onOffFlg == 0x01)
                         {
-                            screenLock.Show();
+                            Form1Obj.Invoke((Action)(() => screenLock.Show()));
                         }
                         else
                         {
-                            screenLock.Close();
+                            Form1Obj.Invoke((Action)(() => screenLock.Close()));
                         }
                     }
                     break;

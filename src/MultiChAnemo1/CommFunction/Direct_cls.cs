@@ -314,7 +314,7 @@ namespace MultiChAnemo1
                     BaseForm.BaseUnit1.DisableOcnBaseUnitRecvData = Disenablefalg; //0:disable 1:enable
                     BaseForm.BaseUnit1.DisableOcnBaseUnitRequestFlag = true;
 
-                    BaseForm.Ocn1.DataSend(PortNo, Reply0xE0_CmdData);
+                    BaseForm.Ocn1.DataSend(PortNo, Reply0xE0_CmdData.Take(6).ToArray()); // DataSendがCRCとABを付ける
                     if (screenlock != null)
                     {
                         screenlock = null;
