@@ -16,8 +16,6 @@ namespace MultiChAnemo1
 
         public bool DoFlag;
         public Thread Thread1;
-        public int Thread1_ID;
-        public ThreadInfoEnum ThreadInfo;
 
         /// <summary>
         /// 無操作時間（タッチでリセット）
@@ -56,9 +54,6 @@ namespace MultiChAnemo1
 
         public void DoWork1()
         {
-            ThreadInfo = ThreadInfoEnum.RUNNING;
-
-            Thread1_ID = Thread.CurrentThread.ManagedThreadId;
             while (true)
             {
                 // for Suspend()
@@ -105,13 +100,11 @@ namespace MultiChAnemo1
             }
             //スレッド終了処理-->
             DoFlag = false;
-            ThreadInfo = ThreadInfoEnum.STOPPED;
         }
 
         public void Thread1Start()
         {
             // Thread開始 ->
-            ThreadInfo = ThreadInfoEnum.UNSTARTED;
             DoFlag = true;
             Thread1 = new Thread(DoWork1);
             Thread1.IsBackground = true;

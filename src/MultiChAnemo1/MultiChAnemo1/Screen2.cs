@@ -39,6 +39,10 @@ namespace MultiChAnemo1
 							BaseForm.BaseUnit1.DisableOcnBaseUnitRequestFlag = true;
 						}
 					}
+					else
+					{
+						BaseForm.AnaSaveFlg = false;
+					}
 				}
 			}
 		}
