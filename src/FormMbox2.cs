@@ -47,11 +47,13 @@ namespace MultiChAnemo1
             this.label1.Size = new Size(359, 151);
 
             this.pictureBox1.Location = new Point(58, 180);
+            this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(109, 46);
             this.pictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
             this.pictureBox1.Click += new EventHandler(this.pictureBox1_Click);
 
             this.pictureBox2.Location = new Point(226, 180);
+            this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new Size(109, 46);
             this.pictureBox2.SizeMode = PictureBoxSizeMode.StretchImage;
             this.pictureBox2.Click += new EventHandler(this.pictureBox2_Click);

@@ -102,3 +102,38 @@ namespace MultiChAnemo1.Tests
         }
     }
 }
+
+namespace MultiChAnemo1.Tests
+{
+    // Tab 0 (measurement conditions) of the running program: save key, then load key.
+    [Collection("Program")]
+    public class KeisokuSetteiTests
+    {
+        readonly ProgramFixture P;
+
+        public KeisokuSetteiTests(ProgramFixture Fixture)
+        {
+            P = Fixture;
+        }
+
+        [Fact]
+        public void SavedConditionsComeBackWithTheLoadKey()
+        {
+            P.Press("PBUP501");
+            P.Press("PBUP502");
+            string Interval = P.Ui(() => P.Ctl("label541").Text);
+            string Count = P.Ui(() => P.Ctl("label542").Text);
+            P.ClickAnswering("pictureBox522", 1);
+            uint Pk501Saved = BaseForm.FileXml1.Set1.KeisokuSettei.Pk501Cnt;
+            Assert.Contains("<Pk501Cnt>" + Pk501Saved + "</Pk501Cnt>", File.ReadAllText(CONST.DATA_SAVE_XML_FULL_PATH_FILE_NAME));
+
+            P.Press("PBUP501");
+            P.Press("PBUP502");
+            Assert.NotEqual(Interval, P.Ui(() => P.Ctl("label541").Text));
+
+            P.ClickAnswering("pictureBox521", 1);
+            Assert.Equal(Interval, P.Ui(() => P.Ctl("label541").Text));
+            Assert.Equal(Count, P.Ui(() => P.Ctl("label542").Text));
+        }
+    }
+}

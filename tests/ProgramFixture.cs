@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -50,6 +52,51 @@ namespace MultiChAnemo1.Tests
         public T Ui<T>(Func<T> Func)
         {
             return (T)Form.Invoke(Func);
+        }
+
+        /// <summary>A control of the main window by its designer name.</summary>
+        public Control Ctl(string Name)
+        {
+            return (Control)typeof(BaseForm).GetField(Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        static void Raise(Control C, string On, EventArgs E)
+        {
+            typeof(Control).GetMethod(On, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(C, new object[] { E });
+        }
+
+        /// <summary>A tap on a control (its Click event).</summary>
+        public void Click(string Name)
+        {
+            Ui(() => Raise(Ctl(Name), "OnClick", EventArgs.Empty));
+        }
+
+        /// <summary>A tap on an up/down key (MouseDown, MouseUp).</summary>
+        public void Press(string Name)
+        {
+            var E = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+            Ui(() => { Raise(Ctl(Name), "OnMouseDown", E); Raise(Ctl(Name), "OnMouseUp", E); });
+        }
+
+        /// <summary>A tap on a control that asks with FormMbox2: the dialog's key KeyNo (1 left, 2 right) answers it.</summary>
+        public void ClickAnswering(string Name, int KeyNo)
+        {
+            var Answer = new Thread(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    Thread.Sleep(100);
+                    var Box = Ui(() => Application.OpenForms.OfType<FormMbox2>().FirstOrDefault());
+                    if (Box != null)
+                    {
+                        Box.BeginInvoke(new Action(() => Raise(Box.Controls.OfType<PictureBox>().First(p => p.Name == "pictureBox" + KeyNo), "OnClick", EventArgs.Empty)));
+                        return;
+                    }
+                }
+            });
+            Answer.Start();
+            Click(Name);
+            Answer.Join();
         }
 
         public void Dispose()

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Net.Sockets;
+using Xunit;
+
+namespace MultiChAnemo1.Tests
+{
+    /// <summary>
+    /// Modbus/TCP as a client on this machine sees it: MODBUS_Tcp_Class (port 502) and Tcp_Class (the PC port 9000),
+    /// polled by the Tcp01 thread, hand the request to Ocn1, BaseUnit1 answers it from its registers.
+    /// </summary>
+    [Collection("Program")]
+    public class ModbusTests
+    {
+        readonly ProgramFixture P;
+
+        public ModbusTests(ProgramFixture Fixture)
+        {
+            P = Fixture;
+        }
+
+        /// <summary>Sends one request and returns the answer with its transaction id (port 9000 also sends 0x00 keep-alive bytes).</summary>
+        static byte[] Request(int Port, int Tid, int Fc, int Addr, int Qty)
+        {
+            byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
+            using (TcpClient Client = new TcpClient("127.0.0.1", Port))
+            {
+                NetworkStream Stream = Client.GetStream();
+                Stream.ReadTimeout = 10000;
+                byte[] Req = { (byte)(Tid >> 8), (byte)Tid, 0, 0, 0, 6, Unit, (byte)Fc, (byte)(Addr >> 8), (byte)Addr, (byte)(Qty >> 8), (byte)Qty };
+                Stream.Write(Req, 0, Req.Length);
+
+                List<byte> Got = new List<byte>();
+                byte[] Buf = new byte[1024];
+                while (true)
+                {
+                    int Len = Stream.Read(Buf, 0, Buf.Length);
+                    Assert.True(Len > 0, "connection closed without an answer");
+                    for (int i = 0; i < Len; i++) Got.Add(Buf[i]);
+                    for (int Top = 0; Top + 6 <= Got.Count; Top++)
+                    {
+                        if (Got[Top] == (byte)(Tid >> 8) && Got[Top + 1] == (byte)Tid && Got[Top + 2] == 0 && Got[Top + 3] == 0)
+                        {
+                            int PduLen = (Got[Top + 4] << 8) | Got[Top + 5];
+                            if (Got.Count >= Top + 6 + PduLen)
+                            {
+                                return Got.GetRange(Top + 6, PduLen).ToArray();
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>Writes hub 1 CH1 V, T, H into registers 3000.. as a 0x48 reply does.</summary>
+        static void SetHub1Ch1(ushort V, ushort T, ushort H)
+        {
+            lock (BaseForm.BaseUnit1.Lock_Modbus_Register)
+            {
+                BaseForm.BaseUnit1.Modbus_Write_Register(CONST.MODBUS_REGISTER_ADR_3000_HEAD, V);
+                BaseForm.BaseUnit1.Modbus_Write_Register(CONST.MODBUS_REGISTER_ADR_3000_HEAD + 1, T);
+                BaseForm.BaseUnit1.Modbus_Write_Register(CONST.MODBUS_REGISTER_ADR_3000_HEAD + 2, H);
+            }
+        }
+
+        [Fact]
+        public void ReadingHoldingRegisters3000OnPort502AnswersTheMeasuredValues()
+        {
+            SetHub1Ch1(1234, 235, 456);
+
+            byte[] Pdu = Request(CONST.MODBUS_TCP_PORT_NO, 0x1201, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3);
+
+            Assert.Equal(new byte[] { (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet(), 3, 6, 0x04, 0xD2, 0x00, 0xEB, 0x01, 0xC8 }, Pdu);
+        }
+
+        [Fact]
+        public void AWrongFunctionCodeOrAddressGetsTheExceptionAnswer()
+        {
+            byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
+
+            Assert.Equal(new byte[] { Unit, 0x84, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1202, 4, 0, 1));
+            Assert.Equal(new byte[] { Unit, 0x84, 2 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1203, 3, 4999, 1));
+        }
+
+        [Fact]
+        public void ReadingRegisters3000OnThePcPort9000AnswersAsOnPort502()
+        {
+            SetHub1Ch1(2345, 246, 567);
+            // No device here, so the unit scan never completes: mark it complete, as SCAN_COMPLETE does for a PC connection
+            bool ScanSeq = BaseForm.BaseUnit1.ScanSeq_Flg;
+            BaseForm.BaseUnit1.ScanSeq_Flg = true;
+            try
+            {
+                byte[] Pdu = Request(9000, 0x1301, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3);
+
+                Assert.Equal(new byte[] { (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet(), 3, 6, 0x09, 0x29, 0x00, 0xF6, 0x02, 0x37 }, Pdu);
+            }
+            finally
+            {
+                BaseForm.BaseUnit1.ScanSeq_Flg = ScanSeq;
+            }
+        }
+    }
+}
