@@ -5,6 +5,7 @@
 #   socat            a pty pair for the PC USB link: the program opens COM1, a PC-side program opens PC_COM1
 #   stubs/ptyshim.c  LD_PRELOAD shim so Mono's SerialPort can open those ptys
 #   stubs/os.sh      (if present) the handheld's OS stand-ins, sourced here
+#   openbox          the window manager (the handheld's shell activates the program's dialogs)
 # Folders: /Storage_Card/DATA1 (the storage card) and "/Hard Disk" (the USB stick; --no-usb: not created).
 # Device log: $DEVICE_LOG (default RUN/device.log); device options: $DEVICE_ARGS (see stubs/device.py -h).
 set -e
@@ -31,8 +32,11 @@ echo "device log: $DEVICE_LOG   PC USB link: open $RUN/PC_COM1 (115200 8N1) from
 cd "$RUN"
 export MONO_IOMAP=all
 PRE="$RUN/ptyshim.so${LD_PRELOAD:+ $LD_PRELOAD}"
+# openbox: the window manager the handheld's shell is (it activates dialogs); it exits at once if the display has one
 if [ -n "$DISPLAY" ]; then
+    openbox >/dev/null 2>&1 &
+    trap "kill $DEV $PCL $! 2>/dev/null" EXIT
     env LD_PRELOAD="$PRE" mono MultiChAnemo1.exe
 else
-    xvfb-run -a env LD_PRELOAD="$PRE" mono MultiChAnemo1.exe
+    xvfb-run -a sh -c '{ openbox >/dev/null 2>&1 & } ; exec env LD_PRELOAD="$0" mono MultiChAnemo1.exe' "$PRE"
 fi

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using System.Net.Sockets;
 using Xunit;
 
@@ -79,6 +81,18 @@ namespace MultiChAnemo1.Tests
 
             Assert.Equal(new byte[] { Unit, 0x84, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1202, 4, 0, 1));
             Assert.Equal(new byte[] { Unit, 0x84, 2 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1203, 3, 4999, 1));
+        }
+
+        [Fact]
+        public void WritingRegister11ShowsTheScreenLockAndWriting0ClosesIt()
+        {
+            byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
+
+            Assert.Equal(new byte[] { Unit, 6, 0, 10, 0, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1204, 6, 10, 1));
+            Assert.True(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible)));
+
+            Assert.Equal(new byte[] { Unit, 6, 0, 10, 0, 0 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1205, 6, 10, 0));
+            Assert.False(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any()));
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace MultiChAnemo1
             //外部制御中は処理をやめる
             if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.NETWORK)
             {
-                if (BaseForm.BaseUnit1.DisableOcnBaseUnitFlag) // 外部制御中（整定から除外）
+                if (BaseForm.BaseUnit1.DisableOcnBaseUnitFlag || BaseForm.BaseUnit1.BaseUintInfoSendFlag) // 外部制御中（整定から除外）。0x20後の直結中はDirect1が受信する
                 {
                     if (BaseForm.BaseUnit1.BaseUintInfoSendFlag)
                     {
