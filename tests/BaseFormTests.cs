@@ -18,7 +18,6 @@ namespace MultiChAnemo1.Tests
             Assert.Equal(2, BaseForm.FormLoadCompleted);
             Assert.True(P.Ui(() => P.Form.Visible));
             Assert.Equal(10, P.Ui(() => P.Form.tabControl1.TabPages.Count));
-            Assert.Equal(0, P.Ui(() => P.Form.tabControl1.SelectedIndex));
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -19,6 +21,8 @@ namespace MultiChAnemo1.Tests
     {
         public BaseForm Form;
         readonly Thread UiThread;
+        readonly Process Device;
+        public readonly string DeviceLog = Path.GetFullPath("device.log");
 
         public ProgramFixture()
         {
@@ -27,6 +31,17 @@ namespace MultiChAnemo1.Tests
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", "1041");
             }
+            // The PIC board with its hubs: the device stand-in on a pty linked as COM5 where the program opens it
+            // (the test command preloads the pty shim into the test host)
+            string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+            File.Delete("COM5");
+            File.Delete(DeviceLog);
+            Device = Process.Start(new ProcessStartInfo("python3", "\"" + Repo + "/stubs/device.py\" --link COM5 --log \"" + DeviceLog + "\"") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists("COM5"); i++)
+            {
+                Thread.Sleep(100);
+            }
+
             var Created = new ManualResetEvent(false);
             UiThread = new Thread(() =>
             {
@@ -71,6 +86,24 @@ namespace MultiChAnemo1.Tests
             Ui(() => Raise(Ctl(Name), "OnClick", EventArgs.Empty));
         }
 
+        /// <summary>A tap on the image tab key of a page (the keys the program makes in TabDispInit).</summary>
+        public void ClickTabKey(TAB_KIND_Enum Tab)
+        {
+            var Keys = (System.Collections.Generic.List<PictureBox>)typeof(BaseForm).GetField("ListPictureBoxOFF", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+            Ui(() => Raise(Keys[(int)Tab], "OnClick", EventArgs.Empty));
+        }
+
+        /// <summary>Waits up to Seconds until Cond holds (checked on the UI thread).</summary>
+        public bool WaitFor(Func<bool> Cond, int Seconds)
+        {
+            for (int i = 0; i < Seconds * 10; i++)
+            {
+                if (Ui(Cond)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
         /// <summary>A tap on an up/down key (MouseDown, MouseUp).</summary>
         public void Press(string Name)
         {
@@ -106,6 +139,7 @@ namespace MultiChAnemo1.Tests
                 Form.BeginInvoke(new Action(() => Form.Close()));
                 UiThread.Join(20000);
             }
+            Device.Kill();
         }
     }
 
