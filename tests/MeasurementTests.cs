@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MultiChAnemo1.Tests
 {
-    // Tab 1 with the device stand-in on COM5: the unit scan, a measurement, the live panel.
+    // Tab 1 with the device stand-in on COM5: the unit scan, a measurement, the live panel, the CSV at the stop.
     [Collection("Program")]
     public class MeasurementTests
     {
@@ -22,19 +22,24 @@ namespace MultiChAnemo1.Tests
             return (BaseForm.SubPanel_Class[])typeof(BaseForm).GetField("SubPanel", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         }
 
+        // The start/stop key takes a press only 5 s after the last one: a user presses again
+        void StartStop(bool Start)
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
+            Assert.True(P.WaitFor(() => P.Ctl("pictureBox433").Visible, 30));
+            for (int i = 0; i < 10 && P.Ui(() => P.Form.OperationInfo()) != Start; i++)
+            {
+                P.Click("pictureBox433");
+                P.WaitFor(() => P.Form.OperationInfo() == Start, 1);
+            }
+            Assert.True(P.WaitFor(() => P.Form.OperationInfo() == Start, 30));
+        }
+
         [Fact]
         public void LivePanelShowsWhatTheHubsSentAndAFaultAsItsText()
         {
-            // The start key appears once the unit scan has found the hubs
-            P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
-            Assert.True(P.WaitFor(() => P.Ctl("pictureBox433").Visible, 30));
+            StartStop(true);
             Assert.Equal(2, BaseForm.BaseUnit1.HubUnitVol);
-            // Start (the key takes a press only 5 s after the last one: a user presses again)
-            for (int i = 0; i < 10 && !P.Ui(() => P.Form.OperationInfo()); i++)
-            {
-                P.Click("pictureBox433");
-                P.WaitFor(() => P.Form.OperationInfo(), 1);
-            }
             Assert.True(P.WaitFor(() => Panels()[0].V_Value.Text != "---", 15));
             string Ch1V = P.Ui(() => Panels()[0].V_Value.Text);
             Assert.Contains(File.ReadAllLines(P.DeviceLog), l => l.Contains("TX 0x48 hub1 ") && l.Contains(" ch1 V=" + Ch1V + " "));
@@ -43,14 +48,36 @@ namespace MultiChAnemo1.Tests
             P.Press("PBUP401");
             Assert.True(P.WaitFor(() => Panels()[2].V_Value.Text == CONST.PROBE_STATUS_STRING[(int)ProbeStatusEnum.ERR_MEAS_OVER], 10));
             P.Press("PBDN401");
+            StartStop(false);
+        }
 
-            // Stop
-            for (int i = 0; i < 10 && P.Ui(() => P.Form.OperationInfo()); i++)
+        [Fact]
+        public void MeasurementWithSaveOnEndsInACsvOfTheSentValues()
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            if (!BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value)
             {
-                P.Click("pictureBox433");
-                P.WaitFor(() => !P.Form.OperationInfo(), 1);
+                P.Click("pictureBox507");
             }
-            Assert.True(P.WaitFor(() => !P.Form.OperationInfo(), 30));
+            P.ClickAnswering("pictureBox522", 1);
+            Assert.True(BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value);
+            string[] Before = Directory.GetFiles(CONST.CSV_DIR_NAME1);
+
+            StartStop(true);
+            System.Threading.Thread.Sleep(3000);
+            StartStop(false);
+
+            string Csv = null;
+            Assert.True(P.WaitFor(() => (Csv = Directory.GetFiles(CONST.CSV_DIR_NAME1).Except(Before).FirstOrDefault()) != null, 30));
+            string[] Log = File.ReadAllLines(P.DeviceLog);
+            string[] Rows = File.ReadAllLines(Csv).SkipWhile(l => !l.StartsWith("No.,")).Skip(1).ToArray();
+            Assert.True(Rows.Length >= 2);
+            foreach (string Row in Rows)
+            {
+                string[] Col = Row.Split(',');
+                Assert.Contains(Log, l => l.Contains("TX 0x48 hub1 num=" + Col[0] + " ch1 V=" + Col[2] + " T=" + Col[3] + " H=" + Col[4] + ","));
+            }
+            File.Delete(Csv);
         }
     }
 }

@@ -24,7 +24,14 @@ namespace MultiChAnemo1.Tests
         static byte[] Request(int Port, int Tid, int Fc, int Addr, int Qty)
         {
             byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
-            using (TcpClient Client = new TcpClient("127.0.0.1", Port))
+            // The Tcp01 thread opens the ports once the program has started: a client tries again until then
+            TcpClient Client = null;
+            for (int i = 0; Client == null; i++)
+            {
+                try { Client = new TcpClient("127.0.0.1", Port); }
+                catch (SocketException) when (i < 50) { System.Threading.Thread.Sleep(100); }
+            }
+            using (Client)
             {
                 NetworkStream Stream = Client.GetStream();
                 Stream.ReadTimeout = 10000;
