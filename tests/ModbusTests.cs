@@ -106,18 +106,42 @@ namespace MultiChAnemo1.Tests
         public void ReadingRegisters3000OnThePcPort9000AnswersAsOnPort502()
         {
             SetHub1Ch1(2345, 246, 567);
-            // No device here, so the unit scan never completes: mark it complete, as SCAN_COMPLETE does for a PC connection
-            bool ScanSeq = BaseForm.BaseUnit1.ScanSeq_Flg;
-            BaseForm.BaseUnit1.ScanSeq_Flg = true;
-            try
-            {
-                byte[] Pdu = Request(9000, 0x1301, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3);
+            // The PC port answers once the unit scan has completed
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            byte[] Pdu = Request(9000, 0x1301, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3);
 
-                Assert.Equal(new byte[] { (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet(), 3, 6, 0x09, 0x29, 0x00, 0xF6, 0x02, 0x37 }, Pdu);
-            }
-            finally
+            Assert.Equal(new byte[] { (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet(), 3, 6, 0x09, 0x29, 0x00, 0xF6, 0x02, 0x37 }, Pdu);
+        }
+
+        [Fact]
+        public void APcAsksPort9000ForTheUnitsAndGetsTheScannedOnesTheLastFlagged()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            TcpClient Client = new TcpClient("127.0.0.1", 9000);
+            using (Client)
             {
-                BaseForm.BaseUnit1.ScanSeq_Flg = ScanSeq;
+                NetworkStream Stream = Client.GetStream();
+                Stream.ReadTimeout = 10000;
+                byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 5, 0x40, 0, 0, 0, 0 });
+                Stream.Write(Req, 0, Req.Length);
+
+                // Frames AA .. AB (A9 0n escapes a byte), between the port's 0x00 keep-alive bytes
+                List<List<byte>> Frames = new List<List<byte>>();
+                List<byte> Frame = null;
+                bool Esc = false;
+                while (Frames.Count < 3)
+                {
+                    int B = Stream.ReadByte();
+                    Assert.True(B >= 0, "connection closed");
+                    if (B == 0xAA) Frame = new List<byte> { 0xAA };
+                    else if (Frame == null) continue;
+                    else if (B == 0xAB) { Frames.Add(Frame); Frame = null; }
+                    else if (B == 0xA9) Esc = true;
+                    else { Frame.Add((byte)(Esc ? 0xA9 + B : B)); Esc = false; }
+                }
+                Assert.All(Frames, f => Assert.Equal(0x40, f[2]));
+                Assert.Equal(new[] { 1, 2, 3 }, Frames.Select(f => f[3] & 0x7F));
+                Assert.Equal(new[] { false, false, true }, Frames.Select(f => (f[3] & 0x80) != 0));
             }
         }
     }
