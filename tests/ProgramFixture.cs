@@ -111,24 +111,28 @@ namespace MultiChAnemo1.Tests
             Ui(() => { Raise(Ctl(Name), "OnMouseDown", E); Raise(Ctl(Name), "OnMouseUp", E); });
         }
 
-        /// <summary>A tap on a control that asks with FormMbox2: the dialog's key KeyNo (1 left, 2 right) answers it.</summary>
+        /// <summary>
+        /// A tap on a control that asks with FormMbox2: the dialog's key KeyNo (1 left, 2 right) answers it
+        /// (a one-key dialog that follows, e.g. an error message, is closed with its key).
+        /// </summary>
         public void ClickAnswering(string Name, int KeyNo)
         {
+            bool Done = false;
             var Answer = new Thread(() =>
             {
-                for (int i = 0; i < 100; i++)
+                while (!Done)
                 {
                     Thread.Sleep(100);
-                    var Box = Ui(() => Application.OpenForms.OfType<FormMbox2>().FirstOrDefault());
+                    var Box = Ui(() => Application.OpenForms.OfType<FormMbox2>().FirstOrDefault(f => f.Visible));
                     if (Box != null)
                     {
-                        Box.BeginInvoke(new Action(() => Raise(Box.Controls.OfType<PictureBox>().First(p => p.Name == "pictureBox" + KeyNo), "OnClick", EventArgs.Empty)));
-                        return;
+                        Ui(() => Raise(Box.Controls.OfType<PictureBox>().OrderBy(p => p.Name).Last(p => p.Visible && p.Name.CompareTo("pictureBox" + KeyNo) <= 0), "OnClick", EventArgs.Empty));
                     }
                 }
             });
             Answer.Start();
             Click(Name);
+            Done = true;
             Answer.Join();
         }
 
