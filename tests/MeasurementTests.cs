@@ -78,6 +78,11 @@ namespace MultiChAnemo1.Tests
                 Assert.Contains(Log, l => l.Contains("TX 0x48 hub1 num=" + Col[0] + " ch1 V=" + Col[2] + " T=" + Col[3] + " H=" + Col[4] + ","));
             }
             File.Delete(Csv);
+
+            // Save off again, as it was at the first start
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            P.Click("pictureBox507");
+            P.ClickAnswering("pictureBox522", 1);
         }
     }
 }
