@@ -6,7 +6,8 @@ using Xunit;
 
 namespace MultiChAnemo1.Tests
 {
-    // Tab 1 with the device stand-in on COM5: the unit scan, a measurement, the live panel, the CSV at the stop.
+    // With the device stand-in on COM5: the unit scan, a measurement, the live panel, the CSV at the stop (tab 1),
+    // the analog-output mapping (tab 6).
     [Collection("Program")]
     public class MeasurementTests
     {
@@ -83,6 +84,23 @@ namespace MultiChAnemo1.Tests
             P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
             P.Click("pictureBox507");
             P.ClickAnswering("pictureBox522", 1);
+        }
+
+        [Fact]
+        public void TheAnalogOutputMappingIsSentToTheAnalogUnit()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);
+            AnalogSettings_Class Unit1 = BaseForm.FileXml1.Set1.ListAnalog[0];
+            P.Press("PBUP221");
+            string Kind = Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_V ? "V" : "I";
+
+            P.ClickAnswering("pictureBox206", 1);
+            Assert.True(P.WaitFor(() => !BaseForm.AnaSaveFlg, 30));
+            Assert.Contains(File.ReadAllLines(P.DeviceLog), l => l.Contains("RX 0x50 analog setting id=3 ") && l.Contains("(ch1:" + Kind + " "));
+            FileXml_Class Saved = new FileXml_Class(null);
+            Assert.True(Saved.Read1(CONST.DATA_SAVE_XML_FULL_PATH_FILE_NAME));
+            Assert.Equal(Unit1.OutKind[0], Saved.Set1.ListAnalog[0].OutKind[0]);
         }
     }
 }
