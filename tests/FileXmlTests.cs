@@ -5,8 +5,9 @@ using Xunit;
 namespace MultiChAnemo1.Tests
 {
     // FileXml_Class (issue 4): the settings in Set.Xml.
-    // Without MONO_IOMAP the CE path (\Storage_Card\DATA1\Set.Xml) is a plain name in the test's working folder.
-    [Collection("BaseForm")]
+    // With MONO_IOMAP=all (the test command's run settings) the CE path \Storage_Card\DATA1\Set.Xml is this machine's
+    // /Storage_Card/DATA1/Set.Xml: the tests run beside the program, whose fixture puts the machine's file back.
+    [Collection("Program")]
     public class FileXmlTests
     {
         [Fact]

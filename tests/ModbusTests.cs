@@ -114,6 +114,21 @@ namespace MultiChAnemo1.Tests
         }
 
         [Fact]
+        public void APcLocksTheScreenOnPort9000WithE1_01AndReleasesItWithE1_00()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
+            {
+                foreach (byte OnOff in new byte[] { 1, 0 })
+                {
+                    byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE1, OnOff, 0, 0 });
+                    Client.GetStream().Write(Req, 0, Req.Length);
+                    Assert.True(P.WaitFor(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible) == (OnOff == 1), 10));
+                }
+            }
+        }
+
+        [Fact]
         public void APcAsksPort9000ForTheUnitsAndGetsTheScannedOnesTheLastFlagged()
         {
             Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));

@@ -24,10 +24,37 @@ namespace MultiChAnemo1.Tests
         readonly Process Device;
         public readonly string DeviceLog = Path.GetFullPath("device.log");
 
+        // What the tests change on this machine: the card (DATA1: Set.Xml, CSV1, CSV_WORK1), the USB stick and the
+        // language key. The files are moved aside while the tests run and put back when they end.
+        static readonly string[] Kept = { "/Storage_Card", "/Hard Disk" };
+        readonly bool[] Existed = new bool[Kept.Length];
+        readonly string Backup = Path.Combine(Path.GetTempPath(), "MultiChAnemo1.Tests." + Guid.NewGuid().ToString("N"));
+        readonly object CurLang = Registry.GetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", null);
+
+        /// <summary>Moves the files of a folder tree into another folder; the folders stay.</summary>
+        static void MoveFiles(string From, string To)
+        {
+            if (!Directory.Exists(From)) return;
+            foreach (string FromFile in Directory.GetFiles(From, "*", SearchOption.AllDirectories))
+            {
+                string ToFile = To + FromFile.Substring(From.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(ToFile));
+                File.Move(FromFile, ToFile);
+            }
+        }
+
         public ProgramFixture()
         {
+            // The program starts from its defaults: no Set.Xml, no CSV files, an empty USB stick
+            for (int i = 0; i < Kept.Length; i++)
+            {
+                Existed[i] = Directory.Exists(Kept[i]);
+                MoveFiles(Kept[i], Path.Combine(Backup, i.ToString()));
+            }
+            Directory.CreateDirectory("/Storage_Card/DATA1");
+
             // The handheld's OS always has the language key (stubs/os.sh provides it for the program's start)
-            if (Registry.GetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", null) == null)
+            if (CurLang == null)
             {
                 Registry.SetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", "1041");
             }
@@ -144,6 +171,26 @@ namespace MultiChAnemo1.Tests
                 UiThread.Join(20000);
             }
             Device.Kill();
+
+            // This machine's files and language key as they were before the tests
+            for (int i = 0; i < Kept.Length; i++)
+            {
+                if (Directory.Exists(Kept[i]))
+                {
+                    Array.ForEach(Directory.GetFiles(Kept[i], "*", SearchOption.AllDirectories), File.Delete);
+                    if (!Existed[i]) Directory.Delete(Kept[i], true);
+                }
+                MoveFiles(Path.Combine(Backup, i.ToString()), Kept[i]);
+            }
+            if (Directory.Exists(Backup)) Directory.Delete(Backup, true);
+            if (CurLang == null)
+            {
+                Registry.CurrentUser.OpenSubKey("MUI", true).DeleteValue("CurLang", false);
+            }
+            else
+            {
+                Registry.SetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", CurLang);
+            }
         }
     }
 

@@ -9,7 +9,7 @@ using MultiChAnemo1;
 using Xunit;
 
 // Storage_Class (issue 5): measurement work files -> CSV, SRAM re-read of missing samples, card and USB folders.
-// Without MONO_IOMAP the CE paths (\Storage_Card\...) are plain names in the test's working folder.
+// With MONO_IOMAP=all (the test command's run settings) the CE paths (\Storage_Card\...) are this machine's /Storage_Card.
 [Collection("BaseForm")]
 public class StorageTests
 {

@@ -1539,7 +1539,7 @@ namespace MultiChAnemo1
                         //スクリーンセーバ
                         Byte onOffFlg;
 
-                        ScreenLock screenLock = (ScreenLock)Form1Obj.Invoke((Func<ScreenLock>)(() => new ScreenLock()));    //画面はUIスレッドで作る
+                        ScreenLock screenLock = screenlock = screenlock ?? (ScreenLock)Form1Obj.Invoke((Func<ScreenLock>)(() => new ScreenLock()));    //画面はUIスレッドで作る。解除は表示中の画面を閉じる
 
                         RecvDestinationPC = RecvSpn;    //connect時のみ受信すること。
 
@@ -1551,6 +1551,7 @@ namespace MultiChAnemo1
                         else
                         {
                             Form1Obj.Invoke((Action)(() => screenLock.Close()));
+                            screenlock = null;
                         }
                     }
                     break;
