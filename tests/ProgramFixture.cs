@@ -53,11 +53,8 @@ namespace MultiChAnemo1.Tests
             }
             Directory.CreateDirectory("/Storage_Card/DATA1");
 
-            // The handheld's OS always has the language key (stubs/os.sh provides it for the program's start)
-            if (CurLang == null)
-            {
-                Registry.SetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", "1041");
-            }
+            // The handheld's OS always has the language key (stubs/os.sh provides it for the program's start): Japanese
+            Registry.SetValue(@"HKEY_CURRENT_USER\MUI", "CurLang", 1041);
             // The PIC board with its hubs: the device stand-in on a pty linked as COM5 where the program opens it
             // (the test command preloads the pty shim into the test host)
             string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
