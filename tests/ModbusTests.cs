@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Net.Sockets;
@@ -9,6 +11,7 @@ namespace MultiChAnemo1.Tests
     /// <summary>
     /// Modbus/TCP as a client on this machine sees it: MODBUS_Tcp_Class (port 502) and Tcp_Class (the PC port 9000),
     /// polled by the Tcp01 thread, hand the request to Ocn1, BaseUnit1 answers it from its registers.
+    /// The PC link's frames on port 9000, and its direct mode after a 0x20 (Direct_Class relays to and from COM5).
     /// </summary>
     [Collection("Program")]
     public class ModbusTests
@@ -21,7 +24,7 @@ namespace MultiChAnemo1.Tests
         }
 
         /// <summary>Sends one request and returns the answer with its transaction id (port 9000 also sends 0x00 keep-alive bytes).</summary>
-        static byte[] Request(int Port, int Tid, int Fc, int Addr, int Qty)
+        internal static byte[] Request(int Port, int Tid, int Fc, int Addr, int Qty)
         {
             byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
             // The Tcp01 thread opens the ports once the program has started: a client tries again until then
@@ -57,6 +60,23 @@ namespace MultiChAnemo1.Tests
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>The next frame AA .. AB a port sends (A9 0n escapes a byte), past its 0x00 keep-alive bytes; without the AB.</summary>
+        static List<byte> ReadFrame(NetworkStream Stream)
+        {
+            List<byte> Frame = null;
+            bool Esc = false;
+            while (true)
+            {
+                int B = Stream.ReadByte();
+                Assert.True(B >= 0, "connection closed");
+                if (B == 0xAA) Frame = new List<byte> { 0xAA };
+                else if (Frame == null) continue;
+                else if (B == 0xAB) return Frame;
+                else if (B == 0xA9) Esc = true;
+                else { Frame.Add((byte)(Esc ? 0xA9 + B : B)); Esc = false; }
             }
         }
 
@@ -140,23 +160,41 @@ namespace MultiChAnemo1.Tests
                 byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 5, 0x40, 0, 0, 0, 0 });
                 Stream.Write(Req, 0, Req.Length);
 
-                // Frames AA .. AB (A9 0n escapes a byte), between the port's 0x00 keep-alive bytes
-                List<List<byte>> Frames = new List<List<byte>>();
-                List<byte> Frame = null;
-                bool Esc = false;
-                while (Frames.Count < 3)
-                {
-                    int B = Stream.ReadByte();
-                    Assert.True(B >= 0, "connection closed");
-                    if (B == 0xAA) Frame = new List<byte> { 0xAA };
-                    else if (Frame == null) continue;
-                    else if (B == 0xAB) { Frames.Add(Frame); Frame = null; }
-                    else if (B == 0xA9) Esc = true;
-                    else { Frame.Add((byte)(Esc ? 0xA9 + B : B)); Esc = false; }
-                }
+                List<List<byte>> Frames = Enumerable.Range(0, 3).Select(i => ReadFrame(Stream)).ToList();
                 Assert.All(Frames, f => Assert.Equal(0x40, f[2]));
                 Assert.Equal(new[] { 1, 2, 3 }, Frames.Select(f => f[3] & 0x7F));
                 Assert.Equal(new[] { false, false, true }, Frames.Select(f => (f[3] & 0x80) != 0));
+            }
+        }
+
+        [Fact]
+        public void AfterA0x20OnPort9000APcs0x48GoesThroughToTheBaseUnitAndItsAnswerComesBack()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
+            {
+                NetworkStream Stream = Client.GetStream();
+                Stream.ReadTimeout = 10000;
+                byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 3, 0x20, 0, 0 });
+                Stream.Write(Req, 0, Req.Length);
+                Assert.Equal(0x20, ReadFrame(Stream)[2]);
+                try
+                {
+                    // Hub 1, sample number 0x4321: the device's answer with the values it logged
+                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 7, 0x48, 1, 0, 0x43, 0x21, 0, 0 });
+                    Stream.Write(Req, 0, Req.Length);
+                    List<byte> Answer = ReadFrame(Stream);
+                    Assert.Equal(new byte[] { 0x48, 1, 0x43, 0x21 }, new[] { Answer[2], Answer[3], Answer[88], Answer[89] });
+                    string V = ((Answer[5] << 8 | Answer[6]) / 100.0).ToString("F2", CultureInfo.InvariantCulture);
+                    Assert.Contains(File.ReadAllLines(P.DeviceLog), l => l.Contains("TX 0x48 hub1 num=17185 ch1 V=" + V + " "));
+                }
+                finally
+                {
+                    // The release (0xE0 00) puts the PC link back as it was
+                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
+                    Stream.Write(Req, 0, Req.Length);
+                    Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
+                }
             }
         }
     }

@@ -2266,7 +2266,6 @@ namespace MultiChAnemo1
                 BackModeTransitionTimer.Reset();
                 BackModeTransitionTimer.Start();
                 BackModeTransitionCnt = 0;
-                return;
             }
 
             BackModeTransitionCnt++;
