@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MultiChAnemo1.Tests
+{
+    // Tab 4 (environment) of the running program: the saved settings and what they switch (the PC link, the key
+    // click, the backlight), this machine's address.
+    [Collection("Program")]
+    public class KankyouSetteiTests
+    {
+        readonly ProgramFixture P;
+
+        public KankyouSetteiTests(ProgramFixture Fixture)
+        {
+            P = Fixture;
+        }
+
+        bool Checked(string Name)
+        {
+            return P.Ui(() => ((CheckBox)P.Ctl(Name)).Checked);
+        }
+
+        [Fact]
+        public void SavedBeepBacklightAndPcLinkGoToSetXmlAndSwitchTheKeyClickAndPort9000()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            // A PC asks port 9000 for the units: does the program answer (AA 0D 40 ..)?
+            Func<bool> Port9000Answers = () =>
+            {
+                using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
+                {
+                    NetworkStream Stream = Client.GetStream();
+                    byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 5, 0x40, 0, 0, 0, 0 });
+                    Stream.Write(Req, 0, Req.Length);
+                    List<byte> Got = new List<byte>();
+                    for (Stopwatch Sw = Stopwatch.StartNew(); Sw.ElapsedMilliseconds < 3000;)
+                    {
+                        if (Stream.DataAvailable) Got.Add((byte)Stream.ReadByte());
+                        else System.Threading.Thread.Sleep(50);
+                        int N = Got.Count;
+                        if (N >= 3 && Got[N - 3] == 0xAA && Got[N - 2] == 0x0D && Got[N - 1] == 0x40) return true;
+                    }
+                    return false;
+                }
+            };
+            Func<int> Beeps = () => File.ReadAllLines(P.DeviceLog).Count(l => l.Contains("RX cmd=0xA0 "));
+
+            // USB link with beep off and the backlight timer on, then back to the first start's LAN link with beep on
+            foreach (bool Usb in new[] { true, false })
+            {
+                P.ClickTabKey(TAB_KIND_Enum.KANKYOU_SETTEI);
+                if (Checked("checkBox730") == Usb) P.Click("checkBox730");
+                if (Checked("checkBox720") != Usb) P.Click("checkBox720");
+                P.Click(Usb ? "radioButton760" : "radioButton761");
+                P.ClickAnswering("pictureBox792", 1);
+
+                FileXml_Class Saved = new FileXml_Class(null);
+                Assert.True(Saved.Read1(CONST.DATA_SAVE_XML_FULL_PATH_FILE_NAME));
+                Assert.Equal(!Usb, Saved.Set1.KankyouSettei.checkBox_Beep_Checked);
+                Assert.Equal(Usb, Saved.Set1.KankyouSettei.checkBox_LcdBackLightOff_Checked);
+                Assert.Equal(Usb, Saved.Set1.KankyouSettei.radioButton_USB_PC_CP210x_Checked);
+                Assert.Equal(!Usb, Saved.Set1.KankyouSettei.radioButton_LAN_RJ45_PC_Checked);
+
+                // A tap sends the buzzer frame to the base unit with beep on only (the taps above have beeped by now)
+                System.Threading.Thread.Sleep(1000);
+                int Before = Beeps();
+                P.Press("pictureBox791");
+                Assert.Equal(!Usb, P.WaitFor(() => Beeps() > Before, 3));
+
+                Assert.Equal(!Usb, Port9000Answers());
+            }
+        }
+    }
+}
