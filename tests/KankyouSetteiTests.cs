@@ -8,7 +8,11 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("MultiChAnemo1.Tests.RebootLast", "MultiChAnemo1.Tests")]
 
 namespace MultiChAnemo1.Tests
 {
@@ -22,11 +26,6 @@ namespace MultiChAnemo1.Tests
         public KankyouSetteiTests(ProgramFixture Fixture)
         {
             P = Fixture;
-        }
-
-        bool Checked(string Name)
-        {
-            return P.Ui(() => ((CheckBox)P.Ctl(Name)).Checked);
         }
 
         [Fact]
@@ -53,6 +52,7 @@ namespace MultiChAnemo1.Tests
                 }
             };
             Func<int> Beeps = () => File.ReadAllLines(P.DeviceLog).Count(l => l.Contains("RX cmd=0xA0 "));
+            Func<string, bool> Checked = Name => P.Ui(() => ((CheckBox)P.Ctl(Name)).Checked);
 
             // USB link with beep off and the backlight timer on, then back to the first start's LAN link with beep on
             foreach (bool Usb in new[] { true, false })
@@ -78,6 +78,90 @@ namespace MultiChAnemo1.Tests
 
                 Assert.Equal(!Usb, Port9000Answers());
             }
+        }
+
+        [Fact]
+        public void TheIpAndMacLabelsShowThisMachinesAddress()
+        {
+            // As the program gets it: the first IPv4 address of the host name that is not a loopback one (" --- " when
+            // there is none), the MAC of the interface that has it ("" when none has it)
+            IPAddress Ip = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
+            string Mac = NetworkInterface.GetAllNetworkInterfaces().Where(n => n.GetIPProperties().UnicastAddresses.Any(u => u.Address.Equals(Ip)))
+                .Select(n => File.ReadAllText("/sys/class/net/" + n.Name + "/address").Trim().ToUpper()).FirstOrDefault() ?? "";
+
+            P.ClickTabKey(TAB_KIND_Enum.KANKYOU_SETTEI);
+            Assert.True(P.WaitFor(() => P.Ctl("label763").Text == (Ip == null ? " --- " : Ip.ToString()) && P.Ctl("label765").Text == Mac, 5),
+                "IP " + P.Ui(() => P.Ctl("label763").Text) + " MAC " + P.Ui(() => P.Ctl("label765").Text) + ", expected " + Ip + " " + Mac);
+        }
+
+        [Fact]
+        public void BacklightOffAfterOneMinuteHidesTheTabPagesAfterAMinuteWithoutATapUntilATap()
+        {
+            NumericUpDown Minutes = (NumericUpDown)P.Ctl("numericUpDown720");
+            P.ClickTabKey(TAB_KIND_Enum.KANKYOU_SETTEI);
+            P.Click("checkBox720");
+            P.Ui(() => Minutes.UpButton());
+            P.ClickAnswering("pictureBox792", 1);
+            Stopwatch Sw = Stopwatch.StartNew();
+            try
+            {
+                Assert.Equal(1, P.Ui(() => Minutes.Value));
+                Assert.True(P.WaitFor(() => !P.Form.tabControl1.Visible, 70));
+                Assert.InRange(Sw.Elapsed.TotalSeconds, 55, 65);
+
+                // A tap on the screen (the form, where the tab pages were)
+                P.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(P.Form, new object[] { EventArgs.Empty }));
+                Assert.True(P.Ui(() => P.Form.tabControl1.Visible));
+            }
+            finally
+            {
+                // Off again, as at the first start
+                P.ClickTabKey(TAB_KIND_Enum.KANKYOU_SETTEI);
+                P.Click("checkBox720");
+                P.Ui(() => Minutes.DownButton());
+                P.ClickAnswering("pictureBox792", 1);
+            }
+        }
+    }
+
+    // Choosing another language reboots the handheld, which closes the program: the case has its own start, after the
+    // collection of the other tests (RebootLast)
+    [CollectionDefinition("Reboot")]
+    public class RebootCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+
+    public class RebootLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> Collections)
+        {
+            return Collections.OrderBy(c => c.DisplayName == "Reboot");
+        }
+    }
+
+    [Collection("Reboot")]
+    public class LanguageTests
+    {
+        readonly ProgramFixture P;
+
+        public LanguageTests(ProgramFixture Fixture)
+        {
+            P = Fixture;
+        }
+
+        [Fact]
+        public void SavingEnglishRunsLanguageExeWith1033AndClosesTheProgramForTheReboot()
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KANKYOU_SETTEI);
+            P.Click("radioButton711");
+            // Mono keeps the registry in memory and writes it a while after a change: the fixture's CurLang goes to the
+            // file now, not over what Language.exe writes
+            Registry.CurrentUser.OpenSubKey("MUI").Flush();
+            P.ClickAnswering("pictureBox792", 1);
+
+            Assert.True(P.Form.IsDisposed);
+            // CurLang as the next start reads it (this process keeps the registry it has read)
+            Assert.Contains(">1033<", File.ReadAllText(Environment.GetEnvironmentVariable("HOME") + "/.mono/registry/CurrentUser/mui/values.xml"));
         }
     }
 }

@@ -144,14 +144,21 @@ namespace MultiChAnemo1.Tests
             bool Done = false;
             var Answer = new Thread(() =>
             {
-                while (!Done)
+                // (until the tap has been handled, or the program has closed, e.g. for a reboot)
+                try
                 {
-                    Thread.Sleep(100);
-                    var Box = Ui(() => Application.OpenForms.OfType<FormMbox2>().FirstOrDefault(f => f.Visible));
-                    if (Box != null)
+                    while (!Done)
                     {
-                        Ui(() => Raise(Box.Controls.OfType<PictureBox>().OrderBy(p => p.Name).Last(p => p.Visible && p.Name.CompareTo("pictureBox" + KeyNo) <= 0), "OnClick", EventArgs.Empty));
+                        Thread.Sleep(100);
+                        var Box = Ui(() => Application.OpenForms.OfType<FormMbox2>().FirstOrDefault(f => f.Visible));
+                        if (Box != null)
+                        {
+                            Ui(() => Raise(Box.Controls.OfType<PictureBox>().OrderBy(p => p.Name).Last(p => p.Visible && p.Name.CompareTo("pictureBox" + KeyNo) <= 0), "OnClick", EventArgs.Empty));
+                        }
                     }
+                }
+                catch (InvalidOperationException) when (Form.IsDisposed)
+                {
                 }
             });
             Answer.Start();
