@@ -6,6 +6,9 @@
 #   MONO_PATH        Microsoft.VisualBasic.dll (Microsoft.VisualBasic/DateAndTime.cs: DateAndTime.Today / TimeOfDay)
 #   PATH             Language.exe (sets HKCU\MUI\CurLang), which ChangeLanguage runs by name
 # and gives Mono's registry HKCU\MUI\CurLang = 1041 (Japanese) when it is missing, as the handheld always has it.
+# The OS's MUI language is the UI culture of every program: as the handheld does at boot, LANG is set from CurLang
+#   (1041 ja_JP, 1033 en_US, 2052 zh_CN; LC_ALL, which Mono would take first, is unset), so that Mono's
+#   CurrentUICulture is ja-JP, en-US or zh-CN and the ResourceManager takes the texts of that culture.
 # Built into $OS_STUB_DIR (default stubs/bin).
 OS_SRC=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 OS_STUB_DIR=${OS_STUB_DIR:-$OS_SRC/bin}
@@ -18,3 +21,9 @@ export LD_LIBRARY_PATH="$OS_STUB_DIR${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export MONO_PATH="$OS_STUB_DIR${MONO_PATH:+:$MONO_PATH}"
 export PATH="$OS_STUB_DIR:$PATH"
 grep -qs '"CurLang"' "$HOME/.mono/registry/CurrentUser/mui/values.xml" || Language.exe 1041
+unset LC_ALL
+case $(sed -n 's/.*>\([0-9]*\)<\/value>.*/\1/p' "$HOME/.mono/registry/CurrentUser/mui/values.xml") in
+    1033) export LANG=en_US.UTF-8 ;;
+    2052) export LANG=zh_CN.UTF-8 ;;
+    *) export LANG=ja_JP.UTF-8 ;;
+esac
