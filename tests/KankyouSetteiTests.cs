@@ -140,11 +140,11 @@ namespace MultiChAnemo1.Tests
     }
 
     [Collection("Reboot")]
-    public class LanguageTests
+    public class LanguageChangeTests
     {
         readonly ProgramFixture P;
 
-        public LanguageTests(ProgramFixture Fixture)
+        public LanguageChangeTests(ProgramFixture Fixture)
         {
             P = Fixture;
         }
