@@ -9,6 +9,9 @@
 # else are only logged. Units: hub 1 with probes on ch1-5 (ch5 V only), hub 2 on ch1-3, analog unit 3;
 # hub 2 ch3 reports V over range (--fault). The log (--log or $DEVICE_LOG) has every frame received
 # (decoded: unescaped, without AB) and the values sent.
+# A lost reply: a file LINK.drop (e.g. COM5.drop beside the link) with lines "HUB kept" or "HUB lost" makes the
+# next 0x48 request go unanswered by those hubs; "kept" keeps the sample in the hub's memory (SRAM read-back
+# answers it), "lost" loses it for good. The file is read and removed at that request.
 # Usage: device.py --link RUNDIR/COM5 [--log FILE] [--hubs 5,3] [--analog 1] [--fault HUB:CH:K|none]
 import argparse, math, os, random, select, signal, sys, time, tty
 
@@ -69,7 +72,7 @@ def check(f):
 
 
 class Device:
-    def __init__(self, hubs, analog, fault):
+    def __init__(self, hubs, analog, fault, drop):
         # units in ascending ID order: hubs 1..n, then analog units
         self.units = []
         for i, fitted in enumerate(hubs):
@@ -78,6 +81,7 @@ class Device:
             self.units.append(dict(id=len(hubs) + k + 1, gj=0x01 + k, kind=2, sn=0x012345 + len(hubs) + k, mode=0))
         self.hubs = [u for u in self.units if u["kind"] == 1]
         self.fault = fault
+        self.drop = drop  # control file of lost replies
         self.sram = {}  # (hub id, NUM) -> (84 bytes of records, text) sent for that sample
 
     def unit(self, uid):
@@ -163,10 +167,18 @@ class Device:
         if cmd == 0x48:
             num = d[2] << 8 | d[3]
             log("RX 0x48 data request id=%d ch=%d num=%d  [%s]" % (d[0], d[1], num, hexs(f)))
-            out = []
+            out, drop = [], {}
+            if os.path.exists(self.drop):
+                with open(self.drop) as c:
+                    drop = dict((int(w[0]), w[1]) for w in (l.split() for l in c) if len(w) == 2)
+                os.remove(self.drop)
             for hub in self.hubs if d[0] == 0 else [u for u in self.hubs if u["id"] == d[0]]:
                 rec, text = self.records(hub)
-                self.sram[(hub["id"], num)] = (rec, text)
+                if drop.get(hub["id"]) != "lost":
+                    self.sram[(hub["id"], num)] = (rec, text)
+                if hub["id"] in drop:
+                    log("TX 0x48 hub%d num=%d not sent (%s) %s" % (hub["id"], num, drop[hub["id"]], text))
+                    continue
                 out.append(frame([0x48, hub["id"]] + rec + [num >> 8, num & 0xFF]))
                 log("TX 0x48 hub%d num=%d %s" % (hub["id"], num, text))
             return out
@@ -223,7 +235,7 @@ def main():
     a = ap.parse_args()
     LOG = open(a.log, "a")
     fault = None if a.fault == "none" else tuple(int(x) for x in a.fault.split(":"))
-    dev = Device([int(x) for x in a.hubs.split(",")], a.analog, fault)
+    dev = Device([int(x) for x in a.hubs.split(",")], a.analog, fault, a.link + ".drop")
 
     master, slave = os.openpty()
     tty.setraw(slave)

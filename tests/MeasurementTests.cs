@@ -2,12 +2,16 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MultiChAnemo1.Tests
 {
-    // With the device stand-in on COM5: the unit scan, a measurement, the live panel, the CSV at the stop (tab 1),
-    // the analog-output mapping (tab 6).
+    // With the device stand-in on COM5: the measuring time (tab 0), the unit scan, a measurement, the live panel,
+    // the averages, the CSV at the stop (tab 1), the chart (tab 2), the analog-output mapping (tab 6) and the analog
+    // outputs while measuring.
     [Collection("Program")]
     public class MeasurementTests
     {
@@ -24,7 +28,7 @@ namespace MultiChAnemo1.Tests
         }
 
         // The start/stop key takes a press only 5 s after the last one: a user presses again
-        void StartStop(bool Start)
+        internal static void StartStop(ProgramFixture P, bool Start)
         {
             P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
             Assert.True(P.WaitFor(() => P.Ctl("pictureBox433").Visible, 30));
@@ -39,7 +43,7 @@ namespace MultiChAnemo1.Tests
         [Fact]
         public void LivePanelShowsWhatTheHubsSentAndAFaultAsItsText()
         {
-            StartStop(true);
+            StartStop(P, true);
             Assert.Equal(2, BaseForm.BaseUnit1.HubUnitVol);
             Assert.True(P.WaitFor(() => Panels()[0].V_Value.Text != "---", 15));
             string Ch1V = P.Ui(() => Panels()[0].V_Value.Text);
@@ -49,7 +53,7 @@ namespace MultiChAnemo1.Tests
             P.Press("PBUP401");
             Assert.True(P.WaitFor(() => Panels()[2].V_Value.Text == CONST.PROBE_STATUS_STRING[(int)ProbeStatusEnum.ERR_MEAS_OVER], 10));
             P.Press("PBDN401");
-            StartStop(false);
+            StartStop(P, false);
         }
 
         [Fact]
@@ -64,9 +68,9 @@ namespace MultiChAnemo1.Tests
             Assert.True(BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value);
             string[] Before = Directory.GetFiles(CONST.CSV_DIR_NAME1);
 
-            StartStop(true);
-            System.Threading.Thread.Sleep(3000);
-            StartStop(false);
+            StartStop(P, true);
+            Thread.Sleep(3000);
+            StartStop(P, false);
 
             string Csv = null;
             Assert.True(P.WaitFor(() => (Csv = Directory.GetFiles(CONST.CSV_DIR_NAME1).Except(Before).FirstOrDefault()) != null, 30));
@@ -101,6 +105,94 @@ namespace MultiChAnemo1.Tests
             FileXml_Class Saved = new FileXml_Class(null);
             Assert.True(Saved.Read1(CONST.DATA_SAVE_XML_FULL_PATH_FILE_NAME));
             Assert.Equal(Unit1.OutKind[0], Saved.Set1.ListAnalog[0].OutKind[0]);
+        }
+
+        [Fact]
+        public void IntervalAndCountKeysSetTheTotalTimeToTheirProduct()
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            foreach (string Key in new[] { "PBUP501", "PBUP502", "PBDN502", "PBDN501" })
+            {
+                P.Press(Key);
+                double Interval = double.Parse(Regex.Match(P.Ui(() => P.Ctl("label541").Text), @"[\d.]+").Value);
+                int Count = int.Parse(Regex.Match(P.Ui(() => P.Ctl("label542").Text), @"\d+").Value);
+                Assert.Equal(TimeSpan.FromSeconds(Interval * Count), TimeSpan.Parse(P.Ui(() => P.Ctl("label543").Text)));
+            }
+        }
+
+        [Fact]
+        public void AverageKeyShowsTheMeanOfTheHubsChannelsWithoutTheProbeInError()
+        {
+            StartStop(P, true);
+            Thread.Sleep(2000);
+            StartStop(P, false);
+            P.Press("PBUP401");
+            // Hub 2: CH1, CH2 and CH3, whose velocity is over range
+            double Mean = (double.Parse(P.Ui(() => Panels()[0].V_Value.Text)) + double.Parse(P.Ui(() => Panels()[1].V_Value.Text))) / 2;
+
+            var Tap = new Thread(() => P.Click("pictureBox432"));
+            Tap.Start();
+            AverageForm Avg = null;
+            Assert.True(P.WaitFor(() => (Avg = Application.OpenForms.OfType<AverageForm>().FirstOrDefault(f => f.Visible)) != null, 10));
+            // The handheld's shell activates the dialog (openbox under stubs/start.sh; the test command has no window manager)
+            P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
+            Assert.InRange(P.Ui(() => double.Parse(Avg.Controls["label8012"].Text)), Mean - 0.006, Mean + 0.006);
+            P.Ui(() => ((Button)Avg.Controls["button8001"]).PerformClick());
+            Tap.Join();
+            P.Press("PBDN401");
+        }
+
+        [Fact]
+        public void ChartKeyStopsAndStartsPlottingTheSelectedHubsValuesAsTheDeviceSentThem()
+        {
+            // The measurement starts the chart (interval 1 s); its key stops it and starts it again
+            StartStop(P, true);
+            P.ClickTabKey(TAB_KIND_Enum.GRAPH);
+            P.Press("PBUP3031");
+            HubChart_Class Chart = BaseForm.HubChart1;
+            P.Click("pictureBox_ChartStartStop");
+            string Stop = DateTime.Now.ToString("HH:mm:ss");
+            Thread.Sleep(2000);
+            Assert.All(P.Ui(() => Chart.ChartSet1[1].DispTime.ToArray()), t => Assert.True(t.CompareTo(Stop) <= 0));
+
+            // START: hub 2's CH1 is plotted again, from the values its replies carried
+            string Start = DateTime.Now.ToString("HH:mm:ss");
+            P.Click("pictureBox_ChartStartStop");
+            Assert.True(P.WaitFor(() => Chart.ChartSet1[1].DispData[0].Count >= 2 && Chart.ChartSet1[1].DispTime.Count(t => t.CompareTo(Start) >= 0) >= 2, 6));
+            double[] Plotted = P.Ui(() => Chart.ListChartData1[1].Select(d => d.Val_V[0]).ToArray());
+            string[] Log = File.ReadAllLines(P.DeviceLog);
+            Assert.All(Plotted, V => Assert.Contains(Log, l => Regex.IsMatch(l, @"TX 0x48 hub2 num=\d+ ch1 V=" + V.ToString("F2") + " ")));
+            P.Press("PBDN3031");
+            StartStop(P, false);
+        }
+
+        [Fact]
+        public void WhileMeasuringTheAnalogUnitGetsTheMappedHubValueScaledToItsCurrentRange()
+        {
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);
+            AnalogSettings_Class Unit1 = BaseForm.FileXml1.Set1.ListAnalog[0];
+            bool WasV = Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_V;
+            // CH1 on, 4-20 mA, from hub 1 CH1 V (the default source)
+            P.Click("pictureBox211");
+            if (WasV) P.Press("PBUP221");
+            Assert.True(Unit1.OutEnableFlag[0] && Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_I);
+            Assert.Equal(new[] { 0, 0 }, new[] { Unit1.HubUnitNo[0], Unit1.HubChNo[0] });
+            int From = File.ReadAllLines(P.DeviceLog).Length;
+
+            StartStop(P, true);
+            Thread.Sleep(3000);
+            StartStop(P, false);
+            P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);
+            P.Click("pictureBox211");
+            if (WasV) P.Press("PBUP221");
+
+            // 0x3333 + the value's share of the 50 m/s range of 0x9999 (52428)
+            string[] Log = File.ReadAllLines(P.DeviceLog);
+            double[] Sent = Log.Select(l => Regex.Match(l, @"TX 0x48 hub1 num=\d+ ch1 V=([\d.]+) ")).Where(m => m.Success).Select(m => double.Parse(m.Groups[1].Value)).ToArray();
+            int[] Out = Log.Skip(From).Select(l => Regex.Match(l, @"RX 0x30 analog values id=3 ch1=(\d+)")).Where(m => m.Success).Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            Assert.NotEmpty(Out);
+            Assert.All(Out, o => Assert.Contains(Sent, V => Math.Abs(o - (V * 52428 / 50 + 13107)) <= 1));
         }
     }
 }
