@@ -123,23 +123,26 @@ namespace MultiChAnemo1.Tests
         [Fact]
         public void AverageKeyShowsTheMeanOfTheHubsChannelsWithoutTheProbeInError()
         {
+            int From = File.ReadAllLines(P.DeviceLog).Length;
             StartStop(P, true);
-            Thread.Sleep(2000);
-            StartStop(P, false);
             P.Press("PBUP401");
-            // Hub 2: CH1, CH2 and CH3, whose velocity is over range
-            double Mean = (double.Parse(P.Ui(() => Panels()[0].V_Value.Text)) + double.Parse(P.Ui(() => Panels()[1].V_Value.Text))) / 2;
-
+            Assert.True(P.WaitFor(() => BaseForm.BaseUnit1.GetOperationCnt() >= 3, 30));
             var Tap = new Thread(() => P.Click("pictureBox432"));
             Tap.Start();
             AverageForm Avg = null;
             Assert.True(P.WaitFor(() => (Avg = Application.OpenForms.OfType<AverageForm>().FirstOrDefault(f => f.Visible)) != null, 10));
             // The handheld's shell activates the dialog (openbox under stubs/start.sh; the test command has no window manager)
             P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
-            Assert.InRange(P.Ui(() => double.Parse(Avg.Controls["label8012"].Text)), Mean - 0.006, Mean + 0.006);
+            double Shown = P.Ui(() => double.Parse(Avg.Controls["label8012"].Text));
             P.Ui(() => ((Button)Avg.Controls["button8001"]).PerformClick());
             Tap.Join();
             P.Press("PBDN401");
+            StartStop(P, false);
+
+            // Hub 2 sends CH1, CH2 and CH3, whose velocity is over range: the mean of CH1 and CH2 of one of its replies
+            var Means = File.ReadAllLines(P.DeviceLog).Skip(From).Select(l => Regex.Match(l, @"TX 0x48 hub2 num=\d+ ch1 V=([\d.]+) .* ch2 V=([\d.]+) "))
+                .Where(m => m.Success).Select(m => (double.Parse(m.Groups[1].Value) + double.Parse(m.Groups[2].Value)) / 2);
+            Assert.Contains(Means, M => Math.Abs(M - Shown) < 0.006);
         }
 
         [Fact]
@@ -147,6 +150,7 @@ namespace MultiChAnemo1.Tests
         {
             // The measurement starts the chart (interval 1 s); its key stops it and starts it again
             StartStop(P, true);
+            Assert.True(P.WaitFor(() => BaseForm.BaseUnit1.GetOperationCnt() >= 1, 30));
             P.ClickTabKey(TAB_KIND_Enum.GRAPH);
             P.Press("PBUP3031");
             HubChart_Class Chart = BaseForm.HubChart1;
@@ -169,19 +173,18 @@ namespace MultiChAnemo1.Tests
         [Fact]
         public void WhileMeasuringTheAnalogUnitGetsTheMappedHubValueScaledToItsCurrentRange()
         {
-            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
             P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);
             AnalogSettings_Class Unit1 = BaseForm.FileXml1.Set1.ListAnalog[0];
             bool WasV = Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_V;
             // CH1 on, 4-20 mA, from hub 1 CH1 V (the default source)
             P.Click("pictureBox211");
             if (WasV) P.Press("PBUP221");
-            Assert.True(Unit1.OutEnableFlag[0] && Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_I);
+            Assert.True(Unit1.OutEnableFlag[0] && Unit1.OutKind[0] == OUT_DATA_KIND_Enum.KIND_I && Unit1.InKind[0] == IN_DATA_KIND_Enum.KIND_VR);
             Assert.Equal(new[] { 0, 0 }, new[] { Unit1.HubUnitNo[0], Unit1.HubChNo[0] });
             int From = File.ReadAllLines(P.DeviceLog).Length;
 
             StartStop(P, true);
-            Thread.Sleep(3000);
+            Assert.True(P.WaitFor(() => BaseForm.BaseUnit1.GetOperationCnt() >= 4, 30));
             StartStop(P, false);
             P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);
             P.Click("pictureBox211");

@@ -9,7 +9,7 @@ namespace MultiChAnemo1.Tests
 {
     // The measurement data (Storage_Class, J35) of the running program: the CSV at the stop in the chosen units, with
     // the probe error of hub 2 CH3 and two replies the device stand-in did not send (COM5.drop): hub 1 kept its sample
-    // and is asked again (0xB3), hub 2 lost its sample for good.
+    // and is asked again (0xB3), hub 2 lost its sample for good. Old work files are not reused.
     [Collection("Program")]
     public class StorageTests
     {
@@ -33,10 +33,19 @@ namespace MultiChAnemo1.Tests
             Assert.True(K.CheckBox507_Value && K.Pk504Cnt == 1 && K.Pk505Cnt == 1);
             string[] Before = Directory.GetFiles(CONST.CSV_DIR_NAME1);
 
+            // A work file an earlier measurement left (hub 1, samples 0-99 at 10.00 m/s): not taken for this one's
+            using (var Old = new BinaryWriter(File.Create(Path.Combine(CONST.CSV_DIR_WORK_NAME1, CONST.CSV_TMP_FILE_NAME[0] + CONST.BIN_EXTENSION))))
+            {
+                for (int Cnt = 0; Cnt < 100; Cnt++)
+                {
+                    Old.Write(0); Old.Write(0); Old.Write(Cnt); Old.Write(0L);
+                    for (int i = 0; i < 36; i++) Old.Write((ushort)1000);
+                }
+            }
             MeasurementTests.StartStop(P, true);
             File.WriteAllText("COM5.drop.new", "1 kept\n2 lost\n");
             File.Move("COM5.drop.new", "COM5.drop");
-            Assert.True(P.WaitFor(() => !File.Exists("COM5.drop"), 10));
+            Assert.True(P.WaitFor(() => !File.Exists("COM5.drop"), 30));
             Thread.Sleep(2000);
             MeasurementTests.StartStop(P, false);
 
