@@ -155,9 +155,9 @@ namespace MultiChAnemo1.Tests
             P.Press("PBUP3031");
             HubChart_Class Chart = BaseForm.HubChart1;
             P.Click("pictureBox_ChartStartStop");
-            string Stop = DateTime.Now.ToString("HH:mm:ss");
-            Thread.Sleep(2000);
-            Assert.All(P.Ui(() => Chart.ChartSet1[1].DispTime.ToArray()), t => Assert.True(t.CompareTo(Stop) <= 0));
+            int Stopped = P.Ui(() => Chart.ListChartData1[1].Count);
+            Assert.True(P.WaitFor(() => Chart.ListChartData1[1].Count >= Stopped + 4, 10));
+            Assert.InRange(P.Ui(() => Chart.ChartSet1[1].DispData[0].Count), 0, Stopped + 1);
 
             // START: hub 2's CH1 is plotted again, from the values its replies carried
             string Start = DateTime.Now.ToString("HH:mm:ss");
