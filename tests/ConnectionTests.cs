@@ -25,18 +25,9 @@ namespace MultiChAnemo1.Tests
         [Fact]
         public void Tab5ShowsTheStatusOfEachProbeAndTab7AProbesDetailAsTheDeviceSentThem()
         {
-            // A measurement brings the values, hub 2 CH3's velocity over range among them (the key takes a press 5 s
-            // after the last one: a user presses again)
-            P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
-            Assert.True(P.WaitFor(() => P.Ctl("pictureBox433").Visible, 30));
-            foreach (bool Measuring in new[] { true, false })
-            {
-                for (int i = 0; i < 20 && P.Ui(() => P.Form.OperationInfo()) != Measuring; i++)
-                {
-                    P.Click("pictureBox433");
-                    P.WaitFor(() => P.Form.OperationInfo() == Measuring, 1);
-                }
-            }
+            // A measurement brings the values, hub 2 CH3's velocity over range among them
+            MeasurementTests.StartStop(P, true);
+            MeasurementTests.StartStop(P, false);
 
             P.ClickTabKey(TAB_KIND_Enum.SETUZOKU);
             P.Press("PBUP1301");
