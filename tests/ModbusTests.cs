@@ -118,6 +118,11 @@ namespace MultiChAnemo1.Tests
             Assert.Equal(new byte[] { Unit, 6, 0, 10, 0, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1204, 6, 10, 1));
             Assert.True(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible)));
 
+            // The user releases it with its own key (はい); the next lock shows it again
+            ReleaseOnTheLockScreen();
+            Assert.Equal(new byte[] { Unit, 6, 0, 10, 0, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1206, 6, 10, 1));
+            Assert.True(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible)));
+
             Assert.Equal(new byte[] { Unit, 6, 0, 10, 0, 0 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1205, 6, 10, 0));
             Assert.False(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any()));
         }
@@ -139,13 +144,24 @@ namespace MultiChAnemo1.Tests
             Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
             using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
             {
-                foreach (byte OnOff in new byte[] { 1, 0 })
+                void Send(byte OnOff)
                 {
                     byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE1, OnOff, 0, 0 });
                     Client.GetStream().Write(Req, 0, Req.Length);
                     Assert.True(P.WaitFor(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible) == (OnOff == 1), 10));
                 }
+                Send(1);
+                // The user releases it with its own key (はい); the next lock shows it again
+                ReleaseOnTheLockScreen();
+                Send(1);
+                Send(0);
             }
+        }
+
+        void ReleaseOnTheLockScreen()
+        {
+            P.ClickAnswering(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().First(f => f.Visible)).Controls["button1"], 1);
+            Assert.False(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any()));
         }
 
         [Fact]

@@ -141,6 +141,12 @@ namespace MultiChAnemo1.Tests
         /// </summary>
         public void ClickAnswering(string Name, int KeyNo)
         {
+            ClickAnswering(Ctl(Name), KeyNo);
+        }
+
+        /// <summary>The same for a control of another window (e.g. the lock screen's key).</summary>
+        public void ClickAnswering(Control C, int KeyNo)
+        {
             bool Done = false;
             var Answer = new Thread(() =>
             {
@@ -162,7 +168,7 @@ namespace MultiChAnemo1.Tests
                 }
             });
             Answer.Start();
-            Click(Name);
+            Ui(() => Raise(C, "OnClick", EventArgs.Empty));
             Done = true;
             Answer.Join();
         }

@@ -1539,7 +1539,7 @@ namespace MultiChAnemo1
                         //スクリーンセーバ
                         Byte onOffFlg;
 
-                        ScreenLock screenLock = screenlock = screenlock ?? (ScreenLock)Form1Obj.Invoke((Func<ScreenLock>)(() => new ScreenLock()));    //画面はUIスレッドで作る。解除は表示中の画面を閉じる
+                        ScreenLock screenLock = screenlock = screenlock == null || screenlock.IsDisposed ? (ScreenLock)Form1Obj.Invoke((Func<ScreenLock>)(() => new ScreenLock())) : screenlock;    //画面はUIスレッドで作る(閉じた画面は作り直す)。解除は表示中の画面を閉じる
 
                         RecvDestinationPC = RecvSpn;    //connect時のみ受信すること。
 
@@ -4216,7 +4216,7 @@ namespace MultiChAnemo1
                 {
                     Form1Obj.Invoke((Action)(() =>
                     {
-                        if (screenlock == null)
+                        if (screenlock == null || screenlock.IsDisposed)
                         {
                             screenlock = new ScreenLock();
                         }
