@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -97,7 +96,7 @@ namespace MultiChAnemo1.Tests
                                 Form Box = Application.OpenForms.OfType<FormMbox7>().FirstOrDefault(f => f.Visible);
                                 if (Box == null) return;
                                 Box.Controls.Find("textBox1", true)[0].Text = No.ToString();
-                                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Box.Controls.Find("pictureBox2", true)[0], new object[] { EventArgs.Empty });
+                                ProgramFixture.Raise(Box.Controls.Find("pictureBox2", true)[0], "OnClick", EventArgs.Empty);
                             });
                         }
                     });

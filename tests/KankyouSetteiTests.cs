@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -110,7 +109,7 @@ namespace MultiChAnemo1.Tests
                 Assert.InRange(Sw.Elapsed.TotalSeconds, 55, 65);
 
                 // A tap on the screen (the form, where the tab pages were)
-                P.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(P.Form, new object[] { EventArgs.Empty }));
+                P.Ui(() => ProgramFixture.Raise(P.Form, "OnClick", EventArgs.Empty));
                 Assert.True(P.Ui(() => P.Form.tabControl1.Visible));
             }
             finally

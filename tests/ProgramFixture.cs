@@ -99,7 +99,7 @@ namespace MultiChAnemo1.Tests
             return (Control)typeof(BaseForm).GetField(Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
         }
 
-        static void Raise(Control C, string On, EventArgs E)
+        internal static void Raise(Control C, string On, EventArgs E)
         {
             typeof(Control).GetMethod(On, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(C, new object[] { E });
         }
