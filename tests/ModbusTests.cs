@@ -150,11 +150,32 @@ namespace MultiChAnemo1.Tests
                     Client.GetStream().Write(Req, 0, Req.Length);
                     Assert.True(P.WaitFor(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible) == (OnOff == 1), 10));
                 }
-                Send(1);
-                // The user releases it with its own key (はい); the next lock shows it again
-                ReleaseOnTheLockScreen();
-                Send(1);
-                Send(0);
+                void LockReleaseLockUnlock()
+                {
+                    Send(1);
+                    // The user releases it with its own key (はい); the next lock shows it again
+                    ReleaseOnTheLockScreen();
+                    Send(1);
+                    Send(0);
+                }
+                LockReleaseLockUnlock();
+
+                // The same in the direct mode after a 0x20 (Direct_Class); its E1 00 ends that mode, 0xE0 00 in any case
+                NetworkStream Stream = Client.GetStream();
+                Stream.ReadTimeout = 10000;
+                byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 3, 0x20, 0, 0 });
+                Stream.Write(Req, 0, Req.Length);
+                Assert.Equal(0x20, ReadFrame(Stream)[2]);
+                try
+                {
+                    LockReleaseLockUnlock();
+                }
+                finally
+                {
+                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
+                    Stream.Write(Req, 0, Req.Length);
+                    Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
+                }
             }
         }
 

@@ -326,7 +326,7 @@ namespace MultiChAnemo1
                     {
                         Form1Obj.Invoke((Action)(() =>
                         {
-                            if (screenlock == null)
+                            if (screenlock == null || screenlock.IsDisposed)
                             {
                                 screenlock = new ScreenLock();
                             }
