@@ -150,33 +150,43 @@ namespace MultiChAnemo1.Tests
                     Client.GetStream().Write(Req, 0, Req.Length);
                     Assert.True(P.WaitFor(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible) == (OnOff == 1), 10));
                 }
-                void LockReleaseLockUnlock()
+                void LockReleaseLock()
                 {
                     Send(1);
                     // The user releases it with its own key (はい); the next lock shows it again
                     ReleaseOnTheLockScreen();
                     Send(1);
-                    Send(0);
                 }
-                LockReleaseLockUnlock();
+                LockReleaseLock();
+                Send(0);
 
-                // The same in the direct mode after a 0x20 (Direct_Class); its E1 00 ends that mode, 0xE0 00 in any case
-                NetworkStream Stream = Client.GetStream();
-                Stream.ReadTimeout = 10000;
-                byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 3, 0x20, 0, 0 });
-                Stream.Write(Req, 0, Req.Length);
-                Assert.Equal(0x20, ReadFrame(Stream)[2]);
-                try
-                {
-                    LockReleaseLockUnlock();
-                }
-                finally
-                {
-                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
-                    Stream.Write(Req, 0, Req.Length);
-                    Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
-                }
+                // The same in the direct mode (Direct_Class), where E1 00 also ends that mode
+                InDirectMode(Client.GetStream(), LockReleaseLock, () => Send(0));
             }
+        }
+
+        /// <summary>Runs Body in the direct mode that a 0x20 starts; Release ends it and puts the PC link back as it was.</summary>
+        void InDirectMode(NetworkStream Stream, System.Action Body, System.Action Release)
+        {
+            Stream.ReadTimeout = 10000;
+            byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 3, 0x20, 0, 0 });
+            Stream.Write(Req, 0, Req.Length);
+            Assert.Equal(0x20, ReadFrame(Stream)[2]);
+            try
+            {
+                Body();
+            }
+            catch
+            {
+                Release();
+                throw;
+            }
+            Release();
+            List<byte> Answer = ReadFrame(Stream);
+            Assert.Equal(new byte[] { 0xE0, 1 }, new[] { Answer[2], Answer[3] });
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
+            // 2 s after its answer the handheld closes the link (SendDisableOcnBaseUnit); the next PC's link must not meet that
+            while (Stream.ReadByte() >= 0) { }
         }
 
         void ReleaseOnTheLockScreen()
@@ -211,27 +221,20 @@ namespace MultiChAnemo1.Tests
             using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
             {
                 NetworkStream Stream = Client.GetStream();
-                Stream.ReadTimeout = 10000;
-                byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 3, 0x20, 0, 0 });
-                Stream.Write(Req, 0, Req.Length);
-                Assert.Equal(0x20, ReadFrame(Stream)[2]);
-                try
+                InDirectMode(Stream, () =>
                 {
                     // Hub 1, sample number 0x4321: the device's answer with the values it logged
-                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 7, 0x48, 1, 0, 0x43, 0x21, 0, 0 });
+                    byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 7, 0x48, 1, 0, 0x43, 0x21, 0, 0 });
                     Stream.Write(Req, 0, Req.Length);
                     List<byte> Answer = ReadFrame(Stream);
                     Assert.Equal(new byte[] { 0x48, 1, 0x43, 0x21 }, new[] { Answer[2], Answer[3], Answer[88], Answer[89] });
                     string V = ((Answer[5] << 8 | Answer[6]) / 100.0).ToString("F2", CultureInfo.InvariantCulture);
                     Assert.Contains(File.ReadAllLines(P.DeviceLog), l => l.Contains("TX 0x48 hub1 num=17185 ch1 V=" + V + " "));
-                }
-                finally
+                }, () =>
                 {
-                    // The release (0xE0 00) puts the PC link back as it was
-                    Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
+                    byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
                     Stream.Write(Req, 0, Req.Length);
-                    Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
-                }
+                });
             }
         }
     }
