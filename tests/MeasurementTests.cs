@@ -118,6 +118,15 @@ namespace MultiChAnemo1.Tests
                 int Count = int.Parse(Regex.Match(P.Ui(() => P.Ctl("label542").Text), @"\d+").Value);
                 Assert.Equal(TimeSpan.FromSeconds(Interval * Count), TimeSpan.Parse(P.Ui(() => P.Ctl("label543").Text)));
             }
+
+            // Count 1 x10 (10 samples), then the total time one interval shorter: 9 samples, the count 9 x1
+            string Count502 = P.Ui(() => P.Ctl("label502").Text), Unit512 = P.Ui(() => P.Ctl("label512").Text);
+            while (P.Ui(() => P.Ctl("label512").Text) != CONST.ListPk512Str[1]) P.Press("PBUP512");
+            while (P.Ui(() => P.Ctl("label502").Text) != "1") P.Press("PBDN502");
+            P.Press("PBDN503");
+            Assert.Equal(new[] { "9", CONST.ListPk512Str[0], "9" }, P.Ui(() => new[] { P.Ctl("label502").Text, P.Ctl("label512").Text, Regex.Match(P.Ctl("label542").Text, @"\d+").Value }));
+            while (P.Ui(() => P.Ctl("label512").Text) != Unit512) P.Press("PBUP512");
+            while (P.Ui(() => P.Ctl("label502").Text) != Count502) P.Press(int.Parse(P.Ui(() => P.Ctl("label502").Text)) < int.Parse(Count502) ? "PBUP502" : "PBDN502");
         }
 
         [Fact]

@@ -464,7 +464,7 @@ namespace MultiChAnemo1
             UInt32 Pk502Vol = UInt32.Parse(Pk542Vol.ToString("F0"));
             Pk502.GlobalCntSet(Pk502Vol);
             //542
-            UInt32 Ret = KeisokuSokutei_GetPk542Cnt(Pk542Vol, Pk512Vol);
+            UInt32 Ret = KeisokuSokutei_GetPk542Cnt(Pk542Vol, Pk512.GlobalCntGet());
             KeisokuSokutei_DispRefPk542(Ret);
             Pk542CntDisp = Ret;
         }
