@@ -164,13 +164,13 @@ namespace MultiChAnemo1
             {
                 return false;
             }
-            lock(LockListView2)
+            if (this.InvokeRequired)
             {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new Action(() => RetSts = TextDisp1Win(s)));
-                }
-                else
+                this.Invoke(new Action(() => RetSts = TextDisp1Win(s)));
+            }
+            else
+            {
+                lock(LockListView2)
                 {
                     RetSts = TextDisp1Win(s);
                 }
@@ -445,6 +445,7 @@ namespace MultiChAnemo1
             if (this.BaseTimer2_Thread1 != null)
             {
                 BaseTimer2_DoFlag = false;
+                AutoEvent[1].Set();
                 while (true)
                 {
                     if ((this.BaseTimer2_ThreadInfo == ThreadInfoEnum.STOPPED) ||
