@@ -1116,6 +1116,11 @@ namespace MultiChAnemo1
         {
             //工場出荷設定よみこみ
             FileXml1.Init();
+            XmlValToGUIdata_KeisokuSettei();
+            XmlValToGUIdata_KankyouSettei();
+            KeisokuSokutei_GUI_ChkBoxDispRef();
+            KeisokuSokutei_DispRef_541();
+            KeisokuSokutei_DispRef_542();
         }
 
         //-----------------------------------------------------------------------
@@ -1125,6 +1130,11 @@ namespace MultiChAnemo1
         private void button798_Click(object sender, EventArgs e)
         {
             FileXml1.Read1("\\Storage_Card\\DATA1\\Set.Xml");
+            XmlValToGUIdata_KeisokuSettei();
+            XmlValToGUIdata_KankyouSettei();
+            KeisokuSokutei_GUI_ChkBoxDispRef();
+            KeisokuSokutei_DispRef_541();
+            KeisokuSokutei_DispRef_542();
         }
     }
 }
