@@ -74,6 +74,7 @@ namespace MultiChAnemo1.Tests
                 Application.Run(Form);
             });
             UiThread.IsBackground = true;
+            UiThread.SetApartmentState(ApartmentState.STA);
             UiThread.Start();
             Created.WaitOne();
             for (int i = 0; i < 600 && BaseForm.FormLoadCompleted < 2; i++)

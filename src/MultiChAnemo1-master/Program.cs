@@ -8,7 +8,7 @@ namespace MultiChAnemo1
         /// <summary>
         /// アプリケーションのメイン エントリ ポイントです。
         /// </summary>
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             Application.Run(new BaseForm());
