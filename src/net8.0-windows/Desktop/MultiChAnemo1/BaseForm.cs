@@ -19,7 +19,7 @@ namespace MultiChAnemo1
     {
         public string LanguageKindGetCurStr()
         {
-            var Value = Registry.GetValue("HKEY_CURRENT_USER\\MUI", "CurLang", "").ToString();
+            var Value = (Registry.GetValue("HKEY_CURRENT_USER\\MUI", "CurLang", "") ?? "").ToString();
 
             string stRet = "";
             if (Value == CONST.LIST_LANGUAGE_SET_STRING[(int)LANGUAGE_KIND_Enum.EN_US])
@@ -39,7 +39,7 @@ namespace MultiChAnemo1
 
         public string LanguageKindGetIdStr()
         {
-            var Value = Registry.GetValue("HKEY_CURRENT_USER\\MUI", "CurLang", "").ToString();
+            var Value = (Registry.GetValue("HKEY_CURRENT_USER\\MUI", "CurLang", "") ?? "").ToString();
             return (Value);
         }
 
