@@ -414,6 +414,8 @@ namespace MultiChAnemo1
             Controls.Add(P);
             Image1.Dispose();
             Gra.Dispose();
+            Fnt1.Dispose();
+            Brs1.Dispose();
         }
 
         private void TabDispEachEventHandlerSet(TAB_KIND_Enum TabNo, bool OnOff)
@@ -531,6 +533,12 @@ namespace MultiChAnemo1
                     }
                     break;
             }
+
+            Gra1.Dispose();
+            Gra2.Dispose();
+            Fnt1.Dispose();
+            Brush1.Dispose();
+            Brush2.Dispose();
 
             ImageSokuteiChKeyON[ChNo] = Img1;
             ImageSokuteiChKeyOFF[ChNo] = Img2;

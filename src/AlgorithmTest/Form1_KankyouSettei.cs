@@ -507,6 +507,7 @@ namespace MultiChAnemo1
             f.Location = new Point(x, y);
             f.BackColor = Color.LightBlue;
             f.ShowDialog();
+            f.Dispose();
         }
         #endregion //KeisokuPanelExe
 

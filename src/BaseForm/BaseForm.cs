@@ -387,6 +387,7 @@ namespace MultiChAnemo1
                                         MBOX_KEY_Enum.OK,
                                         MBOX_KEY_Enum.NOT_APPLICABLE);
                                 FormMbox2Work.ShowDialog();
+                                FormMbox2Work.Dispose();
                             }
                         }
 

@@ -178,6 +178,9 @@ namespace MultiChAnemo1
 			global::System.Drawing.Font font = new global::System.Drawing.Font(BaseForm.BaseUnit1.CommonFontName, StrFontSize, StrFontStyle);
 			global::System.Drawing.SolidBrush brush = new global::System.Drawing.SolidBrush(StrColor);
 			graphics.DrawString(Str1, font, brush, (float)PosX, (float)PosY);
+			graphics.Dispose();
+			font.Dispose();
+			brush.Dispose();
 			MakeImage = BitmapName;
 			return true;
 		}

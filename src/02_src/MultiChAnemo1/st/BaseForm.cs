@@ -90,7 +90,7 @@ namespace MultiChAnemo1
 					          AddValue = uint.Parse((Pk541TsSecond * 10.0).ToString("F0"));
 				        }
 
-				        if (DispCnt + AddValue > DispCntMax)
+				        if (DispCnt + AddValue >= DispCntMax)
 				        {
 					          DispCnt = DispCntMax - 1u;
 				        }

@@ -1159,6 +1159,9 @@ namespace MultiChAnemo1
                 SolidBrush br = new SolidBrush(StrColor);
 
                 g.DrawString(Str1, ft, br, PosX, PosY);
+                g.Dispose();
+                ft.Dispose();
+                br.Dispose();
             }
             else
             {
