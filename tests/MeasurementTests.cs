@@ -130,6 +130,25 @@ namespace MultiChAnemo1.Tests
         }
 
         [Fact]
+        public void UpAndDownKeysCountOnlyWhilePressed()
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            string Before = P.Ui(() => P.Ctl("label502").Text);
+            foreach (string Key in new[] { "PBUP502", "PBDN502" })
+            {
+                // Held past the repeat delay without moving, released, then the pointer passes over the key
+                var E = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+                P.Ui(() => ProgramFixture.Raise(P.Ctl(Key), "OnMouseDown", E));
+                Thread.Sleep(1200);
+                P.Ui(() => ProgramFixture.Raise(P.Ctl(Key), "OnMouseUp", E));
+                string Held = P.Ui(() => P.Ctl("label502").Text);
+                P.Ui(() => ProgramFixture.Raise(P.Ctl(Key), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0)));
+                Assert.Equal(Held, P.Ui(() => P.Ctl("label502").Text));
+            }
+            Assert.Equal(Before, P.Ui(() => P.Ctl("label502").Text));
+        }
+
+        [Fact]
         public void AverageKeyShowsTheMeanOfTheHubsChannelsWithoutTheProbeInError()
         {
             int From = File.ReadAllLines(P.DeviceLog).Length;

@@ -115,7 +115,7 @@ namespace MultiChAnemo1
                 return;
 
 
-            if (SwCmpIntervalTime <= Sw.ElapsedMilliseconds)
+            if (Sw.IsRunning && SwCmpIntervalTime <= Sw.ElapsedMilliseconds)
             {
                 //カウントアップ
 
@@ -187,7 +187,7 @@ namespace MultiChAnemo1
                 return;
 
 
-            if (SwCmpIntervalTime <= Sw.ElapsedMilliseconds)
+            if (Sw.IsRunning && SwCmpIntervalTime <= Sw.ElapsedMilliseconds)
             {
                 CntMinus(ref DispCntObj, DispCntMinObj, DispCntMaxObj, MinusVolObj++);
 
