@@ -174,6 +174,26 @@ namespace MultiChAnemo1.Tests
         }
 
         [Fact]
+        public void AveragesActivatedTwiceStopRefreshingWhenClosed()
+        {
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
+            var Tap = new Thread(() => P.Click("pictureBox432"));
+            Tap.Start();
+            AverageForm Avg = null;
+            Assert.True(P.WaitFor(() => (Avg = Application.OpenForms.OfType<AverageForm>().FirstOrDefault(f => f.Visible)) != null, 10));
+            // The user switches to another window and back: the shell activates the dialog again
+            for (int i = 0; i < 2; i++)
+            {
+                P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
+            }
+            P.Ui(() => ((Button)Avg.Controls["button8001"]).PerformClick());
+            Tap.Join();
+            ushort Ticks = P.Ui(() => Avg.TimerFreeCnt);
+            Thread.Sleep(2000);
+            Assert.Equal(Ticks, P.Ui(() => Avg.TimerFreeCnt));
+        }
+
+        [Fact]
         public void ChartKeyStopsAndStartsPlottingTheSelectedHubsValuesAsTheDeviceSentThem()
         {
             // The measurement starts the chart (interval 1 s); its key stops it and starts it again

@@ -213,7 +213,10 @@ namespace MultiChAnemo1
             var HubCnt = BaseForm.Msr.SelectHubNo;
             CalcDisp1(HubCnt);
 
-            FormsTimerSetting();
+            if (timer1 == null)
+            {
+                FormsTimerSetting();
+            }
 
             timer1.Enabled = true;
         }
