@@ -261,6 +261,7 @@ namespace MultiChAnemo1
         //初期表示
         public void DispInit()
         {
+            button8001.Click -= new System.EventHandler(this.button8001_Click);
             button8001.Click += new System.EventHandler(this.button8001_Click);
             button8001.Text = Properties.Resources.AVERAGE_SUB_STR_CLOSE;
 
