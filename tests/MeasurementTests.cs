@@ -219,6 +219,21 @@ namespace MultiChAnemo1.Tests
         }
 
         [Fact]
+        public void TheChartFreesTheImageOfAPlotWhenItShowsTheNext()
+        {
+            StartStop(P, true);
+            P.ClickTabKey(TAB_KIND_Enum.GRAPH);
+            HubChart_Class Chart = BaseForm.HubChart1;
+            System.Drawing.Image Plot = null;
+            System.Drawing.Graphics Drawn = null;
+            Assert.True(P.WaitFor(() => (Plot = Chart.Pb3200.Image) != null && Plot == Chart.Canvas2 && (Drawn = Chart.Graphics2) != null, 10));
+            Assert.True(P.WaitFor(() => Chart.Pb3200.Image != Plot, 10));
+            StartStop(P, false);
+            Assert.Throws<ArgumentException>(() => Plot.Width);
+            Assert.Throws<ArgumentException>(() => Drawn.DpiX);
+        }
+
+        [Fact]
         public void WhileMeasuringTheAnalogUnitGetsTheMappedHubValueScaledToItsCurrentRange()
         {
             P.ClickTabKey(TAB_KIND_Enum.ANALOG_SETTEI);

@@ -368,8 +368,12 @@ namespace MultiChAnemo1
 			Graphics1.Clear(Color.AliceBlue);
 			// --------------フレームの描写
 			Frame1Drawing();
-			// --------------イメージを画面に反映
+			// --------------イメージを画面に反映（前のイメージは解放）
+			Image OldImage = Pb3100.Image;
 			Pb3100.Image = Canvas1;
+			if (OldImage != null && OldImage != Canvas1) {
+				OldImage.Dispose();
+			}
 		}
 
 		///' <summary>
@@ -424,7 +428,12 @@ namespace MultiChAnemo1
 				APP_FRAME_WIDTH_X,
 				APP_FRAME_WIDTH_Y
 			);
+			///' イメージを画面に反映（前のイメージは解放）
+			Image OldImage = Pb3200.Image;
 			Pb3200.Image = Canvas2;
+			if (OldImage != null && OldImage != Canvas2) {
+				OldImage.Dispose();
+			}
 			B1.Dispose();
 			P1.Dispose();
 		}
@@ -1936,6 +1945,18 @@ namespace MultiChAnemo1
 		{
 			///' 横の値
 			HorizontalFlowCnt = BoxSizeDotY;
+
+			///' 前のバッファを解放（表示中のイメージは差し替えた時に解放する）
+			if (Graphics1 != null) {
+				Graphics1.Dispose();
+				Graphics2.Dispose();
+			}
+			if (Canvas1 != null && Canvas1 != Pb3100.Image) {
+				Canvas1.Dispose();
+			}
+			if (Canvas2 != null && Canvas2 != Pb3200.Image) {
+				Canvas2.Dispose();
+			}
 
 			///' バッファメモリ作成
 			Canvas1 = new Bitmap(CHART1_WIDTH_X, CHART1_WIDTH_Y);
