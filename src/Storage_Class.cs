@@ -366,6 +366,7 @@ namespace MultiChAnemo1
                         StructStream SramSsw = MsrSRAMdataGet(HubNo, Cnt);
                         if (SramSsw != null)
                         {
+                            SramSsw.OperationTs = Ssw.OperationTs;     //経過時間は欠測として書いた時のもの
                             Ssw = SramSsw;
                             lock (LockMsrDataBin)
                             {
