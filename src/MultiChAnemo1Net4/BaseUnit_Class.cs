@@ -4340,6 +4340,11 @@ namespace MultiChAnemo1
 
             if (RecvSpn == OcnPortNoEnum.LAN_HOST || RecvSpn == OcnPortNoEnum.LAN_MODBUS)
             {
+                if (RecvPacketBuff.Count < 6)    //MBAPヘッダ(6バイト)に満たない
+                {
+                    return false;
+                }
+
                 ModbusInfo.TcpTransaction_Ident = RecvPacketBuff[0] << 8;
                 ModbusInfo.TcpTransaction_Ident |= RecvPacketBuff[1];
 

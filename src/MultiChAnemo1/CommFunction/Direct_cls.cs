@@ -276,9 +276,9 @@ namespace MultiChAnemo1
                 return false; // 受信なし
             }
 
-            if (PassData[0] != 170)
+            if (PassData.Length < 3 || PassData[0] != 170)
             {
-                return false; // 受信継続
+                return false; // 受信継続（CMDまで無い電文は捨てる）
             }
 
             bool ret = false;

@@ -1077,7 +1077,7 @@ namespace MultiChAnemo1
 
         public bool DataReceiveChkFormat(List<byte> CmdBuff)
         {
-            if (CmdBuff.Count < 1)
+            if (CmdBuff.Count < 4)
             {
                 return false;
             }
