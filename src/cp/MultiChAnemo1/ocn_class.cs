@@ -392,7 +392,7 @@ namespace MultiChAnemo1
             {
                 try
                 {
-                    portno = OcnPortNoEnum.PIC;
+                    portno = spn;
 
                     lock (BaseForm.Ocn1.RecvPacketQueLock[(int)spn])
                     {
@@ -1293,7 +1293,7 @@ namespace MultiChAnemo1
                     {
                         try
                         {
-                            OcnPortNoEnum portno = OcnPortNoEnum.PIC;
+                            OcnPortNoEnum portno = spn;
 
                             List<byte> Buff2;
                             lock (BaseForm.Ocn1.RecvPacketQueLock[(int)spn])
