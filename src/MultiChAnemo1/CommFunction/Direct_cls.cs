@@ -54,7 +54,10 @@ namespace MultiChAnemo1
                 List<byte> BuffLS = new List<byte>();
                 lock (BaseForm.Ocn1.RecvPacketQueLock[(int)OcnPortNoEnum.USB_HOST])
                 {
-                    BuffLS = (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.USB_HOST]).Dequeue();
+                    if (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.USB_HOST].Count > 0)   //送信スレッドが先に取り出していることがある
+                    {
+                        BuffLS = (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.USB_HOST]).Dequeue();
+                    }
                 }
                 ListRecvBuffUsb.AddRange(BuffLS);
             }
@@ -381,7 +384,10 @@ namespace MultiChAnemo1
                 lock (BaseForm.Ocn1.RecvPacketQueLock[(int)OcnPortNoEnum.PIC])
                 {
 
-                    BuffLS = (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.PIC]).Dequeue();
+                    if (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.PIC].Count > 0)   //送信スレッドが先に取り出していることがある
+                    {
+                        BuffLS = (BaseForm.Ocn1.RecvPacketQue[(int)OcnPortNoEnum.PIC]).Dequeue();
+                    }
                 }
                 ListRecvBuffPic.AddRange(BuffLS);
             }

@@ -323,15 +323,19 @@ namespace MultiChAnemo1
             BaseForm.BaseUnit1.OperationRecvTimeOutCnt[(int)RecvSpn] = 0;
 
             List<byte> RecvPacketBuff;
-            lock (RecvPacketQueLock[(int)RecvSpn])
-            {
-                RecvPacketBuff = new List<byte>(RecvPacketQue[(int)RecvSpn].Dequeue());
-            }
-
             bool DataReceiveRet = false;
-            if (Form1Obj.OperationInfo() == false)
+            lock (RecvPacketQueLock[(int)RecvSpn])  //送信スレッド(DataSendThread)も同じキューを取り出して解析する
             {
-                DataReceiveRet = DataReceiveMgtWithFilterAAAB(RecvSpn, RecvPacketBuff);
+                if (RecvPacketQue[(int)RecvSpn].Count < 1)
+                {
+                    return false; //★受信データなし
+                }
+                RecvPacketBuff = new List<byte>(RecvPacketQue[(int)RecvSpn].Dequeue());
+
+                if (Form1Obj.OperationInfo() == false)
+                {
+                    DataReceiveRet = DataReceiveMgtWithFilterAAAB(RecvSpn, RecvPacketBuff);
+                }
             }
 
             if (DataReceiveRet == false)
