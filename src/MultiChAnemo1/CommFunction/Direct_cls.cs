@@ -320,6 +320,7 @@ namespace MultiChAnemo1
                     BaseForm.Ocn1.DataSend(PortNo, Reply0xE0_CmdData.Take(6).ToArray()); // DataSendがCRCとABを付ける
                     if (screenlock != null)
                     {
+                        Form1Obj.Invoke((Action)(() => screenlock.Close()));   //表示中のロック画面は閉じてから手放す
                         screenlock = null;
                     }
                     break;
