@@ -390,7 +390,7 @@ namespace MultiChAnemo1
             }
 
             Int32 targetMountain = 0;
-            Int32 unitListPos = 0;
+            Int32 unitListPos = -1;
 
             if (TargetID == 0)
             {
@@ -412,6 +412,11 @@ namespace MultiChAnemo1
                     {
                         return false;
                     }
+                }
+
+                if (unitListPos < 0)    //ユニットが無い
+                {
+                    return false;
                 }
 
                 targetMountain = BaseForm.BaseUnit1.UnitList[unitListPos].MountainCnt;
@@ -766,6 +771,11 @@ namespace MultiChAnemo1
                 {
                     return false;
                 }
+            }
+
+            if (unitListPos < 0)    //ユニットが無い
+            {
+                return false;
             }
 
             targetMountain = BaseForm.BaseUnit1.UnitList[unitListPos].MountainCnt;
@@ -6015,6 +6025,11 @@ namespace MultiChAnemo1
                 }
             }
 
+            if (HubNo < 0)    //ユニットが無い
+            {
+                return false;
+            }
+
             Int32 targetMountain = BaseForm.BaseUnit1.UnitList[HubNo].MountainCnt;
 
             //送信し終わる。
@@ -6056,6 +6071,11 @@ namespace MultiChAnemo1
                 {
                     return false;
                 }
+            }
+
+            if (unitListPos < 0)    //ユニットが無い
+            {
+                return false;
             }
 
             targetMountain = BaseForm.BaseUnit1.UnitList[unitListPos].MountainCnt;
