@@ -334,7 +334,7 @@ namespace MultiChAnemo1
             }
             else
             {
-                int count = 5000 * 6000;
+                int count = 0;  //待たない(待つ間はModbus(502)の受付も止まる)
                 try
                 {
                     if (Client.Client.Connected && Client.Client.Poll(count, SelectMode.SelectRead) && (Client.Client.Available == 0))
