@@ -166,6 +166,7 @@ namespace MultiChAnemo1
             }
             catch (Exception)
             {
+                TcpServer = null;   //次の周回で開き直す
                 return false;
             }
             return true;

@@ -465,6 +465,7 @@ namespace MultiChAnemo1
             }
             catch (Exception)
             {
+                TcpServer = null;   //次の周回で開き直す
                 return false;
             }
             return true;
