@@ -1257,7 +1257,7 @@ namespace MultiChAnemo1
                 Boolean TargetFlag = true;
                 TimeSpan PassedTimeTs = Form1Obj.Pk541TsDisp;
 
-                Int32 PassedTime100msec = PassedTimeTs.Milliseconds / 100;
+                Int32 PassedTime100msec = (Int32)PassedTimeTs.TotalMilliseconds / 100;
 
                 Int32 UnitOutPowerWaitValTotal = 10;
                 Int32 TargetTime100msec = UnitOutPowerWaitValTotal;
@@ -5998,6 +5998,8 @@ namespace MultiChAnemo1
 
             picMboxKey.Dispose();
             graph.Dispose();
+            MboxKey_Font.Dispose();
+            WhiteSorid.Dispose();
 
             return;
         }

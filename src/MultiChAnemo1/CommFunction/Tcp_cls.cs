@@ -30,7 +30,7 @@ namespace MultiChAnemo1
 
         public TcpListener TcpServer;
 
-        public TcpClient Client = new TcpClient();
+        public TcpClient Client = null;
 
         public static NetworkStream ClientStream = null;
         public IPAddress ClientIPaddress;
@@ -473,6 +473,8 @@ namespace MultiChAnemo1
 
         public bool CloseTcpServer()
         {
+            DisConnectClient();
+
             if (TcpServer == null)
             {
                 return true;
