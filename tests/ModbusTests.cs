@@ -23,7 +23,10 @@ namespace MultiChAnemo1.Tests
             P = Fixture;
         }
 
-        /// <summary>Sends one request and returns the answer with its transaction id (port 9000 also sends 0x00 keep-alive bytes).</summary>
+        /// <summary>
+        /// Sends one request and returns the answer with its transaction id (port 9000 also sends 0x00 keep-alive bytes, which
+        /// keep a read timeout from running out: the answer must come within 10 s).
+        /// </summary>
         internal static byte[] Request(int Port, int Tid, int Fc, int Addr, int Qty)
         {
             byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
@@ -43,7 +46,7 @@ namespace MultiChAnemo1.Tests
 
                 List<byte> Got = new List<byte>();
                 byte[] Buf = new byte[1024];
-                while (true)
+                for (System.Diagnostics.Stopwatch Sw = System.Diagnostics.Stopwatch.StartNew(); ; Assert.True(Sw.ElapsedMilliseconds < 10000, "no answer within 10 s"))
                 {
                     int Len = Stream.Read(Buf, 0, Buf.Length);
                     Assert.True(Len > 0, "connection closed without an answer");
@@ -63,12 +66,12 @@ namespace MultiChAnemo1.Tests
             }
         }
 
-        /// <summary>The next frame AA .. AB a port sends (A9 0n escapes a byte), past its 0x00 keep-alive bytes; without the AB.</summary>
+        /// <summary>The next frame AA .. AB a port sends within 10 s (A9 0n escapes a byte), past its 0x00 keep-alive bytes; without the AB.</summary>
         static List<byte> ReadFrame(NetworkStream Stream)
         {
             List<byte> Frame = null;
             bool Esc = false;
-            while (true)
+            for (System.Diagnostics.Stopwatch Sw = System.Diagnostics.Stopwatch.StartNew(); ; Assert.True(Sw.ElapsedMilliseconds < 10000, "no frame within 10 s"))
             {
                 int B = Stream.ReadByte();
                 Assert.True(B >= 0, "connection closed");
@@ -78,6 +81,13 @@ namespace MultiChAnemo1.Tests
                 else if (B == 0xA9) Esc = true;
                 else { Frame.Add((byte)(Esc ? 0xA9 + B : B)); Esc = false; }
             }
+        }
+
+        /// <summary>Sends the PC's frame AA 04 Cmd Data (E0 base unit off/on, E1 screen lock) on port 9000.</summary>
+        static void Send(NetworkStream Stream, byte Cmd, byte Data)
+        {
+            byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, Cmd, Data, 0, 0 });
+            Stream.Write(Req, 0, Req.Length);
         }
 
         /// <summary>Writes hub 1 CH1 V, T, H into registers 3000.. as a 0x48 reply does.</summary>
@@ -99,6 +109,14 @@ namespace MultiChAnemo1.Tests
             byte[] Pdu = Request(CONST.MODBUS_TCP_PORT_NO, 0x1201, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3);
 
             Assert.Equal(new byte[] { (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet(), 3, 6, 0x04, 0xD2, 0x00, 0xEB, 0x01, 0xC8 }, Pdu);
+
+            // The same while a PC holds port 9000 open and sends nothing
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
+            using (new TcpClient("127.0.0.1", 9000))
+            {
+                System.Threading.Thread.Sleep(1000);
+                Assert.Equal(Pdu, Request(CONST.MODBUS_TCP_PORT_NO, 0x1207, 3, CONST.MODBUS_REGISTER_ADR_3000_HEAD - 1, 3));
+            }
         }
 
         [Fact]
@@ -163,6 +181,18 @@ namespace MultiChAnemo1.Tests
                 // The same in the direct mode (Direct_Class), where E1 00 also ends that mode
                 InDirectMode(Client.GetStream(), LockReleaseLock, () => Send(0));
             }
+
+            // E0 00 ends the direct mode with the lock screen that E1 01 showed there
+            using (TcpClient Client = new TcpClient("127.0.0.1", 9000))
+            {
+                NetworkStream Stream = Client.GetStream();
+                InDirectMode(Stream, () =>
+                {
+                    ModbusTests.Send(Stream, 0xE1, 1);
+                    Assert.True(P.WaitFor(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible), 10));
+                }, () => ModbusTests.Send(Stream, 0xE0, 0));
+            }
+            Assert.False(P.Ui(() => Application.OpenForms.OfType<ScreenLock>().Any(f => f.Visible)));
         }
 
         /// <summary>Runs Body in the direct mode that a 0x20 starts; Release ends it and puts the PC link back as it was.</summary>
@@ -204,6 +234,9 @@ namespace MultiChAnemo1.Tests
             {
                 NetworkStream Stream = Client.GetStream();
                 Stream.ReadTimeout = 10000;
+                // A short noisy frame (AA 00 AB) before the request is dropped
+                Stream.Write(new byte[] { 0xAA, 0, 0xAB }, 0, 3);
+                System.Threading.Thread.Sleep(500);
                 byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 5, 0x40, 0, 0, 0, 0 });
                 Stream.Write(Req, 0, Req.Length);
 
@@ -211,6 +244,22 @@ namespace MultiChAnemo1.Tests
                 Assert.All(Frames, f => Assert.Equal(0x40, f[2]));
                 Assert.Equal(new[] { 1, 2, 3 }, Frames.Select(f => f[3] & 0x7F));
                 Assert.Equal(new[] { false, false, true }, Frames.Select(f => (f[3] & 0x80) != 0));
+
+                // After E0 01 (the PC drives the units) it asks again as soon as the first unit comes: both get all units
+                Send(Stream, 0xE0, 1);
+                Assert.Equal(new byte[] { 0xE0, 1 }, ReadFrame(Stream).Skip(2).Take(2));
+                Stream.Write(Req, 0, Req.Length);
+                Frames = new List<List<byte>> { ReadFrame(Stream) };
+                Stream.Write(Req, 0, Req.Length);
+                Frames.AddRange(Enumerable.Range(0, 5).Select(i => ReadFrame(Stream)));
+                Assert.All(Frames, f => Assert.Equal(0x40, f[2]));
+                Assert.Equal(new[] { 1, 2, 3, 1, 2, 3 }, Frames.Select(f => f[3] & 0x7F));
+
+                // E0 00 gives the units back; 2 s after its answer the handheld closes the link
+                Send(Stream, 0xE0, 0);
+                Assert.Equal(new byte[] { 0xE0, 1 }, ReadFrame(Stream).Skip(2).Take(2));
+                Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.DisableOcnBaseUnitFlag, 30));
+                while (Stream.ReadByte() >= 0) { }
             }
         }
 
@@ -223,6 +272,9 @@ namespace MultiChAnemo1.Tests
                 NetworkStream Stream = Client.GetStream();
                 InDirectMode(Stream, () =>
                 {
+                    // A frame of only its start and end codes is dropped (the direct mode reads it alone within 1 s)
+                    Stream.Write(new byte[] { 0xAA, 0xAB }, 0, 2);
+                    System.Threading.Thread.Sleep(1500);
                     // Hub 1, sample number 0x4321: the device's answer with the values it logged
                     byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 7, 0x48, 1, 0, 0x43, 0x21, 0, 0 });
                     Stream.Write(Req, 0, Req.Length);
@@ -230,11 +282,7 @@ namespace MultiChAnemo1.Tests
                     Assert.Equal(new byte[] { 0x48, 1, 0x43, 0x21 }, new[] { Answer[2], Answer[3], Answer[88], Answer[89] });
                     string V = ((Answer[5] << 8 | Answer[6]) / 100.0).ToString("F2", CultureInfo.InvariantCulture);
                     Assert.Contains(File.ReadAllLines(P.DeviceLog), l => l.Contains("TX 0x48 hub1 num=17185 ch1 V=" + V + " "));
-                }, () =>
-                {
-                    byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 4, 0xE0, 0, 0, 0 });
-                    Stream.Write(Req, 0, Req.Length);
-                });
+                }, () => Send(Stream, 0xE0, 0));
             }
         }
     }
