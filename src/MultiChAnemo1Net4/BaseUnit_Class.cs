@@ -2567,6 +2567,7 @@ namespace MultiChAnemo1
             if (Thread2 != null) //スレッドオブジェクトが生成されているかで
             {
                 DoFlag2 = false;
+                BaseForm.AutoEvent[(int)ThreadEnum.BaseUnitSend].Set();
 
                 while (true)
                 {
@@ -3599,6 +3600,7 @@ namespace MultiChAnemo1
             if (Thread1 != null) //スレッドオブジェクトが生成されているかで
             {
                 DoFlag1 = false;
+                BaseForm.AutoEvent[(int)ThreadEnum.UnitSeq1].Set();
 
                 while (true)
                 {

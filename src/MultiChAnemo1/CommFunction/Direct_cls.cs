@@ -235,6 +235,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag = false;
+                BaseForm.AutoEvent[4].Set();
                 while ((ThreadInfo != ThreadInfoEnum.STOPPED) && (ThreadInfo != ThreadInfoEnum.UNSTARTED))
                 {
                     Thread.Sleep(100);

@@ -229,6 +229,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag = false;
+                BaseForm.AutoEvent[10].Set();
 
                 while ((ThreadInfo != ThreadInfoEnum.STOPPED) &&
                        (ThreadInfo != ThreadInfoEnum.UNSTARTED))

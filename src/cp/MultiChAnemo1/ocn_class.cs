@@ -121,6 +121,7 @@ namespace MultiChAnemo1
             if (Thread2 != null)
             {
                 DoFlag2 = false;
+                BaseForm.AutoEvent[7].Set();
 
                 while (true)
                 {
@@ -505,6 +506,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag1 = false;
+                BaseForm.AutoEvent[6].Set();
 
                 while (true)
                 {
