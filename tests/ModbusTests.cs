@@ -125,7 +125,7 @@ namespace MultiChAnemo1.Tests
             byte Unit = (byte)BaseForm.BaseUnit1.Modbus_MyAddrGet();
 
             Assert.Equal(new byte[] { Unit, 0x84, 1 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1202, 4, 0, 1));
-            Assert.Equal(new byte[] { Unit, 0x84, 2 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1203, 3, 4999, 1));
+            Assert.Equal(new byte[] { Unit, 0x83, 2 }, Request(CONST.MODBUS_TCP_PORT_NO, 0x1203, 3, 4999, 1));
         }
 
         [Fact]

@@ -2627,7 +2627,7 @@ namespace MultiChAnemo1
             TmpByte = (Byte)(ModbusInfo.RecvSlaveAddr);
             Modbus_SendMakeBuff.Add(TmpByte);
 
-            Int32 FuncCode = 132;
+            Int32 FuncCode = ModbusInfo.RecvFuncCode | 0x80;   //例外応答は要求のファンクションコード + 0x80
             TmpByte = (Byte)(FuncCode & 0xFF);
             Modbus_SendMakeBuff.Add(TmpByte);
 
