@@ -159,11 +159,19 @@ namespace MultiChAnemo1.Tests
             Tap.Start();
             AverageForm Avg = null;
             Assert.True(P.WaitFor(() => (Avg = Application.OpenForms.OfType<AverageForm>().FirstOrDefault(f => f.Visible)) != null, 10));
-            // The handheld's shell activates the dialog (openbox under stubs/start.sh; the test command has no window manager)
-            P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
+            // The handheld's shell activates the dialog (openbox under stubs/start.sh; the test command has no window manager),
+            // and again when the user switches to another window and back
+            for (int i = 0; i < 2; i++)
+            {
+                P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
+            }
             double Shown = P.Ui(() => double.Parse(Avg.Controls["label8012"].Text));
             P.Ui(() => ((Button)Avg.Controls["button8001"]).PerformClick());
             Tap.Join();
+            // Closed, it refreshes no more
+            ushort Ticks = P.Ui(() => Avg.TimerFreeCnt);
+            Thread.Sleep(2000);
+            Assert.Equal(Ticks, P.Ui(() => Avg.TimerFreeCnt));
             P.Press("PBDN401");
             StartStop(P, false);
 
@@ -171,26 +179,6 @@ namespace MultiChAnemo1.Tests
             var Means = File.ReadAllLines(P.DeviceLog).Skip(From).Select(l => Regex.Match(l, @"TX 0x48 hub2 num=\d+ ch1 V=([\d.]+) .* ch2 V=([\d.]+) "))
                 .Where(m => m.Success).Select(m => (double.Parse(m.Groups[1].Value) + double.Parse(m.Groups[2].Value)) / 2);
             Assert.Contains(Means, M => Math.Abs(M - Shown) < 0.006);
-        }
-
-        [Fact]
-        public void AveragesActivatedTwiceStopRefreshingWhenClosed()
-        {
-            P.ClickTabKey(TAB_KIND_Enum.KEISOKU);
-            var Tap = new Thread(() => P.Click("pictureBox432"));
-            Tap.Start();
-            AverageForm Avg = null;
-            Assert.True(P.WaitFor(() => (Avg = Application.OpenForms.OfType<AverageForm>().FirstOrDefault(f => f.Visible)) != null, 10));
-            // The user switches to another window and back: the shell activates the dialog again
-            for (int i = 0; i < 2; i++)
-            {
-                P.Ui(() => typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Avg, new object[] { EventArgs.Empty }));
-            }
-            P.Ui(() => ((Button)Avg.Controls["button8001"]).PerformClick());
-            Tap.Join();
-            ushort Ticks = P.Ui(() => Avg.TimerFreeCnt);
-            Thread.Sleep(2000);
-            Assert.Equal(Ticks, P.Ui(() => Avg.TimerFreeCnt));
         }
 
         [Fact]
