@@ -62,9 +62,9 @@ namespace MultiChAnemo1
             this.ClientSize = new Size(this.ClientSize.Width - 2, this.ClientSize.Height - 25);
 
             //OKやキャンセルボタン
-            pictureBox1.Image = BaseForm.BaseUnit1.ListPictureBoxMboxKey[1].Image;
+            pictureBox1.Image = BaseForm.BaseUnit1.ListPictureBoxMboxKey[(int)MBOX_KEY_Enum.CANCEL].Image;
             pictureBox2.Visible = true;
-            pictureBox2.Image = BaseForm.BaseUnit1.ListPictureBoxMboxKey[0].Image;
+            pictureBox2.Image = BaseForm.BaseUnit1.ListPictureBoxMboxKey[(int)MBOX_KEY_Enum.OK].Image;
         }
 
         private void FormMbox7_Closing(object sender, System.ComponentModel.CancelEventArgs e)

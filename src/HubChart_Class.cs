@@ -1179,7 +1179,7 @@ namespace MultiChAnemo1
 			}
 
 			///' 基準メインフォームのタブページのチャートページを選択している時だけ描く
-			if (Form1Obj.tabControl1.SelectedIndex != 2) {
+			if (Form1Obj.tabControl1.SelectedIndex != (int)TAB_KIND_Enum.GRAPH) {
 				return;
 			}
 
@@ -3307,7 +3307,7 @@ namespace MultiChAnemo1
 				Visible = true
 			};
 			///' タブページ２にパネルを置く
-			Form1Obj.tabControl1.TabPages[2].Controls.Add(Panel3000);
+			Form1Obj.tabControl1.TabPages[(int)TAB_KIND_Enum.GRAPH].Controls.Add(Panel3000);
 
 			///' グラフ表示用FRAME1ピクチャーボックスの作成
 			Pb3100 = new PictureBox() {

@@ -104,10 +104,10 @@ namespace MultiChAnemo1
 
             switch (BaseUnit1.Form1Obj.tabControl1.SelectedIndex)
             {
-                case 2:
-                case 4:
-                case 5:
-                case 6:
+                case (int)TAB_KIND_Enum.GRAPH:
+                case (int)TAB_KIND_Enum.KANKYOU_SETTEI:
+                case (int)TAB_KIND_Enum.SETUZOKU:
+                case (int)TAB_KIND_Enum.ANALOG_SETTEI:
                     return;
             }
 
@@ -171,10 +171,10 @@ namespace MultiChAnemo1
         {
             switch (BaseUnit1.Form1Obj.tabControl1.SelectedIndex)
             {
-                case 2:
-                case 4:
-                case 5:
-                case 6:
+                case (int)TAB_KIND_Enum.GRAPH:
+                case (int)TAB_KIND_Enum.KANKYOU_SETTEI:
+                case (int)TAB_KIND_Enum.SETUZOKU:
+                case (int)TAB_KIND_Enum.ANALOG_SETTEI:
                     return;
             }
 
@@ -219,7 +219,7 @@ namespace MultiChAnemo1
             {
                 default:
                     break;
-                case 1:
+                case (int)TAB_KIND_Enum.KEISOKU:
                     {
                         if (Form1Obj.OperationInfo() == false)
                         {
@@ -238,7 +238,7 @@ namespace MultiChAnemo1
                     }
                     break;
 
-                case 2:
+                case (int)TAB_KIND_Enum.GRAPH:
                     {
                         int SthNo = Msr.SelectHubNo;
 
@@ -301,7 +301,7 @@ namespace MultiChAnemo1
                         HubChart1.Frame1Ref();
                     }
                     break;
-                case 5:
+                case (int)TAB_KIND_Enum.SETUZOKU:
                     {
                         BaseUnit1.Form1Obj.SetsuzokuDispInit();
                         {
@@ -324,7 +324,7 @@ namespace MultiChAnemo1
                     break;
 
 
-                case 6:
+                case (int)TAB_KIND_Enum.ANALOG_SETTEI:
                     {
                         //すべて無効化
                         BaseUnit1.Form1Obj.AnalogSettei_HubInit(false);
@@ -349,7 +349,7 @@ namespace MultiChAnemo1
             else
             {
                 //周回動作
-                if ((DispCntMethodObj & 0x2000) == 0x2000)
+                if ((DispCntMethodObj & (int)DISP_CNT_METHOD_Enum.MIN_MAX_STOP) == (int)DISP_CNT_METHOD_Enum.MIN_MAX_STOP)
                 {
 
                     DispCnt = DispCntMax - 1;
@@ -378,7 +378,7 @@ namespace MultiChAnemo1
             else
             {
                 //周回動作
-                if ((DispCntMethodObj & 0x2000) == 0x2000)
+                if ((DispCntMethodObj & (int)DISP_CNT_METHOD_Enum.MIN_MAX_STOP) == (int)DISP_CNT_METHOD_Enum.MIN_MAX_STOP)
                 {
 
                     DispCnt = DispCntMin;
@@ -407,7 +407,7 @@ namespace MultiChAnemo1
             if (ListStrObj == null)
             {
 
-                if ((DispCntMethodObj & 0x02) == 0x02)
+                if ((DispCntMethodObj & (int)DISP_CNT_METHOD_Enum.POWER10_MINUS_1) == (int)DISP_CNT_METHOD_Enum.POWER10_MINUS_1)
                 {
                     string TmpStr = string.Format("{0}", DispCntObj);
                     if (TmpStr.Length < 2)
