@@ -364,7 +364,7 @@ namespace MultiChAnemo1
             double TcntResult = 0;
             double HcntResult = 0;
 
-            for (int i = 0; i <= 12 - 1; i++)
+            for (int i = 0; i <= CONST.EACH_HUB_CH_MAX_VOL - 1; i++)
             {
                 bool DispEnableFlag;
                 lock (BaseForm.Hub.ListHubLock)

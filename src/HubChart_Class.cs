@@ -515,7 +515,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public void ChKey_DispRef(int InternalUnitNo)
 		{
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				lock (ChKey_EachLock) {
 					ChKey_DispRefEach(InternalUnitNo, ChNo);
 				}
@@ -528,7 +528,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public void VTH_PictureBox_DispRef()
 		{
-			for (VTH_Enum ChNo = VTH_Enum.KIND_V; (int)ChNo < 3; ChNo++) {
+			for (VTH_Enum ChNo = VTH_Enum.KIND_V; (int)ChNo < CONST.EACH_VTH_MAX_VOL; ChNo++) {
 				bool DispFlag = (bool)VTH_DispEnableFlag[(int)ChNo];
 				lock (Key3430EachLock) {
 					Form1Obj.ChartKeyImageSetVTH_Each((int)ChNo, DispFlag);
@@ -588,7 +588,7 @@ namespace MultiChAnemo1
 		public void DataMake(int UnitNo)
 		{
 			///' データをクリアする
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				ChartSet1[UnitNo].DispData[ChNo].Clear();
 				ChartSet1[UnitNo].DispTime.Clear();
 			}
@@ -662,7 +662,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public void GdiChartDataInit()
 		{
-			for (int HubNo = 0; HubNo < 12; HubNo++) {
+			for (int HubNo = 0; HubNo < CONST.HUB_UNIT_MAX_VOL; HubNo++) {
 				///' リスト初期化
 				ListChartData1[HubNo] = new List<StructChartData_Class>();
 				///' リストクリア
@@ -676,7 +676,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public void GdiChartDataClear()
 		{
-			for (int HubNo = 0; HubNo < 12; HubNo++) {
+			for (int HubNo = 0; HubNo < CONST.HUB_UNIT_MAX_VOL; HubNo++) {
 				ListChartData1[HubNo].Clear();
 			}
 		}
@@ -928,18 +928,18 @@ namespace MultiChAnemo1
 
 			///' 横軸時間データを取る
 			string NowTimeStr = DateTime.Now.ToString("HH:mm:ss");
-			for (int UnitNo = 0; UnitNo < 12; UnitNo++) {
+			for (int UnitNo = 0; UnitNo < CONST.HUB_UNIT_MAX_VOL; UnitNo++) {
 				///' 時刻用配列に時刻を格納
 				ChartSet1[UnitNo].DispTime.Add(NowTimeStr);
 				///' ＶＴＨ用保存データ領域の確保
-				for (int VTH_No = 0; VTH_No < 12; VTH_No++) {
+				for (int VTH_No = 0; VTH_No < CONST.EACH_HUB_CH_MAX_VOL; VTH_No++) {
 					ChartSet1[UnitNo].DispData[VTH_No].Add(0);
 				}
 			}
 
 			///' ユニット数分ループして、候補をしらべる
-			for (int UnitNo = 0; UnitNo < 12; UnitNo++) {
-				for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int UnitNo = 0; UnitNo < CONST.HUB_UNIT_MAX_VOL; UnitNo++) {
+				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					bool VpossibleFlag = false;
 					bool TpossibleFlag = false;
 					bool HpossibleFlag = false;
@@ -1608,7 +1608,7 @@ namespace MultiChAnemo1
 			Key3430EachLock = new object();
 
 			///' グラフ描画用データを初期化
-			ListChartData1 = new List<StructChartData_Class>[12];
+			ListChartData1 = new List<StructChartData_Class>[CONST.HUB_UNIT_MAX_VOL];
 
 			///' Stopwatch for control Update Interval
 			ChartSw = new Stopwatch();
@@ -1787,7 +1787,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		private void Frame2Draw_DataDrawStandard(int HubNo)
 		{
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				Frame2Draw_DataDrawEach(HubNo, ChNo, false);
 			}
 		}
@@ -1877,24 +1877,24 @@ namespace MultiChAnemo1
 
 			///' 時間を記録する変数
 			///' 今回はユニット数分配列を使用
-			ChartSet1 = new StructChartSet_Class[12];
-			for (int UnitNo = 0; UnitNo < 12; UnitNo++) {
+			ChartSet1 = new StructChartSet_Class[CONST.HUB_UNIT_MAX_VOL];
+			for (int UnitNo = 0; UnitNo < CONST.HUB_UNIT_MAX_VOL; UnitNo++) {
 				///' 構造体初期化
 				ChartSet1[UnitNo] = new StructChartSet_Class();
 				///' チャートの表示ON.OFF
-				ChartSet1[UnitNo].DispEnableFlag = new bool[12];
+				ChartSet1[UnitNo].DispEnableFlag = new bool[CONST.EACH_HUB_CH_MAX_VOL];
 				///' チャートの表示データ
-				ChartSet1[UnitNo].DispData = new List<int>[12];
+				ChartSet1[UnitNo].DispData = new List<int>[CONST.EACH_HUB_CH_MAX_VOL];
 				///' チャートの時刻格納用領域
 				ChartSet1[UnitNo].DispTime = new List<string>();
 				ChartSet1[UnitNo].DispTime.Clear();
 
 				///' チャートの表示対象になるか
-				ChartSet1[UnitNo].Vpossible = new bool[12];
-				ChartSet1[UnitNo].Tpossible = new bool[12];
-				ChartSet1[UnitNo].Hpossible = new bool[12];
+				ChartSet1[UnitNo].Vpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
+				ChartSet1[UnitNo].Tpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
+				ChartSet1[UnitNo].Hpossible = new bool[CONST.EACH_HUB_CH_MAX_VOL];
 
-				for (int ChNo = 0; ChNo < 12; ChNo++) {
+				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					///' チャートの表示ON.OFF
 					ChartSet1[UnitNo].DispEnableFlag[ChNo] = false;
 					///' チャートの表示ON.OFF初期設定
@@ -1913,8 +1913,8 @@ namespace MultiChAnemo1
 			}
 
 			///' V/T/Hの使用有無フラグ
-			VTH_DispEnableFlag = new bool[3];
-			for (int VTH_No = 0; VTH_No < 3; VTH_No++) {
+			VTH_DispEnableFlag = new bool[CONST.EACH_VTH_MAX_VOL];
+			for (int VTH_No = 0; VTH_No < CONST.EACH_VTH_MAX_VOL; VTH_No++) {
 				VTH_DispEnableFlag[VTH_No] = false;
 			}
 
@@ -1929,9 +1929,9 @@ namespace MultiChAnemo1
 		public void GdiImageDrawDataClear()
 		{
 			///' 表示データをクリア描画情報はクリアしない
-			for (int UnitNo = 0; UnitNo < 12; UnitNo++) {
+			for (int UnitNo = 0; UnitNo < CONST.HUB_UNIT_MAX_VOL; UnitNo++) {
 				ChartSet1[UnitNo].DispTime.Clear();
-				for (int ChNo = 0; ChNo < 12; ChNo++) {
+				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					ChartSet1[UnitNo].DispData[ChNo].Clear();
 				}
 			}
@@ -2325,7 +2325,7 @@ namespace MultiChAnemo1
 			double MaxY = 0.0;
 			Frame2_AxisMinMaxGetY(ChartInKind, ref MinY, ref MaxY);
 			///' ＣＨデータをサンプリング
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				///' ハブデータ
 				lock (BaseForm.Hub.ListHubLock) {
 					Frame2Draw_DataMakeEach(UnitNo, ChNo, ChNo, DataKind, MinY, MaxY);
@@ -3017,7 +3017,7 @@ namespace MultiChAnemo1
 				///' キーに付随する線文字を描く
 				int LineMark = 0;
 				int HubVolLocal = BaseForm.Msr.SelectHubNo;
-				for (int ChNo = 0; ChNo < 12; ChNo++) {
+				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					///' 描写がONの場合は描く
 					bool CheckBox = (bool)ChartSet1[HubVolLocal].DispEnableFlag[ChNo];
 					if (CheckBox) {
@@ -3046,7 +3046,7 @@ namespace MultiChAnemo1
 			double RetMaxY = double.MinValue;
 
 			///' 候補になっているチャンネルや表示無効データは除く
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				///' 候補かどうか
 				if (ChartSet1[UnitNo].DispEnableFlag[ChNo] == false) {
 					continue;
@@ -3232,7 +3232,7 @@ namespace MultiChAnemo1
 			Frame2_AxisMinMaxGetY(ChartInKind, ref MinY, ref MaxY);
 			///' 格納されているデータの内、フラグの立っている
 			///' ＣＨデータをサンプリング
-			for (int ChNo = 0; ChNo < 12; ChNo++) {
+			for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 				///' 候補かどうか
 				if (ChartSet1[UnitNo].DispEnableFlag[ChNo] == false) {
 					continue;

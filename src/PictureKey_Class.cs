@@ -254,7 +254,7 @@ namespace MultiChAnemo1
 
                         }
 
-                        for (int i = 0; i < 12; i++)
+                        for (int i = 0; i < CONST.EACH_HUB_CH_MAX_VOL; i++)
                         {
 
                             try
