@@ -504,7 +504,7 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public void ChKey_DispRefEach(int HubNo, int ChNo)
 		{
-			bool DispFlag = (bool)ChartSet1[HubNo].DispEnableFlag[ChNo];
+			bool DispFlag = ChartSet1[HubNo].DispEnableFlag[ChNo];
 			Form1Obj.ChartKeyImageSetChEach(ChNo, DispFlag);
 		}
 
@@ -529,7 +529,7 @@ namespace MultiChAnemo1
 		public void VTH_PictureBox_DispRef()
 		{
 			for (VTH_Enum ChNo = VTH_Enum.KIND_V; (int)ChNo < CONST.EACH_VTH_MAX_VOL; ChNo++) {
-				bool DispFlag = (bool)VTH_DispEnableFlag[(int)ChNo];
+				bool DispFlag = VTH_DispEnableFlag[(int)ChNo];
 				lock (Key3430EachLock) {
 					Form1Obj.ChartKeyImageSetVTH_Each((int)ChNo, DispFlag);
 				}
@@ -864,7 +864,7 @@ namespace MultiChAnemo1
 		{
 			while (true) {
 				///' スレッドが停止しているか
-				bool ChkStop = (bool)Thread1WaitExitChk();
+				bool ChkStop = Thread1WaitExitChk();
 				///' 停止確認ならループを抜ける
 				if (ChkStop) {
 					break;
@@ -1474,20 +1474,20 @@ namespace MultiChAnemo1
 				/// ' 風速
 				case IN_DATA_KIND_Enum.KIND_VR:
 				default:
-					VFlag = (bool)VTH_DispEnableFlag[0];
+					VFlag = VTH_DispEnableFlag[0];
 					///' V/T/Hの使用有無フラグ
 					VTH_DispEnableFlag[0] = !VFlag;
 					break;
 
 				/// ' 温度
 				case IN_DATA_KIND_Enum.KIND_T:
-					TFlag = (bool)VTH_DispEnableFlag[1];
+					TFlag = VTH_DispEnableFlag[1];
 					VTH_DispEnableFlag[1] = !TFlag;
 					break;
 
 				/// ' 湿度
 				case IN_DATA_KIND_Enum.KIND_H:
-					HFlag = (bool)VTH_DispEnableFlag[2];
+					HFlag = VTH_DispEnableFlag[2];
 					VTH_DispEnableFlag[2] = !HFlag;
 					break;
 			}
@@ -2651,10 +2651,10 @@ namespace MultiChAnemo1
 				}
 				///' 差分2の補助線
 				Graphics2.DrawLine(P2,
-					(int)(XVal + 1),
-					(int)(ValY),
-					(int)(XVal + WidthX - 1),
-					(int)(ValY)
+					XVal + 1,
+					ValY,
+					XVal + WidthX - 1,
+					ValY
 				);
 			}
 			P1.Dispose();
@@ -3019,7 +3019,7 @@ namespace MultiChAnemo1
 				int HubVolLocal = BaseForm.Msr.SelectHubNo;
 				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					///' 描写がONの場合は描く
-					bool CheckBox = (bool)ChartSet1[HubVolLocal].DispEnableFlag[ChNo];
+					bool CheckBox = ChartSet1[HubVolLocal].DispEnableFlag[ChNo];
 					if (CheckBox) {
 						///' 線を描く
 						Frame1Drawing_Line1(XVal, YVal, FrameWidthX, YVal, ChNo, LineMark);
@@ -3128,7 +3128,7 @@ namespace MultiChAnemo1
 			int HubVol = 0;
 			///' ボリュームのサンプリング
 			for (int ChNo = 0; ChNo <= 11; ChNo++) {
-				bool DispCheck = (bool)ChartSet1[HubNo].DispEnableFlag[ChNo];
+				bool DispCheck = ChartSet1[HubNo].DispEnableFlag[ChNo];
 				if (DispCheck) {
 					HubVol++;
 					LastScanCh = ChNo;
@@ -3193,10 +3193,10 @@ namespace MultiChAnemo1
 				Frame2Draw_Str1(StrTemp, LabelXBase, YVal - 7);
 				///' 左側目盛
 				Graphics2.DrawLine(P1,
-					(int)(ValLineXBase - 5),
-					(int)(YVal),
-					(int)(ValLineXBase),
-					(int)(YVal)
+					ValLineXBase - 5,
+					YVal,
+					ValLineXBase,
+					YVal
 				);
 			}
 
@@ -3204,7 +3204,7 @@ namespace MultiChAnemo1
 			if (YlineDrawFlag == true) {
 				///' 左側参考線
 				Graphics2.DrawLine(P1,
-					(int)ValLineXBase,
+					ValLineXBase,
 					BaseY,
 					ValLineXBase,
 					BaseY + WidthY

@@ -244,8 +244,8 @@ namespace MultiChAnemo1
             using (BinaryWriter bw = new BinaryWriter(fs))
             {
                 fs.Seek((long)Ssw.OperationCnt * BIN_RECORD_SIZE, SeekOrigin.Begin);
-                bw.Write((Int32)Ssw.HubNo);
-                bw.Write((Int32)Ssw.MissingOperationFlag);
+                bw.Write(Ssw.HubNo);
+                bw.Write(Ssw.MissingOperationFlag);
                 bw.Write((Int32)Ssw.OperationCnt);
                 bw.Write(Ssw.OperationTs.Ticks);
                 for (int Ch = 0; Ch < CONST.EACH_HUB_CH_MAX_VOL; Ch++)
@@ -541,7 +541,7 @@ namespace MultiChAnemo1
                         //計測画面の表示と同じ判定と書式（KeisokuPanelDispDataEach）
                         ProbeStatusEnum V_Sts = MsrProbeStatus(HubUnit.ProbeVRpossible[Ch], Ssw.Val_V_16[Ch], (UInt16)(HubUnit.ProbeVR_HighLimit_16[Ch] + 500));
                         ProbeStatusEnum T_Sts = MsrProbeStatus(HubUnit.ProbeTRpossible[Ch], Ssw.Val_T_16[Ch], (UInt16)(HubUnit.ProbeTR_HighLimit_16[Ch] + 50));
-                        ProbeStatusEnum H_Sts = MsrProbeStatus(HubUnit.ProbeHRpossible[Ch], Ssw.Val_H_16[Ch], (UInt16)(HubUnit.ProbeHR_HighLimit_16[Ch]));
+                        ProbeStatusEnum H_Sts = MsrProbeStatus(HubUnit.ProbeHRpossible[Ch], Ssw.Val_H_16[Ch], HubUnit.ProbeHR_HighLimit_16[Ch]);
 
                         double V = BaseForm.Hub.ValV16ToFloat(Ssw.Val_V_16[Ch]);
                         if (Pk504Cnt > 0)
