@@ -1046,8 +1046,7 @@ namespace MultiChAnemo1
 			VTH_StandardSet(ChartInKind);
 
 			///' レンジ設定更新 
-			var NowSetting = RangeSetting;
-			RangeSetKey1(NowSetting);
+			RangeSetKey1(RangeSetting);
 
 			///' チャート１更新処理
 			Frame1Ref();
@@ -1311,25 +1310,24 @@ namespace MultiChAnemo1
 				for (int MarkIndex = 0; MarkIndex < V_Limit_mps.Count; MarkIndex++) {
 					double MarkPointMaxLimit = 0.0;
 					double MarkPointMinLimit = 0.0;
-					int IndexNo = MarkIndex;
 
 					///' m/s
 					if (UnitMarkPos == 0) {
-						MarkPointMaxLimit = V_Limit_mps[IndexNo].Upper;
-						MarkPointMinLimit = V_Limit_mps[IndexNo].Lower;
+						MarkPointMaxLimit = V_Limit_mps[MarkIndex].Upper;
+						MarkPointMinLimit = V_Limit_mps[MarkIndex].Lower;
 					}
 
 					///' FPM
 					else {
-						MarkPointMaxLimit = V_Limit_FPM[IndexNo].Upper;
-						MarkPointMinLimit = V_Limit_FPM[IndexNo].Lower;
+						MarkPointMaxLimit = V_Limit_FPM[MarkIndex].Upper;
+						MarkPointMinLimit = V_Limit_FPM[MarkIndex].Lower;
 					}
 
 					///' 基準位置より上の場合は位置を変更する目盛上限値＞測定Graph最大値
 					if (MarkPointMaxLimit > MaxY) {
 						///' 現在の位置と同一の場合は何もしない
 						int NowMarkPos = RadioButton_V_MarkPosGet();
-						if (IndexNo == NowMarkPos) {
+						if (MarkIndex == NowMarkPos) {
 							///' 選択位置が正しいので移動しない
 							break;
 						}
@@ -1347,22 +1345,19 @@ namespace MultiChAnemo1
 				///' 摂氏，華氏の切り替え
 				int UnitMarkPos = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk505Cnt;
 
-				int IntDispPkT505 = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk504Cnt;
-
 				for (int MarkIndex = 0; MarkIndex < T_Limit_C.Count; MarkIndex++) {
 					double T_NowMarkMaxLimit = 0.0;
 					double T_NowMarkMinLimit = 0.0;
 
-					int IndexNo = MarkIndex;
 					///' ℃
 					if (UnitMarkPos == 0) {
-						T_NowMarkMaxLimit = T_Limit_C[IndexNo].Upper;
-						T_NowMarkMinLimit = T_Limit_C[IndexNo].Lower;
+						T_NowMarkMaxLimit = T_Limit_C[MarkIndex].Upper;
+						T_NowMarkMinLimit = T_Limit_C[MarkIndex].Lower;
 					}
 					///' ℉
 					else {
-						T_NowMarkMaxLimit = T_Limit_F[IndexNo].Upper;
-						T_NowMarkMinLimit = T_Limit_F[IndexNo].Lower;
+						T_NowMarkMaxLimit = T_Limit_F[MarkIndex].Upper;
+						T_NowMarkMinLimit = T_Limit_F[MarkIndex].Lower;
 					}
 
 					///' 基準位置より上の場合は位置を変更する
@@ -1370,7 +1365,7 @@ namespace MultiChAnemo1
 					if (T_NowMarkMaxLimit > MaxY) {
 						///' 現在の位置と同一の場合は何もしない
 						int NowMarkPos = RadioButton_T_MarkPosGet();
-						if (IndexNo == NowMarkPos) {
+						if (MarkIndex == NowMarkPos) {
 							///' 選択位置が正しいので移動しない
 							break;
 						}
@@ -1845,13 +1840,11 @@ namespace MultiChAnemo1
 					break;
 				}
 
-				int StackCntTmp = StackCnt;
-
 				///' 横位置計算
 				int XPt = CHART2_APP_BASE_OFFSET_X + 1;
-				XPt = XPt + StackCntTmp;
+				XPt = XPt + StackCnt;
 
-				int YPt = (ChartSet1[HubNo].DispData[ChNo][StackCntTmp]);
+				int YPt = (ChartSet1[HubNo].DispData[ChNo][StackCnt]);
 				///' グラフの値０は一番下
 				YPt = (CHART2_APP_BASE_OFFSET_Y + APP_FRAME_WIDTH_Y) - YPt;
 				///' グラフの一つの場所として表示する点を記録
