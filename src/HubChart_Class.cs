@@ -596,16 +596,16 @@ namespace MultiChAnemo1
 			///' ボリュームのサンプリング
 			int LastScanCh = -1;
 			int HubNo = BaseForm.Msr.SelectHubNo;
-			int HubVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
+			int ChVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
 			///' ボリュームが無い場合
-			if (HubVol < 1) {
+			if (ChVol < 1) {
 				return;
 			}
 
 			///' 2以上の場合 
 			IN_DATA_KIND_Enum NowChartInKind;
 			RangeSetting_Enum NowRangeSetting;
-			if (HubVol != 1) {
+			if (ChVol != 1) {
 				NowChartInKind = ChartInKind;
 				NowRangeSetting = RangeSetting;
 				///' 自動レンジ設定の場合
@@ -646,9 +646,9 @@ namespace MultiChAnemo1
 		{
 			int LastScanCh = -1;
 			int HubNo = BaseForm.Msr.SelectHubNo;
-			int HubVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
+			int ChVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
 			///' ボリュームが１か
-			if (HubVol == 1) {
+			if (ChVol == 1) {
 				DataMakeMultiVTH(UnitNo, LastScanCh);
 			} else {
 				DataMakeStandard(UnitNo);
@@ -1074,32 +1074,32 @@ namespace MultiChAnemo1
 			switch (ChartKindLocal) {
 				case IN_DATA_KIND_Enum.KIND_VR:
 				default:
-					int MarkPur = RadioButton_V_MarkPosGet();
+					int MarkPos = RadioButton_V_MarkPosGet();
 					Pk504CntLocal = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk504Cnt;
 					///' m/s
 					if (Pk504CntLocal == 0) {
-						MaxY = V_Limit_mps[MarkPur].Upper;
-						MinY = V_Limit_mps[MarkPur].Lower;
+						MaxY = V_Limit_mps[MarkPos].Upper;
+						MinY = V_Limit_mps[MarkPos].Lower;
 					}
 					///' FPM
 					else {
-						MaxY = V_Limit_FPM[MarkPur].Upper;
-						MinY = V_Limit_FPM[MarkPur].Lower;
+						MaxY = V_Limit_FPM[MarkPos].Upper;
+						MinY = V_Limit_FPM[MarkPos].Lower;
 					}
 					break;
 				///'温度
 				case IN_DATA_KIND_Enum.KIND_T:
-					MarkPur = RadioButton_T_MarkPosGet();
+					MarkPos = RadioButton_T_MarkPosGet();
 					Pk505CntLocal = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk505Cnt;
 					///' ℃
 					if (Pk505CntLocal == 0) {
-						MaxY = T_Limit_C[MarkPur].Upper;
-						MinY = T_Limit_C[MarkPur].Lower;
+						MaxY = T_Limit_C[MarkPos].Upper;
+						MinY = T_Limit_C[MarkPos].Lower;
 					}
 					///' ゜F
 					else {
-						MaxY = T_Limit_F[MarkPur].Upper;
-						MinY = T_Limit_F[MarkPur].Lower;
+						MaxY = T_Limit_F[MarkPos].Upper;
+						MinY = T_Limit_F[MarkPos].Lower;
 					}
 					break;
 				///'湿度
@@ -1130,33 +1130,33 @@ namespace MultiChAnemo1
 			switch (ChartKindLocal) {
 				case IN_DATA_KIND_Enum.KIND_VR:
 				default:
-					int MarkPur = RadioButton_V_MarkPosGet();
+					int MarkPos = RadioButton_V_MarkPosGet();
 					Pk504CntLocal = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk504Cnt;
 
 					///' m/s
 					if (Pk504CntLocal == 0) {
-						MaxY = V_Limit_mps[MarkPur].Upper;
-						MinY = V_Limit_mps[MarkPur].Lower;
+						MaxY = V_Limit_mps[MarkPos].Upper;
+						MinY = V_Limit_mps[MarkPos].Lower;
 					}
 					///' FPM
 					else {
-						MaxY = V_Limit_FPM[MarkPur].Upper;
-						MinY = V_Limit_FPM[MarkPur].Lower;
+						MaxY = V_Limit_FPM[MarkPos].Upper;
+						MinY = V_Limit_FPM[MarkPos].Lower;
 					}
 					break;
 				///' 温度
 				case IN_DATA_KIND_Enum.KIND_T:
 					Pk505CntLocal = (int)BaseForm.FileXml1.Set1.KeisokuSettei.Pk505Cnt;
-					MarkPur = RadioButton_T_MarkPosGet();
+					MarkPos = RadioButton_T_MarkPosGet();
 					///' ℃
 					if (Pk505CntLocal == 0) {
-						MaxY = T_Limit_C[MarkPur].Upper;
-						MinY = T_Limit_C[MarkPur].Lower;
+						MaxY = T_Limit_C[MarkPos].Upper;
+						MinY = T_Limit_C[MarkPos].Lower;
 					}
 					///' ゜F
 					else {
-						MaxY = T_Limit_F[MarkPur].Upper;
-						MinY = T_Limit_F[MarkPur].Lower;
+						MaxY = T_Limit_F[MarkPos].Upper;
+						MinY = T_Limit_F[MarkPos].Lower;
 					}
 					break;
 				///' 湿度
@@ -1767,9 +1767,9 @@ namespace MultiChAnemo1
 			///' ボリュームのサンプリング
 			int ChNo = -1;
 			int HubNo = BaseForm.Msr.SelectHubNo;
-			int HubVol = HubKey_ChVolGet(HubNo, ref ChNo);
+			int ChVol = HubKey_ChVolGet(HubNo, ref ChNo);
 			///' ボリュームが１か
-			if (HubVol == 1) {
+			if (ChVol == 1) {
 				Frame2Draw_DataDrawMultiVTH(HubNo);
 			} else {
 				Frame2Draw_DataDrawStandard(HubNo);
@@ -1980,13 +1980,13 @@ namespace MultiChAnemo1
 			}
 			var LastChNo = -1;
 			///' ボリュームのサンプリング
-			int HubVol = HubKey_ChVolGet(NowHubNo, ref LastChNo);
+			int ChVol = HubKey_ChVolGet(NowHubNo, ref LastChNo);
 			///' 表示チャンネルが無くなる場合
-			if (HubVol <= 0) {
+			if (ChVol <= 0) {
 				///' もう一回反転
 				ChartSet1[NowHubNo].DispEnableFlag[ChNo] = !ChartSet1[NowHubNo].DispEnableFlag[ChNo];
 				return;
-			} else if (HubVol != 1) {
+			} else if (ChVol != 1) {
 				///' VTH選択の表示があるか
 				int BoolVolVTH = 0;
 				if (VTH_DispEnableFlag[0]) {
@@ -2292,9 +2292,9 @@ namespace MultiChAnemo1
 			///' ボリュームのサンプリング
 			int LastScanCh = -1;
 			int HubNo = BaseForm.Msr.SelectHubNo;
-			int HubVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
+			int ChVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
 			///' ボリュームが１か
-			if (HubVol == 1) {
+			if (ChVol == 1) {
 				Frame2Draw_DataMakeSyncVTH(UnitNo, LastScanCh);
 			} else {
 				Frame2Draw_DataMakeStandard(UnitNo);
@@ -2827,9 +2827,9 @@ namespace MultiChAnemo1
 				///' V/T/H同期表示か判定
 				int LastChNo = -1;
 				int UnitNo = BaseForm.Msr.SelectHubNo;
-				int HubVol = HubKey_ChVolGet(UnitNo, ref LastChNo);
+				int ChVol = HubKey_ChVolGet(UnitNo, ref LastChNo);
 				Color lblColor;
-				if (HubVol == 1) {
+				if (ChVol == 1) {
 					lblColor = ChartLineColor[CntVTH];
 				} else {
 					lblColor = Color.Black;
@@ -2982,9 +2982,9 @@ namespace MultiChAnemo1
 			///' ボリュームのサンプリング
 			int LastScanCh = -1;
 			int HubNo = BaseForm.Msr.SelectHubNo;
-			int HubVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
+			int ChVol = HubKey_ChVolGet(HubNo, ref LastScanCh);
 			///' ボリュームが１か
-			if (HubVol == 1) {
+			if (ChVol == 1) {
 				if (Pb3100.Visible) {
 					Pb3100.Hide();
 				}
@@ -3000,7 +3000,7 @@ namespace MultiChAnemo1
 				int FrameWidthX = 79;
 
 				///' フレーム枠幅Ｙ（文字２５＋１５*チャンネル数)
-				int FrameWidthY = (HubVol * 15) + 25;
+				int FrameWidthY = (ChVol * 15) + 25;
 
 				///' フレームの描写
 				Frame1Drawing_Square(XVal, YVal, FrameWidthX, FrameWidthY);
@@ -3009,10 +3009,10 @@ namespace MultiChAnemo1
 
 				///' キーに付随する線文字を描く
 				int LineMark = 0;
-				int HubVolLocal = BaseForm.Msr.SelectHubNo;
+				int HubNoLocal = BaseForm.Msr.SelectHubNo;
 				for (int ChNo = 0; ChNo < CONST.EACH_HUB_CH_MAX_VOL; ChNo++) {
 					///' 描写がONの場合は描く
-					bool CheckBox = ChartSet1[HubVolLocal].DispEnableFlag[ChNo];
+					bool CheckBox = ChartSet1[HubNoLocal].DispEnableFlag[ChNo];
 					if (CheckBox) {
 						///' 線を描く
 						Frame1Drawing_Line1(XVal, YVal, FrameWidthX, YVal, ChNo, LineMark);
@@ -3118,16 +3118,16 @@ namespace MultiChAnemo1
 		///' <remarks></remarks>
 		public int HubKey_ChVolGet(int HubNo, ref int LastScanCh)
 		{
-			int HubVol = 0;
+			int ChVol = 0;
 			///' ボリュームのサンプリング
 			for (int ChNo = 0; ChNo <= 11; ChNo++) {
 				bool DispCheck = ChartSet1[HubNo].DispEnableFlag[ChNo];
 				if (DispCheck) {
-					HubVol++;
+					ChVol++;
 					LastScanCh = ChNo;
 				}
 			}
-			return HubVol;
+			return ChVol;
 		}
 
 		///' <summary>
