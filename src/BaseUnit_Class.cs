@@ -2325,7 +2325,7 @@ namespace MultiChAnemo1
             string SerNo_T = BaseForm.BaseUnit1.Modbus_MySerialNoGet().ToString();
             FormMbox7 FMB = new FormMbox7(TmpMsg, SerNo_T);
             FMB.ShowDialog();
-            Int32 TmpPmpAfter = FMB.Mbox_GetValue_Pmp();
+            Int32 TmpPmpAfter = FMB.Mbox_GetValue_Key();
             FMB.Dispose();
 
             Form1Obj.ScreenSaverKeyClickSoundBase();

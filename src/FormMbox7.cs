@@ -12,7 +12,7 @@ namespace MultiChAnemo1
         /// </summary>
         string RetStr = "";
 
-        int RetPmp;         //フォームの戻り値
+        int RetKey;         //フォームの戻り値
 
         public FormMbox7(string s1, string s2)
         {
@@ -27,7 +27,7 @@ namespace MultiChAnemo1
         /// </summary>
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            RetPmp = 1;
+            RetKey = 1;
             this.Close();
         }
 
@@ -41,9 +41,9 @@ namespace MultiChAnemo1
         /// <summary>
         /// 確認ボックスの送信データを返す
         /// </summary>
-        public int Mbox_GetValue_Pmp()
+        public int Mbox_GetValue_Key()
         {
-            return RetPmp;
+            return RetKey;
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace MultiChAnemo1
         /// </summary>
         private void pictureBox2_Click(object sender, EventArgs e)
         {
-            RetPmp = 0;
+            RetKey = 0;
 
             RetStr = textBox1.Text;
 
@@ -88,10 +88,10 @@ namespace MultiChAnemo1
             }
 
             //UInt32に変換できないとき
-            uint BulkCidNo = 0;
+            uint SerialNo = 0;
             try
             {
-                BulkCidNo = uint.Parse(RetStr);
+                SerialNo = uint.Parse(RetStr);
             }
             catch
             {
@@ -99,7 +99,7 @@ namespace MultiChAnemo1
                 return;
             }
 
-            BaseForm.BaseUnit1.Modbus_MySerialNoSet((int)BulkCidNo);
+            BaseForm.BaseUnit1.Modbus_MySerialNoSet((int)SerialNo);
 
 
             this.Close();
