@@ -27,7 +27,7 @@ namespace MultiChAnemo1
         /// </summary>
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            RetKey = 1;
+            RetKey = (int)MBOX_KEY_Enum.CANCEL;
             this.Close();
         }
 
@@ -76,7 +76,7 @@ namespace MultiChAnemo1
         /// </summary>
         private void pictureBox2_Click(object sender, EventArgs e)
         {
-            RetKey = 0;
+            RetKey = (int)MBOX_KEY_Enum.OK;
 
             RetStr = textBox1.Text;
 
