@@ -17,8 +17,8 @@ namespace MultiChAnemo1
                     pic == BaseForm.HubChSelect_PictureBoxDownList[i])
                 {
                     ChNo = (BaseForm.DispAnalogOffset + i) % 12;
-                    int Analogch = BaseForm.DispAnalogNo;
-                    BaseForm.FileXml1.Set1.ListAnalog[Analogch].HubChNo[ChNo] = (int)Cnt;
+                    int AnalogNo = BaseForm.DispAnalogNo;
+                    BaseForm.FileXml1.Set1.ListAnalog[AnalogNo].HubChNo[ChNo] = (int)Cnt;
                     break;
                 }
             }

@@ -16,8 +16,8 @@ namespace MultiChAnemo1
                 if (pic == BaseForm.Hub_VTH_Select_PictureBoxUpList[i])
                 {
                     ChNo = ((BaseForm.DispAnalogOffset + i) % 12);
-                    int Analogch = BaseForm.DispAnalogNo;
-                    BaseForm.FileXml1.Set1.ListAnalog[Analogch].InKind[ChNo] = (IN_DATA_KIND_Enum)Cnt;
+                    int AnalogNo = BaseForm.DispAnalogNo;
+                    BaseForm.FileXml1.Set1.ListAnalog[AnalogNo].InKind[ChNo] = (IN_DATA_KIND_Enum)Cnt;
                     break;
                 }
             }
