@@ -389,7 +389,7 @@ namespace MultiChAnemo1
 			Graphics2.FillRectangle(
 				B1,
 				CHART2_APP_BASE_OFFSET_X + 1,
-				30 + 1,
+				CHART2_APP_BASE_OFFSET_Y + 1,
 				APP_FRAME_WIDTH_X - 1,
 				APP_FRAME_WIDTH_Y - 1
 			);

@@ -93,7 +93,7 @@ namespace MultiChAnemo1
                         int keyValue;
 
                         keyValue = Str1[0];
-                        if (keyValue >= 32 && keyValue <= 126)
+                        if (keyValue >= CONST.ASCII_CODE_TOP && keyValue <= CONST.ASCII_CODE_END)
                         {
                             NewStr += Str1;
                         }
