@@ -240,14 +240,14 @@ namespace MultiChAnemo1
 
                 case (int)TAB_KIND_Enum.GRAPH:
                     {
-                        int SthNo = Msr.SelectHubNo;
+                        int HubNo = Msr.SelectHubNo;
 
 
 
-                        int HubListNo = SthNo;
+                        int HubListNo = HubNo;
                         try
                         {
-                            HubListNo = BaseUnit1.HubUnitListSearch[SthNo].ListNo;
+                            HubListNo = BaseUnit1.HubUnitListSearch[HubNo].ListNo;
                         }
                         catch
                         {
@@ -306,8 +306,8 @@ namespace MultiChAnemo1
                         BaseUnit1.Form1Obj.SetsuzokuDispInit();
                         {
                             //表示設定をマスターの設定内容で表示する
-                            int SthNo = Msr.SelectHubNo;
-                            BaseUnit1.Form1Obj.Pk1301.GlobalCntSet((uint)SthNo);
+                            int HubNo = Msr.SelectHubNo;
+                            BaseUnit1.Form1Obj.Pk1301.GlobalCntSet((uint)HubNo);
                             
                             BaseUnit1.Form1Obj.SetsuzokuDispRef();
 
