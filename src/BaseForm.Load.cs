@@ -72,7 +72,7 @@ namespace MultiChAnemo1
 
             OperationPriority_Standard();       // Scan Priority set
 
-            SettingAutoResetEvent_UintScan();
+            SettingAutoResetEvent_UnitScan();
 
             BaseUnit1.Modbus_Init();
 

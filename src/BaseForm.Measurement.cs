@@ -951,7 +951,7 @@ namespace MultiChAnemo1
             // オペレーション基本優先度順(基本順位)
             OperationPriority_Standard();
 
-            SettingAutoResetEvent_UintScan();
+            SettingAutoResetEvent_UnitScan();
 
         }
 

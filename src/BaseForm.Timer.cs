@@ -463,7 +463,7 @@ namespace MultiChAnemo1
             BaseTimer2_ThreadInfo = ThreadInfoEnum.UNSTARTED;
         }
         #region CPU使用率対応区間
-        public void SettingAutoResetEvent_UintScan()
+        public void SettingAutoResetEvent_UnitScan()
         {
             ExConnectInfoEnum DevInfo;
             DevInfo = BaseUnit1.ExConnectInfoGet();
