@@ -149,7 +149,7 @@ namespace MultiChAnemo1
             {
                 if (ListSetsuzokuBtn[i] == s)      // 見つかったおー
                 {
-                    tabControl1.SelectedIndex = 7;
+                    tabControl1.SelectedIndex = (int)TAB_KIND_Enum.SETUZOKU_SUB;
                     int HubNo = Msr.SelectHubNo;
                     SetsuzokuSubDisp1(HubNo, i);
                     break;
@@ -350,7 +350,7 @@ namespace MultiChAnemo1
         public bool ConnectInfoDisp()
         {
             TabVisibleOther(TAB_KIND_Enum.SETUZOKU, false);
-            tabControl1.SelectedIndex = 8;
+            tabControl1.SelectedIndex = (int)TAB_KIND_Enum.INFO1;
             tabControl2_Event();
             return true;
         }
@@ -1170,7 +1170,7 @@ namespace MultiChAnemo1
         /// </summary>
         public void DispTest1()
         {
-            tabControl1.SelectedIndex = 8;
+            tabControl1.SelectedIndex = (int)TAB_KIND_Enum.INFO1;
             this.treeView1.Nodes.Clear();
             // 最初のプロパティを設定する。
             TreeNode node1 = new TreeNode("グループ 1");

@@ -208,7 +208,7 @@ namespace MultiChAnemo1
         }
         private void button300_Click(object sender, EventArgs e)
         {
-            tabControl1.SelectedIndex = 5;
+            tabControl1.SelectedIndex = (int)TAB_KIND_Enum.SETUZOKU;
         }
 
         // 朱Operation開始 management

@@ -96,7 +96,7 @@ namespace MultiChAnemo1
         public void WiFi_MACaddr774_DispRef()
         {
             // 端末一覧画面でない場合は抜ける
-            if (tabControl1.SelectedIndex != 4) { return; }
+            if (tabControl1.SelectedIndex != (int)TAB_KIND_Enum.KANKYOU_SETTEI) { return; }
 
             // 「Wi-Fi AP 使用」チェックボックスがチェックされてない場合は抜ける
             if (FileXml1.Set1.KankyouSettei.checkBox_WiFi_Use_Checked == false) { return; }
@@ -410,7 +410,7 @@ namespace MultiChAnemo1
         {
             // 接続画面に移動
             TabVisibleOther(TAB_KIND_Enum.SETUZOKU, true);
-            tabControl1.SelectedIndex = 5;
+            tabControl1.SelectedIndex = (int)TAB_KIND_Enum.SETUZOKU;
         }
 
         //-----------------------------------------------
