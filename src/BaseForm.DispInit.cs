@@ -508,7 +508,7 @@ namespace MultiChAnemo1
 
 		public void InitAutoResetEvent()
 		{
-			for (int i = 0; i < 13; i++)
+			for (int i = 0; i < (int)ThreadEnum.ENUM_MAX; i++)
 			{
 				BaseForm.AutoEvent[i] = new global::System.Threading.AutoResetEvent(false);
 				BaseForm.AutoEventSuspendFlag[i] = false;

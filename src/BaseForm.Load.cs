@@ -233,7 +233,7 @@ namespace MultiChAnemo1
             BaseUnit1.RecvTimeOutSwUnit.Reset();
             BaseUnit1.RecvTimeOutSwUnit.Start();
 
-            for (OcnPortNoEnum pos = OcnPortNoEnum.PIC; (int)pos < 4; ++pos)
+            for (OcnPortNoEnum pos = OcnPortNoEnum.PIC; pos < OcnPortNoEnum.ENUM_MAX; ++pos)
             {
                 BaseUnit1.OperationRecvTimeOutCnt[(int)pos] = 0;
             }

@@ -310,9 +310,9 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (AutoEventSuspendFlag[1] == true)
+                if (AutoEventSuspendFlag[(int)ThreadEnum.BaseTimer2] == true)
                 {
-                    AutoEvent[1].WaitOne();
+                    AutoEvent[(int)ThreadEnum.BaseTimer2].WaitOne();
                 }
                 if ((FormLoadCompleted < 1) ||
                     (BaseTimer2_DoFlag == false))
@@ -446,7 +446,7 @@ namespace MultiChAnemo1
             if (this.BaseTimer2_Thread1 != null)
             {
                 BaseTimer2_DoFlag = false;
-                AutoEvent[1].Set();
+                AutoEvent[(int)ThreadEnum.BaseTimer2].Set();
                 while (true)
                 {
                     if ((this.BaseTimer2_ThreadInfo == ThreadInfoEnum.STOPPED) ||
@@ -468,7 +468,7 @@ namespace MultiChAnemo1
             ExConnectInfoEnum DevInfo;
             DevInfo = BaseUnit1.ExConnectInfoGet();
 
-            for (int i = 1; i < 13; i++)
+            for (int i = 1; i < (int)ThreadEnum.ENUM_MAX; i++)
             {
                 bool WorkFlg = SET_AUTO_RESET_UNIT_SCAN[(int)DevInfo, i];
 
@@ -488,7 +488,7 @@ namespace MultiChAnemo1
             ExConnectInfoEnum DevInfo;
             DevInfo = BaseUnit1.ExConnectInfoGet();
 
-            for (int i = 1; i < 13; i++)
+            for (int i = 1; i < (int)ThreadEnum.ENUM_MAX; i++)
             {
                 bool WorkFlg = SET_AUTO_RESET_MSR[(int)DevInfo, i];
 
