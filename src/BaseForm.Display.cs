@@ -299,19 +299,19 @@ namespace MultiChAnemo1
                 KeisokuPanelDisp_Info1(HubCnt);
 
             }
-            else if (ChNo == 12)        //Index6.外部トリガ
+            else if (ChNo == CONST.EX_TRIGGER_KEY_NO)        //Index6.外部トリガ
             {
                 ExTriggerBtn_Click();
 
                 bool NowValue = ExTriggerEnableFlag;
-                SokuteiChKeyDispRefEach(12, NowValue, true);
+                SokuteiChKeyDispRefEach(CONST.EX_TRIGGER_KEY_NO, NowValue, true);
             }
-            else if (ChNo == 13)        //Index7.移動平均
+            else if (ChNo == CONST.AVERAGE_KEY_NO)        //Index7.移動平均
             {
                 ScreenSaverKeyClickSoundBase();
                 AverageBtn_Click();
             }
-            else if (ChNo == 14)        //Index8.運転開始
+            else if (ChNo == CONST.START_STOP_KEY_NO)        //Index8.運転開始
             {
                 OperationBtn_Click();
             }

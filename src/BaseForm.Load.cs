@@ -224,7 +224,7 @@ namespace MultiChAnemo1
             //unrecoverable Err
             if (OperationStartChkUnrecoverable() == false)
             {
-                SokuteiChKeyDispRefEach(14, false, true);     // 計測CH ch14
+                SokuteiChKeyDispRefEach(CONST.START_STOP_KEY_NO, false, true);     // 計測CH ch14
                 OcnStartMgt_PartsReDisp();  // Parts ( 外部  disp part ) 無効化
 
                 return false;

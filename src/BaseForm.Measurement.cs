@@ -1104,10 +1104,10 @@ namespace MultiChAnemo1
             //-------------------------------
             // GUIパーツ初期化
             //-------------------------------
-            SokuteiChKeyDispRefEach(14, false, true);
+            SokuteiChKeyDispRefEach(CONST.START_STOP_KEY_NO, false, true);
 
-            ListHubEnableChBtn[14].Enabled = true;
-            ListHubEnableChBtn[14].Visible = false;
+            ListHubEnableChBtn[CONST.START_STOP_KEY_NO].Enabled = true;
+            ListHubEnableChBtn[CONST.START_STOP_KEY_NO].Visible = false;
         }
 
         // ※アナログ出力設定画面へ移行

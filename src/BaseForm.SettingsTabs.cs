@@ -734,10 +734,10 @@ namespace MultiChAnemo1
             int disp = Msr.SelectHubNo;
             SokuteiChKeyDispRef(disp);
 
-            SokuteiChKeyDispRefEach(12, ExTriggerEnableFlag, true);     //トリガモード
-            SokuteiChKeyDispRefEach(13, true, true);                    //ズーム
-            SokuteiChKeyDispRefEach(14, OperationFlag, true);           //ロック
-            SokuteiChKeyVisibleEach(14, false);                         //ロックは非表示
+            SokuteiChKeyDispRefEach(CONST.EX_TRIGGER_KEY_NO, ExTriggerEnableFlag, true);     //トリガモード
+            SokuteiChKeyDispRefEach(CONST.AVERAGE_KEY_NO, true, true);                    //ズーム
+            SokuteiChKeyDispRefEach(CONST.START_STOP_KEY_NO, OperationFlag, true);           //ロック
+            SokuteiChKeyVisibleEach(CONST.START_STOP_KEY_NO, false);                         //ロックは非表示
         }
 
         //-----------------------------------------------------------------------

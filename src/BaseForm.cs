@@ -455,7 +455,7 @@ namespace MultiChAnemo1
                         var X = SokuteiSwitchKeyStrPosEN_US[ChNo].x;
                         var Y = SokuteiSwitchKeyStrPosEN_US[ChNo].y;
 
-                        if (ChNo == 12)
+                        if (ChNo == CONST.EX_TRIGGER_KEY_NO)
                         {
                             var Fnt2 = new Font(BaseUnit1.CommonFontName, 9f, FontStyle.Bold);
                             var RectStr = new RectangleF(8, 0, 55, 29);
@@ -463,14 +463,14 @@ namespace MultiChAnemo1
                             Gra1.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush1, RectStr);
                             Gra2.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush2, RectStr);
                         }
-                        else if (ChNo == 13)
+                        else if (ChNo == CONST.AVERAGE_KEY_NO)
                         {
                             var Fnt2 = new Font(BaseUnit1.CommonFontName, 11f, FontStyle.Bold);
 
                             Gra1.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush1, 4, 5);
                             Gra2.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush2, 4, 5);
                         }
-                        else if (ChNo == 14)
+                        else if (ChNo == CONST.START_STOP_KEY_NO)
                         {
                             //OCN
                         }
@@ -488,7 +488,7 @@ namespace MultiChAnemo1
                         var X = SokuteiSwitchKeyStrPosZH_CN[ChNo].x;
                         var Y = SokuteiSwitchKeyStrPosZH_CN[ChNo].y;
 
-                        if (ChNo == 14)
+                        if (ChNo == CONST.START_STOP_KEY_NO)
                         {
                             //OCN
                         }
@@ -504,7 +504,7 @@ namespace MultiChAnemo1
                         var X = SokuteiSwitchKeyStrPos[ChNo].x;
                         var Y = SokuteiSwitchKeyStrPos[ChNo].y;
 
-                        if (ChNo == 12)
+                        if (ChNo == CONST.EX_TRIGGER_KEY_NO)
                         {
                             var Fnt2 = new Font(BaseUnit1.CommonFontName, 9f, FontStyle.Bold);
                             var RectStr = new RectangleF(13, 0, 55, 29);
@@ -512,14 +512,14 @@ namespace MultiChAnemo1
                             Gra1.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush1, RectStr);
                             Gra2.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush2, RectStr);
                         }
-                        else if (ChNo == 13)
+                        else if (ChNo == CONST.AVERAGE_KEY_NO)
                         {
                             var Fnt2 = new Font(BaseUnit1.CommonFontName, 13, FontStyle.Bold);
 
                             Gra1.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush1, X, Y);
                             Gra2.DrawString(SokuteiSwitchKeyStrMark[ChNo], Fnt2, Brush2, X, Y);
                         }
-                        else if (ChNo == 14)
+                        else if (ChNo == CONST.START_STOP_KEY_NO)
                         {
                             //OCN
                         }
@@ -627,7 +627,7 @@ namespace MultiChAnemo1
                         }
                     }
 
-                    SokuteiChKeyDispRefEach(14, true, true);
+                    SokuteiChKeyDispRefEach(CONST.START_STOP_KEY_NO, true, true);
 
                     BaseUnit1.UnitConnectScanPauseFlagSet(false);
                     BaseUnit1.ModbusSeq_Flg = false;
@@ -637,8 +637,8 @@ namespace MultiChAnemo1
                 }
                 else
                 {
-                    ListHubEnableChBtn[14].Enabled = false;
-                    ListHubEnableChBtn[14].Click -= SokuteiChKey_Click;
+                    ListHubEnableChBtn[CONST.START_STOP_KEY_NO].Enabled = false;
+                    ListHubEnableChBtn[CONST.START_STOP_KEY_NO].Click -= SokuteiChKey_Click;
                 }
             }
         }
@@ -655,7 +655,7 @@ namespace MultiChAnemo1
             {
                 OperationAutoStopFlag = false;
                 OcnStopMgt_FromKeisoku();
-                ListHubEnableChBtn[14].Click += SokuteiChKey_Click;
+                ListHubEnableChBtn[CONST.START_STOP_KEY_NO].Click += SokuteiChKey_Click;
             }
         }
 
