@@ -449,7 +449,7 @@ namespace MultiChAnemo1
                     TmpSize = 14;
                     break;
             }
-            PictureBox wkBox = (PictureBox)ListSetsuzokuBtn[ChNo];
+            PictureBox wkBox = ListSetsuzokuBtn[ChNo];
             SetsuzokuKeyGUI(ref wkBox, strBtn, BtnKind, TextPos_X, TextPos_Y, TmpSize, FontStyle.Regular, Color.White);
 
             return;
@@ -1033,7 +1033,7 @@ namespace MultiChAnemo1
         {
             radioButton760.Enabled = true;
             radioButton761.Enabled = true;
-            if ((int)Ocn1.OcnPC_MethodKind == 0)
+            if (Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.USB_HOST)
             {
                 radioButton760.Checked = true;
                 radioButton761.Checked = false;

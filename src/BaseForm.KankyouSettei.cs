@@ -1088,7 +1088,7 @@ namespace MultiChAnemo1
             else
             {
                 KeisokuPanelDispInitInfoMake(WkKind);
-                KeisokuPanelSubPanelReStruct((Int32)Ptn_PanelPos.Count, WkKind);
+                KeisokuPanelSubPanelReStruct(Ptn_PanelPos.Count, WkKind);
             }
             PanelDispVolPrevious = HubUseChCnt;
             PanelKindPrevious = WkKind;

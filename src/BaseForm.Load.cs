@@ -456,7 +456,7 @@ namespace MultiChAnemo1
             int chIndex = 0;
             for (; chIndex < 12; ++chIndex)
             {
-                if (p1 == (PictureBox)ListChartChKey[chIndex]) break;
+                if (p1 == ListChartChKey[chIndex]) break;
             }
             HubChart1.ChKey_Click(chIndex);
         }
@@ -474,7 +474,7 @@ namespace MultiChAnemo1
             int chIndex = 0;
             for (; chIndex < 3; ++chIndex)
             {
-                if (p1 == (PictureBox)ListChartVTH_Key[chIndex]) break;
+                if (p1 == ListChartVTH_Key[chIndex]) break;
             }
             IN_DATA_KIND_Enum T1;
             switch (chIndex)
