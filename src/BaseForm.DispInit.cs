@@ -11,11 +11,9 @@ namespace MultiChAnemo1
 	{
 		private void pictureBox206_Click(global::System.Object sender, global::System.EventArgs e)
 		{
-			bool analogSaveFlg = BaseForm.AnaSaveFlg;
-			if (!analogSaveFlg)
+			if (!BaseForm.AnaSaveFlg)
 			{
-				bool firstUpDateFlag = BaseForm.BaseUnit1.UnitConnectSeq_EXIT_FirstUpDateFlag;
-				if (firstUpDateFlag)
+				if (BaseForm.BaseUnit1.UnitConnectSeq_EXIT_FirstUpDateFlag)
 				{
 					BaseForm.AnaSaveFlg = true;
 					this.ScreenSaverKeyClickSoundBase();
@@ -23,13 +21,11 @@ namespace MultiChAnemo1
 					FormMbox2 formMbox2 = new FormMbox2(message_NEW2, MBOX_KEY_Enum.YES, MBOX_KEY_Enum.NO);
 					formMbox2.ShowDialog();
 					MBOX_KEY_Enum mbox_ANSWER = formMbox2.Mbox_GetValue();
-					((global::System.ComponentModel.Component)formMbox2).Dispose();
-					bool op_Equality2 = mbox_ANSWER == MBOX_KEY_Enum.NO;
-					if (!op_Equality2)
+					formMbox2.Dispose();
+					if (mbox_ANSWER != MBOX_KEY_Enum.NO)
 					{
 						BaseForm.FileXml1.Save1("\\Storage_Card\\DATA1\\Set.Xml");
-						bool flag = !this.AnalogOutSetting_StartMgt();
-						if (!flag)
+						if (this.AnalogOutSetting_StartMgt())
 						{
 							this.tabControl1.Enabled = false;
 							global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
@@ -49,27 +45,24 @@ namespace MultiChAnemo1
 
 		public bool ConnectTreeDispExpand()
 		{
-			bool result = this.CreateConnectTree();
-			bool flag = !result;
-			bool result2;
-			if (flag)
+			bool result;
+			if (!this.CreateConnectTree())
 			{
-				result2 = false;
+				result = false;
 			}
 			else
 			{
 				this.treeView1.Font = new global::System.Drawing.Font(this.treeView1.Font.Name, 12f, this.treeView1.Font.Style);
 				this.treeView1.ExpandAll();
-				result2 = true;
+				result = true;
 			}
-			return result2;
+			return result;
 		}
 
 		public bool AnalogOutSettingDuringInfo()
 		{
 			bool result = false;
-			UNIT_SEQ_Enum unit_SEQ_Enum = BaseForm.BaseUnit1.BaseUnitSeqGet();
-			switch (unit_SEQ_Enum)
+			switch (BaseForm.BaseUnit1.BaseUnitSeqGet())
 			{
 			case UNIT_SEQ_Enum.HUB_DATA_TO_ANALOG_UNIT_RECV_WAIT:
 			case UNIT_SEQ_Enum.ANALOG_UNIT_SETTING_SEND:
@@ -85,8 +78,7 @@ namespace MultiChAnemo1
 		public bool UnitConnectScanDuringInfo()
 		{
 			bool result = false;
-			UNIT_SEQ_Enum unit_SEQ_Enum = BaseForm.BaseUnit1.BaseUnitSeqGet();
-			switch (unit_SEQ_Enum)
+			switch (BaseForm.BaseUnit1.BaseUnitSeqGet())
 			{
 			case UNIT_SEQ_Enum.UNIT_INFO_SEARCH_SEND:
 				result = true;
@@ -202,9 +194,7 @@ namespace MultiChAnemo1
 
 		public void DispInit1()
 		{
-			LANGUAGE_KIND_Enum langKind = this.LangKind;
-			LANGUAGE_KIND_Enum langKind2 = langKind;
-			switch (langKind2)
+			switch (this.LangKind)
 			{
 			case LANGUAGE_KIND_Enum.EN_US:
 				BaseForm.BaseUnit1.CommonFontName = "tahoma";
@@ -223,8 +213,7 @@ namespace MultiChAnemo1
 			this.Label_DateTime.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
 			this.labelMsr1.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
 			this.labelTitle1.Text = global::MultiChAnemo1.Properties.Resources.STR_APL_NAME;
-			global::System.Drawing.Font font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold);
-			this.labelTitle1.Font = font;
+			this.labelTitle1.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold);
 			this.labelTitle1.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
 			this.pictureBoxLogo.Image = global::MultiChAnemo1.Properties.Resources.logo;
 			this.labelMsr1.Visible = false;
@@ -245,9 +234,8 @@ namespace MultiChAnemo1
 
 		public bool AnalogOutSetting_StartMgt()
 		{
-			bool flag = !this.AnalogOutSetting_StartChk();
 			bool result;
-			if (flag)
+			if (!this.AnalogOutSetting_StartChk())
 			{
 				result = false;
 			}
@@ -262,13 +250,12 @@ namespace MultiChAnemo1
 
 		public bool AnalogOutSetting_StartChk()
 		{
-			bool flag = BaseForm.BaseUnit1.AnalogUnitVol < 1;
 			bool result;
-			if (flag)
+			if (BaseForm.BaseUnit1.AnalogUnitVol < 1)
 			{
 				FormMbox2 formMbox = new FormMbox2(global::MultiChAnemo1.Properties.Resources.ANALOG_UNIT_NONE, MBOX_KEY_Enum.OK, MBOX_KEY_Enum.NOT_APPLICABLE);
 				formMbox.ShowDialog();
-				((global::System.ComponentModel.Component)formMbox).Dispose();
+				formMbox.Dispose();
 				result = false;
 			}
 			else
@@ -283,8 +270,7 @@ namespace MultiChAnemo1
 			for (int i = 0; i < 12; i++)
 			{
 				bool dispONOFF;
-				bool flag = i < DispVol;
-				if (flag)
+				if (i < DispVol)
 				{
 					dispONOFF = true;
 				}
@@ -298,8 +284,7 @@ namespace MultiChAnemo1
 
 		private void KeisokuPanelSubPanelDispONOFF_Each(int idNo, bool DispONOFF)
 		{
-			bool flag = DispONOFF;
-			if (flag)
+			if (DispONOFF)
 			{
 				BaseForm.SubPanel[idNo].Land.Visible = true;
 			}
@@ -425,9 +410,7 @@ namespace MultiChAnemo1
 			this.panel810.Visible = false;
 			this.panel810.SendToBack();
 			this.panel810.BackColor = global::System.Drawing.Color.DeepSkyBlue;
-			LANGUAGE_KIND_Enum langKind = this.LangKind;
-			LANGUAGE_KIND_Enum langKind2 = langKind;
-			switch (langKind2)
+			switch (this.LangKind)
 			{
 			case LANGUAGE_KIND_Enum.ZH_CN:
 				this.textBox810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
@@ -437,9 +420,7 @@ namespace MultiChAnemo1
 				break;
 			}
 			this.textBox810.Multiline = false;
-			LANGUAGE_KIND_Enum langKind3 = this.LangKind;
-			LANGUAGE_KIND_Enum langKind4 = langKind3;
-			switch (langKind4)
+			switch (this.LangKind)
 			{
 			case LANGUAGE_KIND_Enum.ZH_CN:
 				this.label810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
@@ -461,26 +442,22 @@ namespace MultiChAnemo1
 		public bool ComparePreviousUnitList()
 		{
 			bool flag = false;
-			bool flag2 = BaseForm.BaseUnit1.UnitList.Count < 1 && BaseForm.BaseUnit1.UnitListPrevious.Count < 1;
-			if (flag2)
+			if (BaseForm.BaseUnit1.UnitList.Count < 1 && BaseForm.BaseUnit1.UnitListPrevious.Count < 1)
 			{
 				flag = true;
 			}
 			else
 			{
-				bool flag3 = BaseForm.BaseUnit1.UnitList.Count == BaseForm.BaseUnit1.UnitListPrevious.Count;
-				if (flag3)
+				if (BaseForm.BaseUnit1.UnitList.Count == BaseForm.BaseUnit1.UnitListPrevious.Count)
 				{
 					for (int i = 0; i < BaseForm.BaseUnit1.UnitList.Count; i++)
 					{
-						bool flag4 = !BaseForm.BaseUnit1.UnitList[i].RecvSerialNo.Equals(BaseForm.BaseUnit1.UnitListPrevious[i].RecvSerialNo);
-						if (flag4)
+						if (!BaseForm.BaseUnit1.UnitList[i].RecvSerialNo.Equals(BaseForm.BaseUnit1.UnitListPrevious[i].RecvSerialNo))
 						{
 							flag = false;
 							break;
 						}
-						bool flag5 = i >= BaseForm.BaseUnit1.UnitList.Count - 1;
-						if (flag5)
+						if (i >= BaseForm.BaseUnit1.UnitList.Count - 1)
 						{
 							flag = true;
 							break;
@@ -492,9 +469,8 @@ namespace MultiChAnemo1
 					flag = false;
 				}
 			}
-			bool flag6 = flag;
 			bool result;
-			if (flag6)
+			if (flag)
 			{
 				result = true;
 			}
