@@ -150,32 +150,32 @@ namespace MultiChAnemo1
         {
             pictureBox300.Click += this.button300_Click;
 
-            int posX, charCnt;
-            float fonrSizeF;
+            int posX, posY;
+            float fontSizeF;
             switch (LangKind)
             {
                 case LANGUAGE_KIND_Enum.EN_US: // English
                     posX = 30;
-                    charCnt = 7;
-                    fonrSizeF = 16;
+                    posY = 7;
+                    fontSizeF = 16;
                     break;
                 case LANGUAGE_KIND_Enum.ZH_CN: // Chinese
                     posX = 38;
-                    charCnt = 9;
-                    fonrSizeF = 16;
+                    posY = 9;
+                    fontSizeF = 16;
                     break;
                 case LANGUAGE_KIND_Enum.JA_JP:  // Japanese
                 default:
                     posX = 40;
-                    charCnt = 7;
-                    fonrSizeF = 16;
+                    posY = 7;
+                    fontSizeF = 16;
                     break;
             }
 
             GUI_FuncKey1Init(ref pictureBox300,
                                 Properties.Resources.SETUZOKU_KEY392,
                                 Properties.Resources.btn_n,
-                                posX, charCnt, fonrSizeF, FontStyle.Bold, Color.White);
+                                posX, posY, fontSizeF, FontStyle.Bold, Color.White);
 
             label300.Text = "";
             label301.Text = "";
@@ -515,35 +515,35 @@ namespace MultiChAnemo1
         // 各key selected obj create
         public void ChartKeyInitFunc()
         {
-            int posX, posX2, posX3, charCnt, charCnt3;
+            int posX, posX2, posY, posXoff, posY2;
             float fontSizeF1, fontSizeF2;
             switch (LangKind)
             {
                 case LANGUAGE_KIND_Enum.EN_US: // English
                     posX = 25;
-                    charCnt = 6;
+                    posXoff = 6;
                     posX2 = 7;
-                    posX3 = 8;
-                    charCnt3 = 8;
+                    posY = 8;
+                    posY2 = 8;
                     fontSizeF1 = 11;
                     fontSizeF2 = 12;
                     break;
                 case LANGUAGE_KIND_Enum.ZH_CN: // Chinese
                     posX = 8;
-                    charCnt = 5;
+                    posXoff = 5;
                     posX2 = 22;
-                    posX3 = 10;
-                    charCnt3 = 10;
+                    posY = 10;
+                    posY2 = 10;
                     fontSizeF1 = 14;
                     fontSizeF2 = 14;
                     break;
                 case LANGUAGE_KIND_Enum.JA_JP:  // Japanese
                 default:
                     posX = 10;
-                    charCnt = 10;
+                    posXoff = 10;
                     posX2 = 15;
-                    posX3 = 5;
-                    charCnt3 = 7;
+                    posY = 5;
+                    posY2 = 7;
                     fontSizeF1 = 14;
                     fontSizeF2 = 16;
                     break;
@@ -552,16 +552,16 @@ namespace MultiChAnemo1
             GUI_OnOffKeyImageMake(ref ImageChartStartStopON,
                                   Properties.Resources.CHART_StartStopKey_Str2,
                                   Properties.Resources.btn_n,
-                                  posX, posX3, fontSizeF1, FontStyle.Bold, Color.White);
+                                  posX, posY, fontSizeF1, FontStyle.Bold, Color.White);
 
             GUI_OnOffKeyImageMake(ref ImageChartStartStopOFF,
                                   Properties.Resources.CHART_StartStopKey_Str1,
                                   Properties.Resources.btn_d,
-                                  charCnt, posX3, fontSizeF1, FontStyle.Bold, Color.White);
+                                  posXoff, posY, fontSizeF1, FontStyle.Bold, Color.White);
 
             /* RangeSET key */
             GUI_FuncKey1Init(ref pictureBox_RangeSetKey, Properties.Resources.CHART_RangeSetKey, Properties.Resources.btn_n,
-                                posX2, charCnt3, fontSizeF2, FontStyle.Bold, Color.White);
+                                posX2, posY2, fontSizeF2, FontStyle.Bold, Color.White);
         }
         // CH key
         public void ChartKeyInitCh()
@@ -580,27 +580,27 @@ namespace MultiChAnemo1
             ListChartChKey.Add(pictureBox3011);
             ListChartChKey.Add(pictureBox3012);
 
-            int posXon, posXoff;
+            int posXon, posY;
             FontStyle keyFontSizeType;
             float keyFontSizeF;
             switch (LangKind)
             {
                 case LANGUAGE_KIND_Enum.EN_US: // English
                     posXon = 10;
-                    posXoff = 1;
+                    posY = 1;
                     keyFontSizeType = FontStyle.Bold;
                     keyFontSizeF = 14;
                     break;
                 case LANGUAGE_KIND_Enum.ZH_CN: // Chinese
                     posXon = 10;
-                    posXoff = 4;
+                    posY = 4;
                     keyFontSizeType = FontStyle.Bold;
                     keyFontSizeF = 14;
                     break;
                 case LANGUAGE_KIND_Enum.JA_JP:  // Japanese
                 default:
                     posXon = 12;
-                    posXoff = 2;
+                    posY = 2;
                     keyFontSizeType = FontStyle.Regular;
                     keyFontSizeF = 14;
                     break;
@@ -610,11 +610,11 @@ namespace MultiChAnemo1
                 /* Operation画面 CH 表示 key */
                 GUI_OnOffKeyImageMake(ref ImageListChartChKeyON[i],
                                       CONST.ListChStr[i],
-                                      Properties.Resources.switch_on, posXon, posXoff, keyFontSizeF, keyFontSizeType, Color.White);
+                                      Properties.Resources.switch_on, posXon, posY, keyFontSizeF, keyFontSizeType, Color.White);
                 /* Operation画面 CH 表示 key */
                 GUI_OnOffKeyImageMake(ref ImageListChartChKeyOFF[i],
                                       CONST.ListChStr[i],
-                                      Properties.Resources.switch_off, posXon, posXoff, keyFontSizeF, keyFontSizeType, Color.White);
+                                      Properties.Resources.switch_off, posXon, posY, keyFontSizeF, keyFontSizeType, Color.White);
             }
         }
         // VTH key
@@ -625,30 +625,30 @@ namespace MultiChAnemo1
             ListChartVTH_Key.Add(pictureBox3431);
             ListChartVTH_Key.Add(pictureBox3432);       // Humi key
 
-            int posXon, chCnt, charCnt;
+            int posXon, posYoff, posYon;
             FontStyle keyFontSizeType;
             float keyFontSizeF;
             switch (LangKind)
             {
                 case LANGUAGE_KIND_Enum.EN_US: // English
                     posXon = 16;
-                    charCnt = 2;
-                    chCnt = 2;
+                    posYon = 2;
+                    posYoff = 2;
                     keyFontSizeType = FontStyle.Bold;
                     keyFontSizeF = 16;
                     break;
                 case LANGUAGE_KIND_Enum.ZH_CN: // Chinese
                     posXon = 16;
-                    charCnt = 3;
-                    chCnt = 3;
+                    posYon = 3;
+                    posYoff = 3;
                     keyFontSizeType = FontStyle.Bold;
                     keyFontSizeF = 16;
                     break;
                 case LANGUAGE_KIND_Enum.JA_JP:  // Japanese
                 default:
                     posXon = 15;
-                    charCnt = 2;
-                    chCnt = 2;
+                    posYon = 2;
+                    posYoff = 2;
                     keyFontSizeType = FontStyle.Bold;
                     keyFontSizeF = 16;
                     break;
@@ -658,11 +658,11 @@ namespace MultiChAnemo1
                 /* VTH_key */
                 GUI_OnOffKeyImageMake(ref ImageListChartVTH_KeyON[i],
                                       CONST.ListHub_VTH_Str[i],
-                                      Properties.Resources.switch_short_on, posXon, charCnt, keyFontSizeF, keyFontSizeType, Color.White);
+                                      Properties.Resources.switch_short_on, posXon, posYon, keyFontSizeF, keyFontSizeType, Color.White);
                 /* VTH_key */
                 GUI_OnOffKeyImageMake(ref ImageListChartVTH_KeyOFF[i],
                                       CONST.ListHub_VTH_Str[i],
-                                      Properties.Resources.switch_short_off, posXon, chCnt, keyFontSizeF, keyFontSizeType, Color.White);
+                                      Properties.Resources.switch_short_off, posXon, posYoff, keyFontSizeF, keyFontSizeType, Color.White);
             }
         }
 
