@@ -397,10 +397,10 @@ namespace MultiChAnemo1
 
 		public bool ComparePreviousUnitList()
 		{
-			bool flag = false;
+			bool SameListFlag = false;
 			if (BaseForm.BaseUnit1.UnitList.Count < 1 && BaseForm.BaseUnit1.UnitListPrevious.Count < 1)
 			{
-				flag = true;
+				SameListFlag = true;
 			}
 			else
 			{
@@ -410,23 +410,23 @@ namespace MultiChAnemo1
 					{
 						if (!BaseForm.BaseUnit1.UnitList[i].RecvSerialNo.Equals(BaseForm.BaseUnit1.UnitListPrevious[i].RecvSerialNo))
 						{
-							flag = false;
+							SameListFlag = false;
 							break;
 						}
 						if (i >= BaseForm.BaseUnit1.UnitList.Count - 1)
 						{
-							flag = true;
+							SameListFlag = true;
 							break;
 						}
 					}
 				}
 				else
 				{
-					flag = false;
+					SameListFlag = false;
 				}
 			}
 			bool result;
-			if (flag)
+			if (SameListFlag)
 			{
 				result = true;
 			}
@@ -494,11 +494,11 @@ namespace MultiChAnemo1
 
 		private void DispIpMacAddress()
 		{
-			string text = "";
-			string text2 = "";
-			BaseForm.Tcp1.Get_IP_MAC_addr(ref text, ref text2);
-			this.label763.Text = text;
-			this.label765.Text = text2;
+			string IpAddrStr = "";
+			string MacAddrStr = "";
+			BaseForm.Tcp1.Get_IP_MAC_addr(ref IpAddrStr, ref MacAddrStr);
+			this.label763.Text = IpAddrStr;
+			this.label765.Text = MacAddrStr;
 		}
 	}
 }
