@@ -91,12 +91,10 @@ namespace MultiChAnemo1
                 if (Btn == OutEnableChBtnList[II])
                 {
                     {
-                        var i = II;
-                        var c = DispAnalogNo;
-                        var w = (DispAnalogOffset + i) % 12;
+                        var chNo = (DispAnalogOffset + II) % 12;
 
-                        var Flag = FileXml1.Set1.ListAnalog[c].OutEnableFlag[w];
-                        FileXml1.Set1.ListAnalog[c].OutEnableFlag[w] = !Flag;
+                        var Flag = FileXml1.Set1.ListAnalog[DispAnalogNo].OutEnableFlag[chNo];
+                        FileXml1.Set1.ListAnalog[DispAnalogNo].OutEnableFlag[chNo] = !Flag;
                     }
 
                     AnalogSettei_DispRef();
@@ -188,8 +186,7 @@ namespace MultiChAnemo1
                     checkBox770.Focus();
                     break;
                 case (int)TAB_KIND_Enum.SETUZOKU:
-                    var h = Msr.SelectHubNo;
-                    Pk1301.GlobalCntSet((uint)h);
+                    Pk1301.GlobalCntSet((uint)Msr.SelectHubNo);
 
                     SetsuzokuDispRef();
 
@@ -206,8 +203,7 @@ namespace MultiChAnemo1
                     break;
                 case (int)TAB_KIND_Enum.ANALOG_SETTEI:
 
-                    var k = Msr.SelectAnalogNo;
-                    DispAnalogNo = k;
+                    DispAnalogNo = Msr.SelectAnalogNo;
 
                     AnalogSettei_DispRef();
 
@@ -788,8 +784,7 @@ namespace MultiChAnemo1
             HubChart1.VTH_PictureBox_DispRef();
             HubChart1.Frame1Ref();
 
-            var i = Msr.SelectHubNo;
-            HubChart1.DataMakeReDrawManual(i);
+            HubChart1.DataMakeReDrawManual(Msr.SelectHubNo);
         }
     }
 }
