@@ -911,7 +911,7 @@ namespace MultiChAnemo1
         }
 
         /// <summary>ARPテーブルを上位クラスに通知する</summary>
-        public bool GetLocalIPAddress(ref List<StructArpInfo> ArgArpTable)
+        public bool GetArpTable(ref List<StructArpInfo> ArgArpTable)
         {
             ArgArpTable = new List<StructArpInfo>();
             var bufferSize = 0;
@@ -947,16 +947,16 @@ namespace MultiChAnemo1
                     var row = ipRows[i];
                     var ip = new IPAddress(BitConverter.GetBytes(row.dwAddr));
 
-                    StructArpInfo AddrientIpInfo = new StructArpInfo();
-                    AddrientIpInfo.IpAddr = ip;     //IP
-                    AddrientIpInfo.MacAddr[0] = row.mac0;
-                    AddrientIpInfo.MacAddr[1] = row.mac1;
-                    AddrientIpInfo.MacAddr[2] = row.mac2;
-                    AddrientIpInfo.MacAddr[3] = row.mac3;
-                    AddrientIpInfo.MacAddr[4] = row.mac4;
-                    AddrientIpInfo.MacAddr[5] = row.mac5;
+                    StructArpInfo ArpInfo = new StructArpInfo();
+                    ArpInfo.IpAddr = ip;     //IP
+                    ArpInfo.MacAddr[0] = row.mac0;
+                    ArpInfo.MacAddr[1] = row.mac1;
+                    ArpInfo.MacAddr[2] = row.mac2;
+                    ArpInfo.MacAddr[3] = row.mac3;
+                    ArpInfo.MacAddr[4] = row.mac4;
+                    ArpInfo.MacAddr[5] = row.mac5;
 
-                    ArgArpTable.Add(AddrientIpInfo);
+                    ArgArpTable.Add(ArpInfo);
                 }
             }
             catch (Exception)
