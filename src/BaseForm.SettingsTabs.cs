@@ -53,7 +53,7 @@ namespace MultiChAnemo1
 
                 int hub_cnt = 0;
                 int ana_cnt = 0;
-                int wattmA = 0;
+                int total_mA = 0;
                 for (int j = 0; j < BaseUnit1.GroupList[i].UnitList.Count; j++)
                 {
                     int unit_vol = BaseUnit1.GroupList[i].UnitList[j].Group_JI_Code;
@@ -72,11 +72,11 @@ namespace MultiChAnemo1
                         case UNIT_KIND_Enum.HUB_UNIT:
                         case UNIT_KIND_Enum.HIGHHUB_UNIT:
                             hub_cnt += 1;
-                            wattmA += 2050;
+                            total_mA += 2050;
                             break;
                         case UNIT_KIND_Enum.ANALOG_UNIT:
                             ana_cnt += 1;
-                            wattmA += 400;
+                            total_mA += 400;
                             break;
                         default:
                             break;
@@ -84,10 +84,10 @@ namespace MultiChAnemo1
                 }
                 BaseUnit1.GroupList[i].HubUnitVol = hub_cnt;
                 BaseUnit1.GroupList[i].AnalogUnitVol = ana_cnt;
-                BaseUnit1.GroupList[i].Total_mA = wattmA;
+                BaseUnit1.GroupList[i].Total_mA = total_mA;
 
                 string legiti_str = "";
-                if (wattmA >= 9500)
+                if (total_mA >= 9500)
                 {
                     legiti_str = "mA-NG";
                     BaseUnit1.GroupList[i].Legitimate_mA = false;
@@ -97,8 +97,8 @@ namespace MultiChAnemo1
                     legiti_str = "mA-OK";
                     BaseUnit1.GroupList[i].Legitimate_mA = true;
                 }
-                string wattmA_str = string.Format("[Total-mA = {0}{1}]", wattmA, legiti_str);
-                k.Nodes.Add(wattmA_str);
+                string total_mA_str = string.Format("[Total-mA = {0}{1}]", total_mA, legiti_str);
+                k.Nodes.Add(total_mA_str);
 
                 treeView1.Nodes.Add(k);
             }
