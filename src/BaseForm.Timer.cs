@@ -534,16 +534,16 @@ namespace MultiChAnemo1
             label301.Text = CONST.ListChStrSpace[ChNo];
             label320.Text = VTH_Str;
             label321.Text = Hub.ListHub[UnitNo].ProbeMN[ChNo];
-            int SshellU32 = Hub.ListHub[UnitNo].ProbeSN[ChNo];
-            string SshellStr = "";
+            int ProbeSN_Val = Hub.ListHub[UnitNo].ProbeSN[ChNo];
+            string ProbeSN_Str = "";
             try
             {
-                SshellStr = SshellU32.ToString("D07");
+                ProbeSN_Str = ProbeSN_Val.ToString("D07");
             }
             catch
             {
             }
-            label322.Text = SshellStr;
+            label322.Text = ProbeSN_Str;
             var curLang = LanguageKindGetCurStr();
 
             // 現在の言語のカルチャを取得
