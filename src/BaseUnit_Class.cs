@@ -176,7 +176,7 @@ namespace MultiChAnemo1
         public UInt16[] Modbus_Register_3000;       //ユニット検出後に現在の計測値を保持する領域。読み込みのみ。
         public Object Lock_Modbus_Register;
 
-        public Boolean BaseUintInfoSendFlag;
+        public Boolean BaseUnitInfoSendFlag;
         public Boolean[] RecvCmdCompleteFlag;
         public Boolean ModbusSeqSend_Flg;
         private Int32 WaitCnt;
@@ -816,9 +816,9 @@ namespace MultiChAnemo1
             BaseForm.HubChart1.GdiChartDataSave(HubNo, kk);
         }
 
-        public Boolean RecvBaseUintInfoGet(OcnPortNoEnum SendSpn, Byte[] RecvByte)
+        public Boolean RecvBaseUnitInfoGet(OcnPortNoEnum SendSpn, Byte[] RecvByte)
         {
-            BaseUintInfoSend(SendSpn);
+            BaseUnitInfoSend(SendSpn);
 
             return true;
         }
@@ -1048,7 +1048,7 @@ namespace MultiChAnemo1
                 Form1Obj.OperationPriority_Standard();
             }
 
-            BaseUintInfoSendFlag = false;
+            BaseUnitInfoSendFlag = false;
             Int32 OnOff = 1;
             SendDisableOcnBaseUnit(OnOff);
 
@@ -1503,7 +1503,7 @@ namespace MultiChAnemo1
             {
                 case 0x20:
                     RecvDestinationPC = RecvSpn;
-                    RetSts = RecvBaseUintInfoGet(RecvSpn, RecvByte);
+                    RetSts = RecvBaseUnitInfoGet(RecvSpn, RecvByte);
                     break;
 
                 case (Int32)CONST.CW_UNIT_LIST.GET_UNIT_CNF_64: //0x40
@@ -5648,7 +5648,7 @@ namespace MultiChAnemo1
             return true;
         }
 
-        public Boolean BaseUintInfoSend(OcnPortNoEnum SendSpn)
+        public Boolean BaseUnitInfoSend(OcnPortNoEnum SendSpn)
         {
             Int32 DataLen = (Int32)CmdCodeLenght_Enum.CMD_BASE_UNIT_INFO_LEN;
             Int32 SendLen = 2 + DataLen;
@@ -5660,7 +5660,7 @@ namespace MultiChAnemo1
             CONST.BYTE_FW_VER.CopyTo(SendByte, (Int32)IN_Byte_pos_BaseInfoSend.OFS_Val_0);
 
             BaseForm.Ocn1.DataSend(SendSpn, SendByte);
-            BaseUintInfoSendFlag = true;
+            BaseUnitInfoSendFlag = true;
 
             return true;
         }

@@ -196,7 +196,7 @@ namespace MultiChAnemo1
 
                 if (BaseForm.FormLoadCompleted >= 2)
                 {
-                    if (!BaseForm.BaseUnit1.BaseUintInfoSendFlag)
+                    if (!BaseForm.BaseUnit1.BaseUnitInfoSendFlag)
                     {
                         if (!Form1Obj.OperationInfo())
                         {
@@ -292,7 +292,7 @@ namespace MultiChAnemo1
             switch (CMD)
             {
                 case 0x20: // CMD_GET_BASE_UNIT_INFO
-                    ret = BaseForm.BaseUnit1.RecvBaseUintInfoGet(PortNo, PassData);
+                    ret = BaseForm.BaseUnit1.RecvBaseUnitInfoGet(PortNo, PassData);
                     break;
 
                 case 0x40: // CMD_GET_UNIT_INFO

@@ -79,7 +79,7 @@ namespace MultiChAnemo1
                 {
                     //UNIT情報発命令送
 
-                    if ((BaseForm.BaseUnit1.BaseUintInfoSendFlag == true))
+                    if ((BaseForm.BaseUnit1.BaseUnitInfoSendFlag == true))
                     {
                         Thread.Sleep(1000);
                     }

@@ -45,9 +45,9 @@ namespace MultiChAnemo1
             //外部制御中は処理をやめる
             if (BaseForm.Ocn1.OcnPC_MethodKind == OcnPC_MethodKindEnum.NETWORK)
             {
-                if (BaseForm.BaseUnit1.DisableOcnBaseUnitFlag || BaseForm.BaseUnit1.BaseUintInfoSendFlag) // 外部制御中（整定から除外）。0x20後の直結中はDirect1が受信する
+                if (BaseForm.BaseUnit1.DisableOcnBaseUnitFlag || BaseForm.BaseUnit1.BaseUnitInfoSendFlag) // 外部制御中（整定から除外）。0x20後の直結中はDirect1が受信する
                 {
-                    if (BaseForm.BaseUnit1.BaseUintInfoSendFlag)
+                    if (BaseForm.BaseUnit1.BaseUnitInfoSendFlag)
                     {
                         return true;
                     }
@@ -93,7 +93,7 @@ namespace MultiChAnemo1
         public bool Direct_RecvNetChk(ref byte[] PassingBuf)
         {
             if (!BaseForm.BaseUnit1.DisableOcnBaseUnitFlag &&
-                !BaseForm.BaseUnit1.BaseUintInfoSendFlag)
+                !BaseForm.BaseUnit1.BaseUnitInfoSendFlag)
             {
                 return false;
             }

@@ -214,7 +214,7 @@ namespace MultiChAnemo1.Tests
             Release();
             List<byte> Answer = ReadFrame(Stream);
             Assert.Equal(new byte[] { 0xE0, 1 }, new[] { Answer[2], Answer[3] });
-            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUintInfoSendFlag, 30));
+            Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.BaseUnitInfoSendFlag, 30));
             // 2 s after its answer the handheld closes the link (SendDisableOcnBaseUnit); the next PC's link must not meet that
             while (Stream.ReadByte() >= 0) { }
         }
