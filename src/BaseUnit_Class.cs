@@ -1003,7 +1003,7 @@ namespace MultiChAnemo1
 
                 if (RetSts == false)
                 {
-                    Modbus_SendCmd84(2);
+                    Modbus_SendException(2);
                     return false;
                 }
 
@@ -1760,7 +1760,7 @@ namespace MultiChAnemo1
 
             if (RetSts == false)
             {
-                Modbus_SendCmd84(2);
+                Modbus_SendException(2);
                 return false;
             }
 
@@ -2618,7 +2618,7 @@ namespace MultiChAnemo1
             }
         }
 
-        public Boolean Modbus_SendCmd84(Int32 SendErrCode)
+        public Boolean Modbus_SendException(Int32 SendErrCode)
         {
             Boolean RetSts = true;
             Modbus_SendMakeBuff.Clear();
@@ -4743,25 +4743,25 @@ namespace MultiChAnemo1
             switch (ModbusInfo.RecvFuncCode)
             {
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_COIL_STATUS:
-                    Modbus_SendCmd84(1);
+                    Modbus_SendException(1);
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_STATUS:
-                    Modbus_SendCmd84(1);
+                    Modbus_SendException(1);
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_HOLDING_REGISTER:
                     Modbus_RecvCmd03(RecvPacketBuff);
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_REGISTER:
-                    Modbus_SendCmd84(1); 
+                    Modbus_SendException(1); 
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_SINGLE_COIL:
-                    Modbus_SendCmd84(1);
+                    Modbus_SendException(1);
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.PRESET_SINGLE_REGISTER:
                     Modbus_RecvCmd06(RecvPacketBuff); 
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_COILS:
-                    Modbus_SendCmd84(1); 
+                    Modbus_SendException(1); 
                     break;
                 case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_REGISTERS:
                     Modbus_RecvCmd10(RecvPacketBuff); 
@@ -6285,7 +6285,7 @@ namespace MultiChAnemo1
 
                 if (RetSts == false)
                 {
-                    Modbus_SendCmd84(2);
+                    Modbus_SendException(2);
                     return false;
                 }
             }
