@@ -33,9 +33,9 @@ namespace MultiChAnemo1
         public void UnitDataChkConvSave()
         {
             //HubユニットのListHub[](_)の個数をセット
-            int DevitvVol = BaseForm.BaseUnit1.HubUnitVol;
+            int HubUnitVol = BaseForm.BaseUnit1.HubUnitVol;
 
-            for (int HubCnt = 0; HubCnt < DevitvVol; HubCnt++)
+            for (int HubCnt = 0; HubCnt < HubUnitVol; HubCnt++)
             {
                 //HubユニットのListHubのデータ変換を行う一つ分
                 UnitDataChkConvSaveEach(HubCnt);
@@ -266,22 +266,22 @@ namespace MultiChAnemo1
                     }
 
                     //桁の計算
-                    double aaa;
+                    double DigitScale;
                     switch (Digit)
                     {
-                        case 0: aaa = 1 / 1; break;
-                        case 1: aaa = 1 / 10.0; break;
-                        case 2: aaa = 1 / 100.0; break;
-                        case 3: aaa = 1 / 1000.0; break;
-                        case 4: aaa = 1 / 10000.0; break;
-                        case 5: aaa = 1 / 100000.0; break;
-                        case 6: aaa = 1 / 1000000.0; break;
-                        case 7: aaa = 1 / 10000000.0; break;
-                        default: aaa = Math.Pow(10, -Digit); break;
+                        case 0: DigitScale = 1 / 1; break;
+                        case 1: DigitScale = 1 / 10.0; break;
+                        case 2: DigitScale = 1 / 100.0; break;
+                        case 3: DigitScale = 1 / 1000.0; break;
+                        case 4: DigitScale = 1 / 10000.0; break;
+                        case 5: DigitScale = 1 / 100000.0; break;
+                        case 6: DigitScale = 1 / 1000000.0; break;
+                        case 7: DigitScale = 1 / 10000000.0; break;
+                        default: DigitScale = Math.Pow(10, -Digit); break;
                     }
 
-                    double LowLimit = LowLimit_16 * aaa;
-                    double HighLimit = HighLimit_16 * aaa;
+                    double LowLimit = LowLimit_16 * DigitScale;
+                    double HighLimit = HighLimit_16 * DigitScale;
 
                     switch (j)
                     {
