@@ -227,9 +227,9 @@ namespace MultiChAnemo1
                     HUBUnitConnectionFlg = false;
                 }
 
-                Int32 Gruop_JI_Code = RecvByte[Pos++];
+                Int32 Group_JI_Code = RecvByte[Pos++];
 
-                if ((Gruop_JI_Code >> 4) > 2)  //過電流予告ユニットだった場合、
+                if ((Group_JI_Code >> 4) > 2)  //過電流予告ユニットだった場合、
                 {
                     HUBUnitConnectionFlg = true;    //フラグを立てる。
                 }
@@ -343,7 +343,7 @@ namespace MultiChAnemo1
                 {
                     TmpUnit.ConnectFlag = true;
                     TmpUnit.ID_No = RecvID;
-                    TmpUnit.Group_JI_Code = Gruop_JI_Code;
+                    TmpUnit.Group_JI_Code = Group_JI_Code;
                     TmpUnit.RecvSerialNo = RecvSerialNo;
                     TmpUnit.RecvFirmwareVersion = RecvFirmwareVersion;
                     TmpUnit.RecvEndPointFlag = RecvEndPointFlag;
@@ -795,25 +795,25 @@ namespace MultiChAnemo1
 
         public void RecvDataRequestChartDataSave(Int32 HubNo)
         {
-            StructChartData_Class kk = new StructChartData_Class();
-            kk.DispTime = DateTime.Now.ToString("HH:mm:ss");
+            StructChartData_Class ChartData = new StructChartData_Class();
+            ChartData.DispTime = DateTime.Now.ToString("HH:mm:ss");
 
             for (int i = 0; i < CONST.EACH_HUB_CH_MAX_VOL; i++)
             {
                 Double OperationValue = BaseForm.Hub.ListHub[HubNo].Val_V[i];
-                kk.Val_V[i] = OperationValue;
+                ChartData.Val_V[i] = OperationValue;
 
                 OperationValue = BaseForm.Hub.ListHub[HubNo].Val_T[i];
-                kk.Val_T[i] = OperationValue;
+                ChartData.Val_T[i] = OperationValue;
 
                 OperationValue = BaseForm.Hub.ListHub[HubNo].Val_H[i];
-                kk.Val_H[i] = OperationValue;
+                ChartData.Val_H[i] = OperationValue;
 
                 Boolean SokuteiMsrFlag = BaseForm.Hub.ListHub[HubNo].SokuteiMsrFlag[i];
-                kk.MissingOperationFlag[i] = !SokuteiMsrFlag;
+                ChartData.MissingOperationFlag[i] = !SokuteiMsrFlag;
             }
 
-            BaseForm.HubChart1.GdiChartDataSave(HubNo, kk);
+            BaseForm.HubChart1.GdiChartDataSave(HubNo, ChartData);
         }
 
         public Boolean RecvBaseUnitInfoGet(OcnPortNoEnum SendSpn, Byte[] RecvByte)
@@ -3813,7 +3813,7 @@ namespace MultiChAnemo1
 
             Int32 SendRatio = -1;
             Int32 SendByteVol = -1;
-            Int32 AnalogCan_00 = -1;
+            Int32 AnalogChNo = -1;
 
             if (SendCH == 0)
             {
@@ -3829,7 +3829,7 @@ namespace MultiChAnemo1
                 SendRatio = 1;
                 SendByteVol = 1 + (SendRatio * 2);
 
-                AnalogCan_00 = SendCH;
+                AnalogChNo = SendCH;
 
                 SendTotal_CHcntStart = SendCH - 1;
             }
@@ -3843,7 +3843,7 @@ namespace MultiChAnemo1
 
             if (FullMode == false)
             {
-                SendByte[BuffPos++] = (Byte)AnalogCan_00;   //CH番号
+                SendByte[BuffPos++] = (Byte)AnalogChNo;   //CH番号
             }
 
             Int32 SendDataCnt = 0;
@@ -4793,7 +4793,7 @@ namespace MultiChAnemo1
                 return false;
             }
 
-            Boolean CountentCreateFlag;
+            Boolean GroupAddFlag;
             Boolean FinishFlag;
             UNIT_KIND_Enum TmpUnitKind;
             Int32 NextGroup_JI_Code;
@@ -4809,7 +4809,7 @@ namespace MultiChAnemo1
             {
                 TmpGroup.UnitList.Add(UnitList[Cnt]);
 
-                CountentCreateFlag = false;
+                GroupAddFlag = false;
                 FinishFlag = false;
 
                 TmpUnitKind = UnitList[Cnt].UnitKind;
@@ -4828,7 +4828,7 @@ namespace MultiChAnemo1
                 if (Cnt >= UnitList.Count)
                 {
                     FinishFlag = true;
-                    CountentCreateFlag = true;
+                    GroupAddFlag = true;
                 }
                 else
                 {
@@ -4837,15 +4837,15 @@ namespace MultiChAnemo1
 
                     if (NextUnitKind == UNIT_KIND_Enum.HUB_UNIT && NextGroup_JI_Code == 16)
                     {
-                        CountentCreateFlag = true;
+                        GroupAddFlag = true;
                     }
                     else if (NextUnitKind == UNIT_KIND_Enum.ANALOG_UNIT && NextGroup_JI_Code == 1)
                     {
-                        CountentCreateFlag = true;
+                        GroupAddFlag = true;
                     }
                 }
 
-                if (CountentCreateFlag == true)
+                if (GroupAddFlag == true)
                 {
                     TmpGroup.Name = "Group" + (GroupList.Count + 1).ToString();
                     GroupList.Add(TmpGroup);
