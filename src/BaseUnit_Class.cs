@@ -574,8 +574,7 @@ namespace MultiChAnemo1
 
                     lock (BaseForm.Hub.ListHubLock)
                     {
-                        UInt16 TmpValT_16 = BaseForm.Hub.DataConv_HubToAnalog(ToHubUnitNo, ToHubChNo, HubInKind, HubOutKind);
-                        TmpSendDataRaw = TmpValT_16;
+                        TmpSendDataRaw = BaseForm.Hub.DataConv_HubToAnalog(ToHubUnitNo, ToHubChNo, HubInKind, HubOutKind);
                     }
                 }
 
@@ -3869,8 +3868,7 @@ namespace MultiChAnemo1
 
                     lock (BaseForm.Hub.ListHubLock)
                     {
-                        UInt16 TmpValT_16 = BaseForm.Hub.DataConv_HubToAnalog(ToHubUnitNo, ToHubChNo, HubInKind, HubOutKind);
-                        TmpSendDataRaw = TmpValT_16;
+                        TmpSendDataRaw = BaseForm.Hub.DataConv_HubToAnalog(ToHubUnitNo, ToHubChNo, HubInKind, HubOutKind);
                     }
                 }
 
@@ -5330,7 +5328,6 @@ namespace MultiChAnemo1
                 TmpSN |= RecvByte[BuffPos++];
 
                 BaseForm.Hub.ListHub[HubNo].ProbeSN[Val_B_pos] = TmpSN;
-                Int32 Val_B_ByteTmp = TmpSN;
 
                 UInt16 TmpVR_Low = RecvByte[BuffPos++];
                 TmpVR_Low <<= 8;
@@ -5504,8 +5501,8 @@ namespace MultiChAnemo1
                     }
                 }
 
-                UInt16 TmpHigh = (UInt16)((Val_B_ByteTmp >> 16 ) & 0xFFFF);
-                UInt16 TmpLow = (UInt16)((Val_B_ByteTmp) & 0xFFFF);
+                UInt16 TmpHigh = (UInt16)((TmpSN >> 16 ) & 0xFFFF);
+                UInt16 TmpLow = (UInt16)((TmpSN) & 0xFFFF);
 
                 lock (Lock_Modbus_Register)
                 {
@@ -5608,11 +5605,9 @@ namespace MultiChAnemo1
             UInt32 TmpMySerialNo = (UInt32)BaseForm.FileXml1.Set1.ModbusMySerialNo;
             ModbusInfo.MySerialNo = (Int32)TmpMySerialNo;
 
-            UInt32 TmpMySerialNoReversed = TmpMySerialNo;
-
-            UInt16 TmpMySerialNoH = (UInt16)((TmpMySerialNoReversed >> 16) & 0xFFFF);
+            UInt16 TmpMySerialNoH = (UInt16)((TmpMySerialNo >> 16) & 0xFFFF);
             Int32 AddrSerialNoH = 2;
-            UInt16 TmpMySerialNoL = (UInt16)((TmpMySerialNoReversed) & 0xFFFF);
+            UInt16 TmpMySerialNoL = (UInt16)((TmpMySerialNo) & 0xFFFF);
             Int32 AddrSerialNoL = 3;
 
             lock (BaseForm.BaseUnit1.Lock_Modbus_Register)

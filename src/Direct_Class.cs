@@ -314,8 +314,7 @@ namespace MultiChAnemo1
                     break;
 
                 case 0xE0:
-                    int Disenablefalg = PassData[3];
-                    BaseForm.BaseUnit1.DisableOcnBaseUnitRecvData = Disenablefalg; //0:disable 1:enable
+                    BaseForm.BaseUnit1.DisableOcnBaseUnitRecvData = PassData[3]; //0:disable 1:enable
                     BaseForm.BaseUnit1.DisableOcnBaseUnitRequestFlag = true;
 
                     BaseForm.Ocn1.DataSend(PortNo, Reply0xE0_CmdData.Take(6).ToArray()); // DataSendがCRCとABを付ける

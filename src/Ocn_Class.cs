@@ -353,7 +353,6 @@ namespace MultiChAnemo1
             byte[] ArrayBuff;
             List<byte> Buff1;
             List<byte> Buff2;
-            OcnPortNoEnum portno;
 
             //受信データをRecvPacketQueに入れていく
             do
@@ -397,12 +396,10 @@ namespace MultiChAnemo1
             {
                 try
                 {
-                    portno = spn;
-
                     lock (BaseForm.Ocn1.RecvPacketQueLock[(int)spn])
                     {
                         Buff2 = new List<byte>(BaseForm.Ocn1.RecvPacketQue[(int)spn].Dequeue());
-                        BaseForm.Ocn1.DataReceiveMgtWithFilterAAAB(portno, Buff2);
+                        BaseForm.Ocn1.DataReceiveMgtWithFilterAAAB(spn, Buff2);
                     }
                 }
                 catch
@@ -1299,13 +1296,11 @@ namespace MultiChAnemo1
                     {
                         try
                         {
-                            OcnPortNoEnum portno = spn;
-
                             List<byte> Buff2;
                             lock (BaseForm.Ocn1.RecvPacketQueLock[(int)spn])
                             {
                                 Buff2 = new List<byte>(BaseForm.Ocn1.RecvPacketQue[(int)spn].Dequeue());
-                                BaseForm.Ocn1.DataReceiveMgtWithFilterAAAB(portno, Buff2);
+                                BaseForm.Ocn1.DataReceiveMgtWithFilterAAAB(spn, Buff2);
                             }
                         }
                         catch

@@ -376,8 +376,7 @@ namespace MultiChAnemo1
             }
 
             try { 
-                bool part1 = (Client.Client.Send(new byte[1], 1, SocketFlags.None) == 1);
-                return part1;
+                return (Client.Client.Send(new byte[1], 1, SocketFlags.None) == 1);
             }
             catch (SocketException)
             {
