@@ -183,9 +183,9 @@ namespace MultiChAnemo1
             while (true)
             {
                 // for Suspend()
-                if (BaseForm.AutoEventSuspendFlag[4] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.Direct1] == true)
                 {
-                    BaseForm.AutoEvent[4].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.Direct1].WaitOne();
                 }
 
                 Thread.Sleep(5);
@@ -235,7 +235,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag = false;
-                BaseForm.AutoEvent[4].Set();
+                BaseForm.AutoEvent[(int)ThreadEnum.Direct1].Set();
                 while ((ThreadInfo != ThreadInfoEnum.STOPPED) && (ThreadInfo != ThreadInfoEnum.UNSTARTED))
                 {
                     Thread.Sleep(100);

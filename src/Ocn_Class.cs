@@ -66,9 +66,9 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (BaseForm.AutoEventSuspendFlag[7] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.OCN2Recv] == true)
                 {
-                    BaseForm.AutoEvent[7].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.OCN2Recv].WaitOne();
                 }
 
                 Thread.Sleep(2);
@@ -121,7 +121,7 @@ namespace MultiChAnemo1
             if (Thread2 != null)
             {
                 DoFlag2 = false;
-                BaseForm.AutoEvent[7].Set();
+                BaseForm.AutoEvent[(int)ThreadEnum.OCN2Recv].Set();
 
                 while (true)
                 {
@@ -459,9 +459,9 @@ namespace MultiChAnemo1
 
             while (true)
             {
-                if (BaseForm.AutoEventSuspendFlag[6] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.OCN1Send] == true)
                 {
-                    BaseForm.AutoEvent[6].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.OCN1Send].WaitOne();
                 }
 
                 Thread.Sleep(2);
@@ -503,7 +503,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag1 = false;
-                BaseForm.AutoEvent[6].Set();
+                BaseForm.AutoEvent[(int)ThreadEnum.OCN1Send].Set();
 
                 while (true)
                 {

@@ -156,9 +156,9 @@ namespace MultiChAnemo1
             while (true)
             {
                 // for Suspend()
-                if (BaseForm.AutoEventSuspendFlag[10] == true)
+                if (BaseForm.AutoEventSuspendFlag[(int)ThreadEnum.Tcp01] == true)
                 {
-                    BaseForm.AutoEvent[10].WaitOne();
+                    BaseForm.AutoEvent[(int)ThreadEnum.Tcp01].WaitOne();
                 }
 
                 if ((BaseForm.FormLoadCompleted < 1) || !DoFlag)
@@ -229,7 +229,7 @@ namespace MultiChAnemo1
             if (Thread1 != null)
             {
                 DoFlag = false;
-                BaseForm.AutoEvent[10].Set();
+                BaseForm.AutoEvent[(int)ThreadEnum.Tcp01].Set();
 
                 while ((ThreadInfo != ThreadInfoEnum.STOPPED) &&
                        (ThreadInfo != ThreadInfoEnum.UNSTARTED))
