@@ -1654,9 +1654,9 @@ namespace MultiChAnemo1
                 }
             }
 
-            UInt16 HighByte = (UInt16)TmpCodeMode;
+            UInt16 HighByte = TmpCodeMode;
             HighByte >>= 8;
-            UInt16 LowByte = (UInt16)TmpCodeMode;
+            UInt16 LowByte = TmpCodeMode;
             LowByte &= 0xFF;
 
             SendByte[BuffPos++] = (Byte)HighByte;
@@ -2643,7 +2643,7 @@ namespace MultiChAnemo1
         {
             Int32 RetInt;
 
-            RetInt = (Int32)((value & 0xFF) << 8 | (value >> 8) & 0xFF);
+            RetInt = (value & 0xFF) << 8 | (value >> 8) & 0xFF;
 
             return RetInt;
         }
@@ -2661,7 +2661,7 @@ namespace MultiChAnemo1
         {
             UInt32 RetInt;
 
-            RetInt = (UInt32)((value & 0xFF) << 24 | ((value >> 8) & 0xFF) << 16 | ((value >> 16) & 0xFF) << 8 | ((value >> 24) & 0xFF));
+            RetInt = (value & 0xFF) << 24 | ((value >> 8) & 0xFF) << 16 | ((value >> 16) & 0xFF) << 8 | ((value >> 24) & 0xFF);
 
             return RetInt;
         }
@@ -2980,8 +2980,8 @@ namespace MultiChAnemo1
 
             SendByte[0] = 0xAA;
             SendByte[1] = (Byte)CmdLen;
-            SendByte[(Int32)IN_Byte_pos_LedEn.CMD] = (Byte)((Byte)CmdCodeLenght_Enum.CMD_LED_EN);
-            SendByte[(Int32)IN_Byte_pos_LedEn.SPEC] = (Byte)((Byte)CONST.CW_Dev_ID.LED_EN);
+            SendByte[(Int32)IN_Byte_pos_LedEn.CMD] = (Byte)CmdCodeLenght_Enum.CMD_LED_EN;
+            SendByte[(Int32)IN_Byte_pos_LedEn.SPEC] = (Byte)CONST.CW_Dev_ID.LED_EN;
             SendByte[(Int32)IN_Byte_pos_LedEn.ON_FLG] = (Byte)(SendData & 0xFF);
 
             BaseForm.Ocn1.DataSend(OcnPortNoEnum.PIC, SendByte);
@@ -2996,9 +2996,9 @@ namespace MultiChAnemo1
             Byte[] SendByte = new Byte[SendLen];
             SendByte[0] = 0xAA;
             SendByte[1] = (Byte)CmdLen;
-            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_CMD] = (Byte)((Byte)CmdCodeLenght_Enum.CMD_BUZ_EN);
-            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_SPEC] = (Byte)((Byte)CONST.CW_Dev_ID.BUZ_EN);
-            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_FLAG] = (Byte)((Byte)CONST.Mode_BUZ_EN.BEEP);
+            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_CMD] = (Byte)CmdCodeLenght_Enum.CMD_BUZ_EN;
+            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_SPEC] = (Byte)CONST.CW_Dev_ID.BUZ_EN;
+            SendByte[(Int32)IN_Byte_pos_BuzEn.OFS_FLAG] = (Byte)CONST.Mode_BUZ_EN.BEEP;
             BaseForm.Ocn1.DataSend(OcnPortNoEnum.PIC, SendByte);
 
             return true;
@@ -3011,8 +3011,8 @@ namespace MultiChAnemo1
             Byte[] SendByte = new Byte[SendLen];
             SendByte[0] = 0xAA;
             SendByte[1] = (Byte)CmdLen;
-            SendByte[(Int32)IN_Byte_pos_SSID_NAME.OFS_CMD] = (Byte)((Byte)CmdCodeLenght_Enum.CMD_SSID_NAME);
-            SendByte[(Int32)IN_Byte_pos_SSID_NAME.OFS_SPEC] = (Byte)((Byte)CONST.CW_Dev_ID.SSID_NAME);
+            SendByte[(Int32)IN_Byte_pos_SSID_NAME.OFS_CMD] = (Byte)CmdCodeLenght_Enum.CMD_SSID_NAME;
+            SendByte[(Int32)IN_Byte_pos_SSID_NAME.OFS_SPEC] = (Byte)CONST.CW_Dev_ID.SSID_NAME;
             for (Int32 Cnt = 0; Cnt < (Int32)IN_Byte_pos_SSID_NAME.OFS_MAX; Cnt++)
             {
                 SendByte[(Int32)IN_Byte_pos_SSID_NAME.OFS_Val_0 + Cnt] = Form1Obj.SSID_Byte[Cnt];

@@ -540,7 +540,7 @@ namespace MultiChAnemo1
             else
             {
                 UInt16 ProbeData = ListHub[HubNo].Val_H_16[ChNo];
-                UInt16 MaxAlphaLimit = (UInt16)(ListHub[HubNo].ProbeHR_HighLimit_16[ChNo]);
+                UInt16 MaxAlphaLimit = ListHub[HubNo].ProbeHR_HighLimit_16[ChNo];
                 Stat = UnitDataChkEachProbe(ProbeData, MaxAlphaLimit);
             }
 

@@ -61,7 +61,7 @@ namespace MultiChAnemo1
         #region "スレッド関係"
         public void DoWork2()
         {
-            Thread2Info = (ThreadInfoEnum)ThreadInfoEnum.RUNNING;
+            Thread2Info = ThreadInfoEnum.RUNNING;
             Thread2_ID = Thread.CurrentThread.ManagedThreadId;
 
             while (true)
@@ -101,12 +101,12 @@ namespace MultiChAnemo1
             }
 
             DoFlag2 = false;
-            Thread2Info = (ThreadInfoEnum)ThreadInfoEnum.STOPPED;
+            Thread2Info = ThreadInfoEnum.STOPPED;
         }
 
         public void Thread2Start()
         {
-            Thread2Info = (ThreadInfoEnum)ThreadInfoEnum.UNSTARTED;
+            Thread2Info = ThreadInfoEnum.UNSTARTED;
             DoFlag2 = true;
             Thread2 = new Thread(DoWork2);
             Thread2.IsBackground = true;
@@ -140,7 +140,7 @@ namespace MultiChAnemo1
 
             }
 
-            Thread2Info = (ThreadInfoEnum)ThreadInfoEnum.UNSTARTED;
+            Thread2Info = ThreadInfoEnum.UNSTARTED;
         }
 
         public bool DataReceiveMgtWithFilterAAAB(OcnPortNoEnum spn, List<byte> RecvPacketBuff)
@@ -454,7 +454,7 @@ namespace MultiChAnemo1
         #region "通信スレッド(Send)・メソッド"
         public void DoWork1()
         {
-            Thread1Info = (ThreadInfoEnum)ThreadInfoEnum.RUNNING;
+            Thread1Info = ThreadInfoEnum.RUNNING;
             Thread1_ID = Thread.CurrentThread.ManagedThreadId;
 
             while (true)
@@ -484,12 +484,12 @@ namespace MultiChAnemo1
             }
 
             DoFlag1 = false;
-            Thread1Info = (ThreadInfoEnum)ThreadInfoEnum.STOPPED;
+            Thread1Info = ThreadInfoEnum.STOPPED;
         }
 
         public void Thread1Start()
         {
-            Thread1Info = (ThreadInfoEnum)ThreadInfoEnum.UNSTARTED;
+            Thread1Info = ThreadInfoEnum.UNSTARTED;
             DoFlag1 = true;
             Thread1 = new Thread(DoWork1);
             Thread1.IsBackground = true;
@@ -507,7 +507,7 @@ namespace MultiChAnemo1
 
                 while (true)
                 {
-                    if (Thread1Info == (ThreadInfoEnum)ThreadInfoEnum.STOPPED || Thread1Info == (ThreadInfoEnum)0)
+                    if (Thread1Info == ThreadInfoEnum.STOPPED || Thread1Info == (ThreadInfoEnum)0)
                     {
                         break;
                     }
@@ -520,7 +520,7 @@ namespace MultiChAnemo1
                 Thread1.Abort();
             }
 
-            Thread1Info = (ThreadInfoEnum)ThreadInfoEnum.UNSTARTED;
+            Thread1Info = ThreadInfoEnum.UNSTARTED;
         }
         #endregion
 
@@ -684,14 +684,14 @@ namespace MultiChAnemo1
             //CRC16計算
             ushort CRC16_Data = BaseForm.Ocn1.CRC16Calc(CalcBuff);
             //CRC値をバッファーに書き込む
-            ushort CRC16_1 = (ushort)(CRC16_Data);
+            ushort CRC16_1 = CRC16_Data;
             CRC16_1 = (ushort)(CRC16_1 >> 8); //上位8ビットをシフトして下位8ビットに入れる
             CRC16_1 = (ushort)(CRC16_1 & 0xFF); //0x00FF上位8ビットを切り捨て
-            ushort CRC16_2 = (ushort)(CRC16_Data);
+            ushort CRC16_2 = CRC16_Data;
             CRC16_2 = (ushort)(CRC16_2 & 0xFF);
 
-            SrcBuff[(int)(SrcBuff.Length - 2)] = (byte)CRC16_1;
-            SrcBuff[(int)(SrcBuff.Length - 1)] = (byte)CRC16_2;
+            SrcBuff[SrcBuff.Length - 2] = (byte)CRC16_1;
+            SrcBuff[SrcBuff.Length - 1] = (byte)CRC16_2;
 
             //AA AB以外をA9 AA等に置換する
             var SendBuff = BaseForm.Ocn1.Conv_A9_AA_AB_to_A900_A901_A902(SrcBuff);
@@ -797,7 +797,7 @@ namespace MultiChAnemo1
 
             ushort ComparisonCRC16 = buf[Length - 2];
             ComparisonCRC16 = (ushort)(ComparisonCRC16 << 8);
-            ComparisonCRC16 = (ushort)((ushort)(ComparisonCRC16) | (ushort)(buf[Length - 1]));
+            ComparisonCRC16 = (ushort)(ComparisonCRC16 | (ushort)(buf[Length - 1]));
 
             var CalcBuff = new byte[buf.Length - 2];
             Array.Copy(buf, CalcBuff, buf.Length - 2);

@@ -268,8 +268,8 @@ namespace MultiChAnemo1
             {
                 return false;
             }
-            ClientIPaddress = ((System.Net.IPEndPoint)((System.Net.Sockets.Socket)Client.Client).RemoteEndPoint).Address;
-            ClientPortNo =((System.Net.IPEndPoint)((System.Net.Sockets.Socket)Client.Client).RemoteEndPoint).Port;
+            ClientIPaddress = ((System.Net.IPEndPoint)Client.Client.RemoteEndPoint).Address;
+            ClientPortNo =((System.Net.IPEndPoint)Client.Client.RemoteEndPoint).Port;
             ClientStream = Client.GetStream();
             return true;
         }
