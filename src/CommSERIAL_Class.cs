@@ -59,7 +59,7 @@ namespace MultiChAnemo1
             DstSerialPortNo = SerialPortNoEnum.ENUM_MAX;    //限度値を初期値に
 
 
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)SerialPortNoEnum.ENUM_MAX; i++)
             {
 
                 if (spSender == ListSerialPorts[i])
@@ -158,7 +158,7 @@ namespace MultiChAnemo1
 
         public void Init()
         {
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)SerialPortNoEnum.ENUM_MAX; i++)
             {
                 Ocn1.DoFlags[i] = PortOpen(i, true, 0);
 
@@ -173,7 +173,7 @@ namespace MultiChAnemo1
         }
         public void Exit()
         {
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)SerialPortNoEnum.ENUM_MAX; i++)
             {
                 PortClose(i);
                 Ocn1.DoFlags[i] = false;
@@ -213,14 +213,14 @@ namespace MultiChAnemo1
 
             if (Flg == true)
             {
-                sp.ReadBufferSize = 1024;     //受信バッファ
+                sp.ReadBufferSize = CONST.SERIAL_PORT_RECV_BYTE_MAX;     //受信バッファ
 
             }
             else
             {
                 sp.ReadBufferSize = BufferSize;     //受信バッファ
             }
-            sp.WriteBufferSize = 2048;           //送信バッファ
+            sp.WriteBufferSize = CONST.SERIAL_PORT_SEND_BYTE_MAX;           //送信バッファ
 
 
 
@@ -295,7 +295,7 @@ namespace MultiChAnemo1
 
         public void PortClearAll()
         {
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < (int)SerialPortNoEnum.ENUM_MAX; i++)
             {
                 PortClear(i);
             }

@@ -64,8 +64,8 @@ namespace MultiChAnemo1
             }
         }
 
-        public StructHubUnit[] ListHub = new StructHubUnit[12];
-        public StructHubUnit[] ListHub_ = new StructHubUnit[12];
+        public StructHubUnit[] ListHub = new StructHubUnit[CONST.HUB_UNIT_MAX_VOL];
+        public StructHubUnit[] ListHub_ = new StructHubUnit[CONST.HUB_UNIT_MAX_VOL];
 
         /// <summary>
         /// ListHub の読み書きを行う時は、ロックを掛けるために使用

@@ -54,7 +54,7 @@ namespace MultiChAnemo1
             {
                 if (ClientStream.CanRead && ClientStream.DataAvailable)
                 {
-                    Byte[] Recvbuf = new Byte[4096];
+                    Byte[] Recvbuf = new Byte[CONST.TCP_RECV_BYTE_MAX];
                     int RecvSize = 0;
 
                     RecvSize = ClientStream.Read(Recvbuf, 0, Recvbuf.Length); //取りだせるバイナリを読み出し

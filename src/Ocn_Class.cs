@@ -36,22 +36,22 @@ namespace MultiChAnemo1
 
         #region "通信方式および通信バッファー関係 "
         public OcnPC_MethodKindEnum OcnPC_MethodKind = OcnPC_MethodKindEnum.NETWORK;
-        public List<byte>[] RecvCmdBuff = new List<byte>[4];
-        public Queue<List<byte>>[] RecvCmdQue = new Queue<List<byte>>[4];
-        public object[] RecvCmdQueLock = new object[4];
-        public bool[] DoFlags = new bool[4];
+        public List<byte>[] RecvCmdBuff = new List<byte>[(int)OcnPortNoEnum.ENUM_MAX];
+        public Queue<List<byte>>[] RecvCmdQue = new Queue<List<byte>>[(int)OcnPortNoEnum.ENUM_MAX];
+        public object[] RecvCmdQueLock = new object[(int)OcnPortNoEnum.ENUM_MAX];
+        public bool[] DoFlags = new bool[(int)OcnPortNoEnum.ENUM_MAX];
         public Queue<string> RecvCmdQueAT;
         public object RecvCmdQueLockAT;
         public object SendCmdLockWiFi;
-        public Queue<List<byte>>[] RecvPacketQue = new Queue<List<byte>>[4];
-        public object[] RecvPacketQueLock = new object[4];
-        public Queue<List<byte>>[] SendPacketQue = new Queue<List<byte>>[4];
-        public object[] SendPacketQueLock = new object[4];
+        public Queue<List<byte>>[] RecvPacketQue = new Queue<List<byte>>[(int)OcnPortNoEnum.ENUM_MAX];
+        public object[] RecvPacketQueLock = new object[(int)OcnPortNoEnum.ENUM_MAX];
+        public Queue<List<byte>>[] SendPacketQue = new Queue<List<byte>>[(int)OcnPortNoEnum.ENUM_MAX];
+        public object[] SendPacketQueLock = new object[(int)OcnPortNoEnum.ENUM_MAX];
         #endregion
 
         #region "通信関連エラー系"
-        public int[] SendErrCnt = new int[4];
-        public int[] RecvErrCnt = new int[4];
+        public int[] SendErrCnt = new int[(int)OcnPortNoEnum.ENUM_MAX];
+        public int[] RecvErrCnt = new int[(int)OcnPortNoEnum.ENUM_MAX];
         public ushort ErrCnt_A9AAAB;
         public ushort ErrCnt_FormatChk;
         public ushort ErrCnt_NonData;
@@ -85,7 +85,7 @@ namespace MultiChAnemo1
                     }
                     else
                     {
-                        for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < 4; PortNo++)
+                        for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; PortNo++)
                         {
                             Thread.Sleep(2);
 
@@ -125,7 +125,7 @@ namespace MultiChAnemo1
 
                 while (true)
                 {
-                    if (Thread2Info == ThreadInfoEnum.STOPPED || Thread2Info == (ThreadInfoEnum)0)
+                    if (Thread2Info == ThreadInfoEnum.STOPPED || Thread2Info == ThreadInfoEnum.UNSTARTED)
                     {
                         break;
                     }
@@ -413,7 +413,7 @@ namespace MultiChAnemo1
         #region "初期化関係メソッド"
         public void InitBuff()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < 4; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 RecvCmdBuff[(int)PortNo] = new List<byte>();
                 RecvCmdBuff[(int)PortNo].Clear();
@@ -470,14 +470,14 @@ namespace MultiChAnemo1
                 //起動処理完了しているか
                 if (BaseForm.FormLoadCompleted >= 2)
                 {
-                    for (OcnPortNoEnum DeviceKind = OcnPortNoEnum.PIC; (int)DeviceKind < 4; DeviceKind++)
+                    for (OcnPortNoEnum DeviceKind = OcnPortNoEnum.PIC; (int)DeviceKind < (int)OcnPortNoEnum.ENUM_MAX; DeviceKind++)
                     {
                         Thread.Sleep(2);
 
                         if ((DoFlags[(int)DeviceKind] == true))
                         {
                             DataSendThread(DeviceKind);
-                            if ((int)DeviceKind < 2) { BaseForm.CommSERIAL.SerialPort_DataReceived(BaseForm.CommSERIAL.ListSerialPorts[(int)DeviceKind], null); } //Mono: DataReceivedイベントが来ないので受信をポーリング
+                            if ((int)DeviceKind < (int)SerialPortNoEnum.ENUM_MAX) { BaseForm.CommSERIAL.SerialPort_DataReceived(BaseForm.CommSERIAL.ListSerialPorts[(int)DeviceKind], null); } //Mono: DataReceivedイベントが来ないので受信をポーリング
                         }
                     }
                 }
@@ -507,7 +507,7 @@ namespace MultiChAnemo1
 
                 while (true)
                 {
-                    if (Thread1Info == ThreadInfoEnum.STOPPED || Thread1Info == (ThreadInfoEnum)0)
+                    if (Thread1Info == ThreadInfoEnum.STOPPED || Thread1Info == ThreadInfoEnum.UNSTARTED)
                     {
                         break;
                     }
@@ -902,7 +902,7 @@ namespace MultiChAnemo1
         //▼▼▼▼▼▼'180629
         public void SendErrCnt_ClearAll()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < 4; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 SendErrCnt_Clear(PortNo);
             }
@@ -918,7 +918,7 @@ namespace MultiChAnemo1
 
         public void RecvErrCnt_ClearAll()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < 4; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 RecvErrCnt_Clear(PortNo);
             }
@@ -969,7 +969,7 @@ namespace MultiChAnemo1
         {
             bool ret = false;
 
-            for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < 4; PortNo++)
+            for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; PortNo++)
             {
                 if (BaseForm.Ocn1.SendErrCnt_Chk(PortNo))
                 {

@@ -66,7 +66,7 @@ namespace MultiChAnemo1
 
             if (ClientStream.CanRead && ClientStream.DataAvailable)
             {
-                Byte[] Recvbuf = new Byte[4096];
+                Byte[] Recvbuf = new Byte[CONST.TCP_RECV_BYTE_MAX];
                 int RecvSize = 0;
 
                 try
@@ -105,7 +105,7 @@ namespace MultiChAnemo1
 
             if (ClientStream.CanRead && ClientStream.DataAvailable)
             {
-                Byte[] Recvbuf = new Byte[4096];
+                Byte[] Recvbuf = new Byte[CONST.TCP_RECV_BYTE_MAX];
                 int RecvSize = 0;
 
                 try
@@ -457,7 +457,7 @@ namespace MultiChAnemo1
         public bool StartUpTcpServer()
         {
             IPAddress ip = IPAddress.Any;
-            int port = 9000;
+            int port = CONST.TCP1_PORT_NO;
             try
             {
                 TcpServer = new TcpListener(ip, port);
