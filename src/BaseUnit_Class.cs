@@ -982,7 +982,7 @@ namespace MultiChAnemo1
             TmpByte = (Byte)(ModbusInfo.RecvSlaveAddr);
             Modbus_SendMakeBuff.Add(TmpByte);
 
-            Int32 FuncCode = 3;
+            Int32 FuncCode = (Int32)MODBUS_FUNCTION_CODE_Enum.READ_HOLDING_REGISTER;
             TmpByte = (Byte)(FuncCode & 0xFF);
             Modbus_SendMakeBuff.Add(TmpByte);
 
@@ -1644,10 +1644,10 @@ namespace MultiChAnemo1
                 TmpCodeMode <<= 1;
                 switch (BaseForm.FileXml1.Set1.ListAnalog[AnalogNo].OutKind[OfsCnt])
                 {
-                    case (OUT_DATA_KIND_Enum)0:
+                    case OUT_DATA_KIND_Enum.KIND_V:
                         TmpCodeMode |= 1; //0.2-1V出力させたい場合は1
                         break;
-                    case (OUT_DATA_KIND_Enum)1:
+                    case OUT_DATA_KIND_Enum.KIND_I:
                         break;
                     default:
                         break;
@@ -1769,7 +1769,7 @@ namespace MultiChAnemo1
             TmpByte = (Byte)(ModbusInfo.RecvSlaveAddr);
             Modbus_SendMakeBuff.Add(TmpByte);
 
-            Int32 FuncCode = 6;
+            Int32 FuncCode = (Int32)MODBUS_FUNCTION_CODE_Enum.PRESET_SINGLE_REGISTER;
             TmpByte = (Byte)(FuncCode & 0xFF);
             Modbus_SendMakeBuff.Add(TmpByte);
 
@@ -1836,7 +1836,7 @@ namespace MultiChAnemo1
             BaseSw = new Stopwatch();
             LockBaseSw = new Object();
 
-            CommonFontName = "tahoma";
+            CommonFontName = CONST.COMMON_FONT;
 
             FirstScanFlg = true;
 
@@ -3672,7 +3672,7 @@ namespace MultiChAnemo1
             Byte[] SendByte = new Byte[9];
             SendByte[0] = 0xAA;
             SendByte[1] = 0x07;
-            SendByte[2] = 0x48;     //データリクエストコードここから
+            SendByte[2] = (Byte)CONST.CW_UNIT_LIST.HUB_UNIT_DATA_REQUEST_72;     //データリクエストコードここから
             SendByte[3] = (Byte)ExternalID;     //相対番地（サブネット配下のアドレス　①合体送信：ブロードキャスト=0、②分割送信：個別送信 list[0] = 1, list[1] = 2
 
             SendByte[4] = 0;
@@ -4251,7 +4251,7 @@ namespace MultiChAnemo1
                 RetSts = Modbus_OperationInfoSet(true);
             }
 
-            if (Addr == 4)         //ノード番号
+            if (Addr == (Int32)Modbus_ReadReg001Offset_Info.LOCAL_NODE_NO)         //ノード番号
             {
                 if (Data < CONST.MODBUS_MYADDR_MIN || Data > CONST.MODBUS_MYADDR_MAX)
                 {
@@ -4394,14 +4394,14 @@ namespace MultiChAnemo1
 
                 switch (ModbusInfo.RecvFuncCode)
                 {
-                    case 1:
-                    case 2:
-                    case 3:
-                    case 4:
-                    case 5:
-                    case 6:
-                    case 15:
-                    case 16:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_COIL_STATUS:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_STATUS:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_HOLDING_REGISTER:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_INPUT_REGISTER:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_SINGLE_COIL:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.PRESET_SINGLE_REGISTER:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_COILS:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_REGISTERS:
                         if (RecvSpn == OcnPortNoEnum.USB_HOST)
                         {
                             if (RecvChkCRC(RecvPacketBuff) == false)
@@ -4437,9 +4437,9 @@ namespace MultiChAnemo1
             {
                 switch (ModbusInfo.RecvFuncCode)
                 {
-                    case 3:
-                    case 6:
-                    case 16:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.READ_HOLDING_REGISTER:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.PRESET_SINGLE_REGISTER:
+                    case (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_REGISTERS:
                         return true;
                     default:
                         break;
@@ -4681,12 +4681,12 @@ namespace MultiChAnemo1
                     Form1Obj.KeisokuPanelDisp_Info1(HubNo);
                 }
 
-                if (Form1Obj.tabControl1.SelectedIndex == 5)
+                if (Form1Obj.tabControl1.SelectedIndex == (int)TAB_KIND_Enum.SETUZOKU)
                 {
                     Form1Obj.SetsuzokuDispRef();
                 }
 
-                if (Form1Obj.tabControl1.SelectedIndex == 7)
+                if (Form1Obj.tabControl1.SelectedIndex == (int)TAB_KIND_Enum.SETUZOKU_SUB)
                 {
                     Int32 UnitNo = Form1Obj.SetsuzokuSub_DispUnitNo;
                     Int32 ChNo = Form1Obj.SetsuzokuSub_DispChNo;
@@ -5479,7 +5479,7 @@ namespace MultiChAnemo1
                     }
                 }
                 BaseForm.Hub.ListHub[HubNo].ProbeMN[Val_B_pos] = TmpModel;
-                Int32 Calc = 10 - TmpModel.Length;
+                Int32 Calc = (Int32)CONST.PRJT_COMMON.ProbeMN - TmpModel.Length;
 
                 if (Calc > 0)
                 {
@@ -5487,7 +5487,7 @@ namespace MultiChAnemo1
                 }
 
                 Int32 tmpPos = (HubNo * CONST.EACH_HUB_CH_MAX_VOL) + Val_B_pos;
-                Int32 TmpAddr = (tmpPos * 7) + 1000;
+                Int32 TmpAddr = (tmpPos * 7) + CONST.MODBUS_REGISTER_ADR_1000_HEAD;
 
                 Int32 Pos1 = 0;
                 for (Int32 TmpCnt = 0; TmpCnt < 5; TmpCnt++)
@@ -6291,7 +6291,7 @@ namespace MultiChAnemo1
             TmpByte = (Byte)(ModbusInfo.RecvSlaveAddr);
             Modbus_SendMakeBuff.Add(TmpByte);
 
-            Int32 FuncCode = 16;
+            Int32 FuncCode = (Int32)MODBUS_FUNCTION_CODE_Enum.FORCE_MULTIPLE_REGISTERS;
             TmpByte = (Byte)(FuncCode & 0xFF);
             Modbus_SendMakeBuff.Add(TmpByte);
 
