@@ -2,7 +2,7 @@
 # Stand-in for the PIC board of the MultiChAnemo1 base unit and the units behind it (hub units with
 # probes, one analog-output unit) on this machine; not part of the product.
 # It is the far end of a pty that the program opens as COM5 (115200 8N1; frames AA LEN CMD data CRC16 AB as
-# src/cp/MultiChAnemo1/ocn_class.cs builds and checks them, contents as src/MultiChAnemo1Net4/BaseUnit_Class.cs
+# src/Ocn_Class.cs builds and checks them, contents as src/BaseUnit_Class.cs
 # reads them). It answers 0x40 unit scan, 0x5F output power, 0x41 probe information, 0x48 measured values
 # (computed from time, hub and channel), 0x50 analog-output setting, the SRAM read-back (reply 0xB3 with the
 # values sent for that sample) and the date-time frame; 0x30 analog-output values, LED, buzzer and anything
