@@ -5329,98 +5329,98 @@ namespace MultiChAnemo1
 
                 BaseForm.Hub.ListHub[HubNo].ProbeSN[Val_B_pos] = TmpSN;
 
-                UInt16 TmpVR_Low = RecvByte[BuffPos++];
-                TmpVR_Low <<= 8;
-                TmpVR_Low |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVR_LowLimit_16[Val_B_pos] = TmpVR_Low;
+                UInt16 TmpLimitLow = RecvByte[BuffPos++];
+                TmpLimitLow <<= 8;
+                TmpLimitLow |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVR_LowLimit_16[Val_B_pos] = TmpLimitLow;
 
-                UInt16 TmpVR_High = RecvByte[BuffPos++];
-                TmpVR_High <<= 8;
-                TmpVR_High |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVR_HighLimit_16[Val_B_pos] = TmpVR_High;
+                UInt16 TmpLimitHigh = RecvByte[BuffPos++];
+                TmpLimitHigh <<= 8;
+                TmpLimitHigh |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVR_HighLimit_16[Val_B_pos] = TmpLimitHigh;
 
-                Byte Byte_ProbeVR_Digit = RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVR_Digit[Val_B_pos] = Byte_ProbeVR_Digit;
+                Byte Byte_ProbeDigit = RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVR_Digit[Val_B_pos] = Byte_ProbeDigit;
 
-                Boolean VRpossible;
-                if (TmpVR_Low == 0 && TmpVR_High == 0)
+                Boolean ProbePossible;
+                if (TmpLimitLow == 0 && TmpLimitHigh == 0)
                 {
-                    VRpossible = false;
+                    ProbePossible = false;
                 }
                 else
                 {
-                    VRpossible = true;
+                    ProbePossible = true;
                 }
-                BaseForm.Hub.ListHub[HubNo].ProbeVRpossible[Val_B_pos] = VRpossible;
+                BaseForm.Hub.ListHub[HubNo].ProbeVRpossible[Val_B_pos] = ProbePossible;
 
-                TmpVR_Low = RecvByte[BuffPos++];
-                TmpVR_Low <<= 8;
-                TmpVR_Low |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVT_LowLimit_16[Val_B_pos] = TmpVR_Low;
+                TmpLimitLow = RecvByte[BuffPos++];
+                TmpLimitLow <<= 8;
+                TmpLimitLow |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVT_LowLimit_16[Val_B_pos] = TmpLimitLow;
 
-                TmpVR_High = RecvByte[BuffPos++];
-                TmpVR_High <<= 8;
-                TmpVR_High |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVT_HighLimit_16[Val_B_pos] = TmpVR_High;
+                TmpLimitHigh = RecvByte[BuffPos++];
+                TmpLimitHigh <<= 8;
+                TmpLimitHigh |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVT_HighLimit_16[Val_B_pos] = TmpLimitHigh;
 
-                Byte_ProbeVR_Digit = RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeVT_Digit[Val_B_pos] = Byte_ProbeVR_Digit;
+                Byte_ProbeDigit = RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeVT_Digit[Val_B_pos] = Byte_ProbeDigit;
 
-                if (TmpVR_Low == 0 && TmpVR_High == 0)
+                if (TmpLimitLow == 0 && TmpLimitHigh == 0)
                 {
-                    VRpossible = false;
+                    ProbePossible = false;
                 }
                 else
                 {
-                    VRpossible = true;
+                    ProbePossible = true;
                 }
-                BaseForm.Hub.ListHub[HubNo].ProbeVTpossible[Val_B_pos] = VRpossible;
+                BaseForm.Hub.ListHub[HubNo].ProbeVTpossible[Val_B_pos] = ProbePossible;
 
-                TmpVR_Low = RecvByte[BuffPos++];
-                TmpVR_Low <<= 8;
-                TmpVR_Low |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeTR_LowLimit_16[Val_B_pos] = TmpVR_Low;
+                TmpLimitLow = RecvByte[BuffPos++];
+                TmpLimitLow <<= 8;
+                TmpLimitLow |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeTR_LowLimit_16[Val_B_pos] = TmpLimitLow;
 
-                TmpVR_High = RecvByte[BuffPos++];
-                TmpVR_High <<= 8;
-                TmpVR_High |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeTR_HighLimit_16[Val_B_pos] = TmpVR_High;
+                TmpLimitHigh = RecvByte[BuffPos++];
+                TmpLimitHigh <<= 8;
+                TmpLimitHigh |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeTR_HighLimit_16[Val_B_pos] = TmpLimitHigh;
 
-                Byte_ProbeVR_Digit = RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeTR_Digit[Val_B_pos] = Byte_ProbeVR_Digit;
+                Byte_ProbeDigit = RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeTR_Digit[Val_B_pos] = Byte_ProbeDigit;
 
-                if (TmpVR_Low == 0 && TmpVR_High == 0)
+                if (TmpLimitLow == 0 && TmpLimitHigh == 0)
                 {
-                    VRpossible = false;
+                    ProbePossible = false;
                 }
                 else
                 {
-                    VRpossible = true;
+                    ProbePossible = true;
                 }
-                BaseForm.Hub.ListHub[HubNo].ProbeTRpossible[Val_B_pos] = VRpossible;
+                BaseForm.Hub.ListHub[HubNo].ProbeTRpossible[Val_B_pos] = ProbePossible;
 
-                TmpVR_Low = RecvByte[BuffPos++];
-                TmpVR_Low <<= 8;
-                TmpVR_Low |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeHR_LowLimit_16[Val_B_pos] = TmpVR_Low;
+                TmpLimitLow = RecvByte[BuffPos++];
+                TmpLimitLow <<= 8;
+                TmpLimitLow |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeHR_LowLimit_16[Val_B_pos] = TmpLimitLow;
 
-                TmpVR_High = RecvByte[BuffPos++];
-                TmpVR_High <<= 8;
-                TmpVR_High |= RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeHR_HighLimit_16[Val_B_pos] = TmpVR_High;
+                TmpLimitHigh = RecvByte[BuffPos++];
+                TmpLimitHigh <<= 8;
+                TmpLimitHigh |= RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeHR_HighLimit_16[Val_B_pos] = TmpLimitHigh;
 
-                Byte_ProbeVR_Digit = RecvByte[BuffPos++];
-                BaseForm.Hub.ListHub[HubNo].ProbeHR_Digit[Val_B_pos] = Byte_ProbeVR_Digit;
+                Byte_ProbeDigit = RecvByte[BuffPos++];
+                BaseForm.Hub.ListHub[HubNo].ProbeHR_Digit[Val_B_pos] = Byte_ProbeDigit;
 
-                if (TmpVR_Low == 0 && TmpVR_High == 0)
+                if (TmpLimitLow == 0 && TmpLimitHigh == 0)
                 {
-                    VRpossible = false;
+                    ProbePossible = false;
                 }
                 else
                 {
-                    VRpossible = true;
+                    ProbePossible = true;
                 }
-                BaseForm.Hub.ListHub[HubNo].ProbeHRpossible[Val_B_pos] = VRpossible;
+                BaseForm.Hub.ListHub[HubNo].ProbeHRpossible[Val_B_pos] = ProbePossible;
 
                 //最終校正日
                 String Date8 = "";
