@@ -6007,29 +6007,29 @@ namespace MultiChAnemo1
             System.Threading.Thread.Sleep(100);
 
             Int32 RecvID = RecvByte[3];
-            Int32 HubNo = -1;
+            Int32 UnitListPos = -1;
 
-            for (Int32 CntHub = 0; CntHub < BaseForm.BaseUnit1.UnitList.Count; CntHub++)
+            for (Int32 CntUnit = 0; CntUnit < BaseForm.BaseUnit1.UnitList.Count; CntUnit++)
             {
-                if (RecvID == BaseForm.BaseUnit1.UnitList[CntHub].ID_No)
+                if (RecvID == BaseForm.BaseUnit1.UnitList[CntUnit].ID_No)
                 {
-                    HubNo = CntHub;
+                    UnitListPos = CntUnit;
                     break;
                 }
 
                 //テーブル内に存在しない。
-                if (CntHub + 1 >= BaseForm.BaseUnit1.UnitList.Count)
+                if (CntUnit + 1 >= BaseForm.BaseUnit1.UnitList.Count)
                 {
                     return false;
                 }
             }
 
-            if (HubNo < 0)    //ユニットが無い
+            if (UnitListPos < 0)    //ユニットが無い
             {
                 return false;
             }
 
-            Int32 targetMountain = BaseForm.BaseUnit1.UnitList[HubNo].MountainCnt;
+            Int32 targetMountain = BaseForm.BaseUnit1.UnitList[UnitListPos].MountainCnt;
 
             //送信し終わる。
             if (targetMountain == 0)

@@ -335,10 +335,10 @@ namespace MultiChAnemo1
             }
             else
             {
-                int count = 0;  //待たない(待つ間はModbus(502)の受付も止まる)
+                int PollWaitUsec = 0;  //待たない(待つ間はModbus(502)の受付も止まる)
                 try
                 {
-                    if (Client.Client.Connected && Client.Client.Poll(count, SelectMode.SelectRead) && (Client.Client.Available == 0))
+                    if (Client.Client.Connected && Client.Client.Poll(PollWaitUsec, SelectMode.SelectRead) && (Client.Client.Available == 0))
                     {
                         if (DisConnectClientTimer.IsRunning == false)
                         {
@@ -397,10 +397,10 @@ namespace MultiChAnemo1
                 IPHostEntry ipinfo = Dns.GetHostByName(localaddr);
                 foreach (IPAddress ipaddr in ipinfo.AddressList)
                 {
-                    string strip = ipaddr.ToString();
-                    if (strip.IndexOf(".") > 0 && !strip.StartsWith("127."))
+                    string ipStr = ipaddr.ToString();
+                    if (ipStr.IndexOf(".") > 0 && !ipStr.StartsWith("127."))
                     {
-                        IPaddrStr = strip;
+                        IPaddrStr = ipStr;
                         break;
                     }
                 }
