@@ -5957,8 +5957,7 @@ namespace MultiChAnemo1
 
             PictureBox TmpPictureBoxMboxKey = ListPictureBoxMboxKey[BtnNo];
 
-            float Temp = 16F;
-            Font MboxKey_Font = new Font(CommonFontName, Temp, FontStyle.Bold);
+            Font MboxKey_Font = new Font(CommonFontName, 16F, FontStyle.Bold);
 
             Bitmap picMboxKey = Properties.Resources.btn_gray1;
             Graphics graph = Graphics.FromImage(picMboxKey);
