@@ -4708,7 +4708,7 @@ namespace MultiChAnemo1
                 //「探知 終了」ボタンを見えるようにする
                 Form1Obj.Invoke((Action)(() =>
                 {
-                    Form1Obj.SokuteiChKeyVisibleEach(14, true);
+                    Form1Obj.SokuteiChKeyVisibleEach(CONST.START_STOP_KEY_NO, true);
                 }));
             }
             else
@@ -4717,7 +4717,7 @@ namespace MultiChAnemo1
                 Boolean OnOffInfo = false;
                 Form1Obj.Invoke((Action)(() =>
                 {
-                    OnOffInfo = Form1Obj.SokuteiChKeyVisibleInfoEach(14);
+                    OnOffInfo = Form1Obj.SokuteiChKeyVisibleInfoEach(CONST.START_STOP_KEY_NO);
                 }));
 
                 Boolean OnOffInstruction = false;
@@ -4726,7 +4726,7 @@ namespace MultiChAnemo1
                 {
                     Form1Obj.Invoke((Action)(() =>
                     {
-                        Form1Obj.SokuteiChKeyVisibleEach(14, OnOffInstruction);
+                        Form1Obj.SokuteiChKeyVisibleEach(CONST.START_STOP_KEY_NO, OnOffInstruction);
                     }));
                 }
             }
