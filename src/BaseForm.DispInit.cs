@@ -7,9 +7,9 @@ using System.Windows.Forms;
 
 namespace MultiChAnemo1
 {
-	public partial class BaseForm : global::System.Windows.Forms.Form
+	public partial class BaseForm : Form
 	{
-		private void pictureBox206_Click(global::System.Object sender, global::System.EventArgs e)
+		private void pictureBox206_Click(Object sender, EventArgs e)
 		{
 			if (!BaseForm.AnaSaveFlg)
 			{
@@ -17,7 +17,7 @@ namespace MultiChAnemo1
 				{
 					BaseForm.AnaSaveFlg = true;
 					this.ScreenSaverKeyClickSoundBase();
-					string message_NEW2 = global::System.String.Format("{0}{1}{0}", '\n', global::MultiChAnemo1.Properties.Resources.MessageBox_Hozon1);
+					string message_NEW2 = String.Format("{0}{1}{0}", '\n', Properties.Resources.MessageBox_Hozon1);
 					FormMbox2 formMbox2 = new FormMbox2(message_NEW2, MBOX_KEY_Enum.YES, MBOX_KEY_Enum.NO);
 					formMbox2.ShowDialog();
 					MBOX_KEY_Enum mbox_ANSWER = formMbox2.Mbox_GetValue();
@@ -28,8 +28,8 @@ namespace MultiChAnemo1
 						if (this.AnalogOutSetting_StartMgt())
 						{
 							this.tabControl1.Enabled = false;
-							global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
-							global::System.Windows.Forms.Cursor.Show();
+							Cursor.Current = Cursors.WaitCursor;
+							Cursor.Show();
 							this.OcnStartMgt_PartsClear();
 							this.TabVisibleOther(TAB_KIND_Enum.ANALOG_SETTEI, false);
 							BaseForm.BaseUnit1.DisableOcnBaseUnitRequestFlag = true;
@@ -52,7 +52,7 @@ namespace MultiChAnemo1
 			}
 			else
 			{
-				this.treeView1.Font = new global::System.Drawing.Font(this.treeView1.Font.Name, 12f, this.treeView1.Font.Style);
+				this.treeView1.Font = new Font(this.treeView1.Font.Name, 12f, this.treeView1.Font.Style);
 				this.treeView1.ExpandAll();
 				result = true;
 			}
@@ -142,8 +142,8 @@ namespace MultiChAnemo1
 			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second = this.Pk541TsDisp.TotalSeconds;
 			BaseForm.FileXml1.Set1.KeisokuSettei.Pk542Cnt = this.Pk542CntDisp;
 			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second = this.Pk543TsDisp.TotalSeconds;
-			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
-			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
 		}
 
 		public void XmlValToGUIdata_KeisokuSettei()
@@ -160,15 +160,15 @@ namespace MultiChAnemo1
 			this.DispCheckBox506_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox506_Value;
 			this.DispCheckBox507_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value;
 			this.DispCheckBox540_Value = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox540_Value;
-			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
-			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = global::System.TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Ts = TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk541Second);
+			BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Ts = TimeSpan.FromSeconds(BaseForm.FileXml1.Set1.KeisokuSettei.Pk543Second);
 		}
 
-		private bool GUI_OnOffKeyImageMake(ref global::System.Drawing.Image MakeImage, string Str1, global::System.Drawing.Bitmap BitmapName, int PosX, int PosY, float StrFontSize, global::System.Drawing.FontStyle StrFontStyle, global::System.Drawing.Color StrColor)
+		private bool GUI_OnOffKeyImageMake(ref Image MakeImage, string Str1, Bitmap BitmapName, int PosX, int PosY, float StrFontSize, FontStyle StrFontStyle, Color StrColor)
 		{
-			global::System.Drawing.Graphics graphics = global::System.Drawing.Graphics.FromImage(BitmapName);
-			global::System.Drawing.Font font = new global::System.Drawing.Font(BaseForm.BaseUnit1.CommonFontName, StrFontSize, StrFontStyle);
-			global::System.Drawing.SolidBrush brush = new global::System.Drawing.SolidBrush(StrColor);
+			Graphics graphics = Graphics.FromImage(BitmapName);
+			Font font = new Font(BaseForm.BaseUnit1.CommonFontName, StrFontSize, StrFontStyle);
+			SolidBrush brush = new SolidBrush(StrColor);
 			graphics.DrawString(Str1, font, brush, (float)PosX, (float)PosY);
 			graphics.Dispose();
 			font.Dispose();
@@ -177,9 +177,9 @@ namespace MultiChAnemo1
 			return true;
 		}
 
-		private bool GUI_FuncKey1Init(ref global::System.Windows.Forms.PictureBox InPB, string Str1, global::System.Drawing.Bitmap BitmapName, int PosX, int PosY, float StrFontSize, global::System.Drawing.FontStyle StrFontStyle, global::System.Drawing.Color StrColor)
+		private bool GUI_FuncKey1Init(ref PictureBox InPB, string Str1, Bitmap BitmapName, int PosX, int PosY, float StrFontSize, FontStyle StrFontStyle, Color StrColor)
 		{
-			global::System.Drawing.Image initImage = null;
+			Image initImage = null;
 			this.GUI_OnOffKeyImageMake(ref initImage, Str1, BitmapName, PosX, PosY, StrFontSize, StrFontStyle, StrColor);
 			InPB.Image = initImage;
 			return true;
@@ -212,10 +212,10 @@ namespace MultiChAnemo1
 			this.labelTitle1.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
 			this.Label_DateTime.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
 			this.labelMsr1.BackColor = CONST.COMPANY_COLOR_MIDDLE1;
-			this.labelTitle1.Text = global::MultiChAnemo1.Properties.Resources.STR_APL_NAME;
-			this.labelTitle1.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold);
-			this.labelTitle1.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
-			this.pictureBoxLogo.Image = global::MultiChAnemo1.Properties.Resources.logo;
+			this.labelTitle1.Text = Properties.Resources.STR_APL_NAME;
+			this.labelTitle1.Font = new Font("MS UI Gothic", 14f, FontStyle.Bold);
+			this.labelTitle1.TextAlign = ContentAlignment.TopCenter;
+			this.pictureBoxLogo.Image = Properties.Resources.logo;
 			this.labelMsr1.Visible = false;
 			this.KeisokuSokuteiInit();
 			this.SetsuzokuInit();
@@ -253,7 +253,7 @@ namespace MultiChAnemo1
 			bool result;
 			if (BaseForm.BaseUnit1.AnalogUnitVol < 1)
 			{
-				FormMbox2 formMbox = new FormMbox2(global::MultiChAnemo1.Properties.Resources.ANALOG_UNIT_NONE, MBOX_KEY_Enum.OK, MBOX_KEY_Enum.NOT_APPLICABLE);
+				FormMbox2 formMbox = new FormMbox2(Properties.Resources.ANALOG_UNIT_NONE, MBOX_KEY_Enum.OK, MBOX_KEY_Enum.NOT_APPLICABLE);
 				formMbox.ShowDialog();
 				formMbox.Dispose();
 				result = false;
@@ -304,89 +304,89 @@ namespace MultiChAnemo1
 
 		private void KeisokuPanelSubPanelReStructEach(int idNo, EnumPanelKindKeisoku PanelKind)
 		{
-			BaseForm.SubPanel[idNo].Land.Size = new global::System.Drawing.Size(this.Ptn_PanelSize[(int)PanelKind].Width, this.Ptn_PanelSize[(int)PanelKind].Height);
-			BaseForm.SubPanel[idNo].Land.Location = new global::System.Drawing.Point(this.Ptn_PanelPos[idNo].x, this.Ptn_PanelPos[idNo].y);
-			BaseForm.SubPanel[idNo].Land.BackColor = global::System.Drawing.Color.FromArgb(166, 174, 191);
-			BaseForm.SubPanel[idNo].ChName.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[0].x, this.Ptn_UnitPos[0].y);
-			BaseForm.SubPanel[idNo].ChName.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[0].Width, this.Ptn_UnitSize[0].Height);
-			BaseForm.SubPanel[idNo].ChName.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[0], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].Land.Size = new Size(this.Ptn_PanelSize[(int)PanelKind].Width, this.Ptn_PanelSize[(int)PanelKind].Height);
+			BaseForm.SubPanel[idNo].Land.Location = new Point(this.Ptn_PanelPos[idNo].x, this.Ptn_PanelPos[idNo].y);
+			BaseForm.SubPanel[idNo].Land.BackColor = Color.FromArgb(166, 174, 191);
+			BaseForm.SubPanel[idNo].ChName.Location = new Point(this.Ptn_UnitPos[0].x, this.Ptn_UnitPos[0].y);
+			BaseForm.SubPanel[idNo].ChName.Size = new Size(this.Ptn_UnitSize[0].Width, this.Ptn_UnitSize[0].Height);
+			BaseForm.SubPanel[idNo].ChName.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[0], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].ChName.ForeColor = this.Ptn_UnitColor[0];
-			BaseForm.SubPanel[idNo].ChName.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].ChName.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
-			BaseForm.SubPanel[idNo].V_Square.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[1].x, this.Ptn_UnitPos[1].y);
-			BaseForm.SubPanel[idNo].V_Square.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[1].Width, this.Ptn_UnitSize[1].Height);
-			BaseForm.SubPanel[idNo].V_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[1], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].ChName.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].ChName.TextAlign = ContentAlignment.TopCenter;
+			BaseForm.SubPanel[idNo].V_Square.Location = new Point(this.Ptn_UnitPos[1].x, this.Ptn_UnitPos[1].y);
+			BaseForm.SubPanel[idNo].V_Square.Size = new Size(this.Ptn_UnitSize[1].Width, this.Ptn_UnitSize[1].Height);
+			BaseForm.SubPanel[idNo].V_Square.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[1], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].V_Square.ForeColor = this.Ptn_UnitColor[1];
-			BaseForm.SubPanel[idNo].V_Square.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].V_Square.TextAlign = global::System.Drawing.ContentAlignment.TopCenter;
-			BaseForm.SubPanel[idNo].V_Value.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[2].x, this.Ptn_UnitPos[2].y);
-			BaseForm.SubPanel[idNo].V_Value.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[2].Width, this.Ptn_UnitSize[2].Height);
-			BaseForm.SubPanel[idNo].V_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[2], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Square.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].V_Square.TextAlign = ContentAlignment.TopCenter;
+			BaseForm.SubPanel[idNo].V_Value.Location = new Point(this.Ptn_UnitPos[2].x, this.Ptn_UnitPos[2].y);
+			BaseForm.SubPanel[idNo].V_Value.Size = new Size(this.Ptn_UnitSize[2].Width, this.Ptn_UnitSize[2].Height);
+			BaseForm.SubPanel[idNo].V_Value.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[2], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].V_Value.ForeColor = this.Ptn_UnitColor[2];
-			BaseForm.SubPanel[idNo].V_Value.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].V_Str1.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[3].x, this.Ptn_UnitPos[3].y);
-			BaseForm.SubPanel[idNo].V_Str1.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[3].Width, this.Ptn_UnitSize[3].Height);
-			BaseForm.SubPanel[idNo].V_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[3], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Value.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].V_Str1.Location = new Point(this.Ptn_UnitPos[3].x, this.Ptn_UnitPos[3].y);
+			BaseForm.SubPanel[idNo].V_Str1.Size = new Size(this.Ptn_UnitSize[3].Width, this.Ptn_UnitSize[3].Height);
+			BaseForm.SubPanel[idNo].V_Str1.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[3], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].V_Str1.ForeColor = this.Ptn_UnitColor[3];
-			BaseForm.SubPanel[idNo].V_Str1.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].T_Square.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[4].x, this.Ptn_UnitPos[4].y);
-			BaseForm.SubPanel[idNo].T_Square.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[4].Width, this.Ptn_UnitSize[4].Height);
-			BaseForm.SubPanel[idNo].T_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[4], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].V_Str1.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].T_Square.Location = new Point(this.Ptn_UnitPos[4].x, this.Ptn_UnitPos[4].y);
+			BaseForm.SubPanel[idNo].T_Square.Size = new Size(this.Ptn_UnitSize[4].Width, this.Ptn_UnitSize[4].Height);
+			BaseForm.SubPanel[idNo].T_Square.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[4], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].T_Square.ForeColor = this.Ptn_UnitColor[4];
-			BaseForm.SubPanel[idNo].T_Square.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].T_Value.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[5].x, this.Ptn_UnitPos[5].y);
-			BaseForm.SubPanel[idNo].T_Value.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[5].Width, this.Ptn_UnitSize[5].Height);
-			BaseForm.SubPanel[idNo].T_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[5], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Square.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].T_Value.Location = new Point(this.Ptn_UnitPos[5].x, this.Ptn_UnitPos[5].y);
+			BaseForm.SubPanel[idNo].T_Value.Size = new Size(this.Ptn_UnitSize[5].Width, this.Ptn_UnitSize[5].Height);
+			BaseForm.SubPanel[idNo].T_Value.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[5], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].T_Value.ForeColor = this.Ptn_UnitColor[5];
-			BaseForm.SubPanel[idNo].T_Value.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].T_Str1.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[6].x, this.Ptn_UnitPos[6].y);
-			BaseForm.SubPanel[idNo].T_Str1.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[6].Width, this.Ptn_UnitSize[6].Height);
-			BaseForm.SubPanel[idNo].T_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[6], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Value.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].T_Str1.Location = new Point(this.Ptn_UnitPos[6].x, this.Ptn_UnitPos[6].y);
+			BaseForm.SubPanel[idNo].T_Str1.Size = new Size(this.Ptn_UnitSize[6].Width, this.Ptn_UnitSize[6].Height);
+			BaseForm.SubPanel[idNo].T_Str1.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[6], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].T_Str1.ForeColor = this.Ptn_UnitColor[6];
-			BaseForm.SubPanel[idNo].T_Str1.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].H_Square.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[7].x, this.Ptn_UnitPos[7].y);
-			BaseForm.SubPanel[idNo].H_Square.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[7].Width, this.Ptn_UnitSize[7].Height);
-			BaseForm.SubPanel[idNo].H_Square.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[7], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].T_Str1.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].H_Square.Location = new Point(this.Ptn_UnitPos[7].x, this.Ptn_UnitPos[7].y);
+			BaseForm.SubPanel[idNo].H_Square.Size = new Size(this.Ptn_UnitSize[7].Width, this.Ptn_UnitSize[7].Height);
+			BaseForm.SubPanel[idNo].H_Square.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[7], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].H_Square.ForeColor = this.Ptn_UnitColor[7];
-			BaseForm.SubPanel[idNo].H_Square.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].H_Value.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[8].x, this.Ptn_UnitPos[8].y);
-			BaseForm.SubPanel[idNo].H_Value.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[8].Width, this.Ptn_UnitSize[8].Height);
-			BaseForm.SubPanel[idNo].H_Value.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[8], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].H_Square.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].H_Value.Location = new Point(this.Ptn_UnitPos[8].x, this.Ptn_UnitPos[8].y);
+			BaseForm.SubPanel[idNo].H_Value.Size = new Size(this.Ptn_UnitSize[8].Width, this.Ptn_UnitSize[8].Height);
+			BaseForm.SubPanel[idNo].H_Value.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[8], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].H_Value.ForeColor = this.Ptn_UnitColor[8];
-			BaseForm.SubPanel[idNo].H_Value.BackColor = global::System.Drawing.Color.White;
-			BaseForm.SubPanel[idNo].H_Str1.Location = new global::System.Drawing.Point(this.Ptn_UnitPos[9].x, this.Ptn_UnitPos[9].y);
-			BaseForm.SubPanel[idNo].H_Str1.Size = new global::System.Drawing.Size(this.Ptn_UnitSize[9].Width, this.Ptn_UnitSize[9].Height);
-			BaseForm.SubPanel[idNo].H_Str1.Font = new global::System.Drawing.Font("tahoma", (float)this.Ptn_UnitFontSize[9], global::System.Drawing.FontStyle.Bold);
+			BaseForm.SubPanel[idNo].H_Value.BackColor = Color.White;
+			BaseForm.SubPanel[idNo].H_Str1.Location = new Point(this.Ptn_UnitPos[9].x, this.Ptn_UnitPos[9].y);
+			BaseForm.SubPanel[idNo].H_Str1.Size = new Size(this.Ptn_UnitSize[9].Width, this.Ptn_UnitSize[9].Height);
+			BaseForm.SubPanel[idNo].H_Str1.Font = new Font("tahoma", (float)this.Ptn_UnitFontSize[9], FontStyle.Bold);
 			BaseForm.SubPanel[idNo].H_Str1.ForeColor = this.Ptn_UnitColor[9];
-			BaseForm.SubPanel[idNo].H_Str1.BackColor = global::System.Drawing.Color.White;
+			BaseForm.SubPanel[idNo].H_Str1.BackColor = Color.White;
 		}
 
 		public void File_ReNameInit()
 		{
 			this.panel810.Visible = false;
 			this.panel810.SendToBack();
-			this.panel810.BackColor = global::System.Drawing.Color.DeepSkyBlue;
+			this.panel810.BackColor = Color.DeepSkyBlue;
 			switch (this.LangKind)
 			{
 			case LANGUAGE_KIND_Enum.ZH_CN:
-				this.textBox810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
+				this.textBox810.Font = (this.listView800.Font = new Font("Tahoma", 14f, FontStyle.Bold));
 				break;
 			default:
-				this.textBox810.Font = (this.listView800.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold));
+				this.textBox810.Font = (this.listView800.Font = new Font("MS UI Gothic", 14f, FontStyle.Bold));
 				break;
 			}
 			this.textBox810.Multiline = false;
 			switch (this.LangKind)
 			{
 			case LANGUAGE_KIND_Enum.ZH_CN:
-				this.label810.Font = (this.listView800.Font = new global::System.Drawing.Font("Tahoma", 14f, global::System.Drawing.FontStyle.Bold));
+				this.label810.Font = (this.listView800.Font = new Font("Tahoma", 14f, FontStyle.Bold));
 				break;
 			default:
-				this.label810.Font = (this.listView800.Font = new global::System.Drawing.Font("MS UI Gothic", 14f, global::System.Drawing.FontStyle.Bold));
+				this.label810.Font = (this.listView800.Font = new Font("MS UI Gothic", 14f, FontStyle.Bold));
 				break;
 			}
 			this.label810.Text = ".CSV";
-			this.label810.ForeColor = global::System.Drawing.Color.White;
+			this.label810.ForeColor = Color.White;
 		}
 
 		public bool ClearTree()
@@ -432,7 +432,7 @@ namespace MultiChAnemo1
 			}
 			else
 			{
-				BaseForm.BaseUnit1.UnitListPrevious = new global::System.Collections.Generic.List<StructUnit>(BaseForm.BaseUnit1.UnitList);
+				BaseForm.BaseUnit1.UnitListPrevious = new List<StructUnit>(BaseForm.BaseUnit1.UnitList);
 				result = false;
 			}
 			return result;
@@ -442,7 +442,7 @@ namespace MultiChAnemo1
 		{
 			for (int i = 0; i < (int)ThreadEnum.ENUM_MAX; i++)
 			{
-				BaseForm.AutoEvent[i] = new global::System.Threading.AutoResetEvent(false);
+				BaseForm.AutoEvent[i] = new AutoResetEvent(false);
 				BaseForm.AutoEventSuspendFlag[i] = false;
 				BaseForm.AutoEventSuspendFlag[i] = true;
 			}
@@ -450,12 +450,12 @@ namespace MultiChAnemo1
 
 		public void AnalogSetteiInit()
 		{
-			this.label208.Text = global::MultiChAnemo1.Properties.Resources.AN_OUTPUT_CH_SETTING;
-			this.label208.ForeColor = global::System.Drawing.Color.FromArgb(70, 93, 144);
-			this.label208.BackColor = global::System.Drawing.Color.FromArgb(208, 223, 255);
-			this.label207.Text = global::MultiChAnemo1.Properties.Resources.AN_INPUT_CH_SETTING;
-			this.label207.ForeColor = global::System.Drawing.Color.FromArgb(70, 93, 144);
-			this.label207.BackColor = global::System.Drawing.Color.FromArgb(208, 223, 255);
+			this.label208.Text = Properties.Resources.AN_OUTPUT_CH_SETTING;
+			this.label208.ForeColor = Color.FromArgb(70, 93, 144);
+			this.label208.BackColor = Color.FromArgb(208, 223, 255);
+			this.label207.Text = Properties.Resources.AN_INPUT_CH_SETTING;
+			this.label207.ForeColor = Color.FromArgb(70, 93, 144);
+			this.label207.BackColor = Color.FromArgb(208, 223, 255);
 			this.AnalogSettei_AnalogInit();
 			this.AnalogSettei_HubInit(true);
 			this.AnalogSetteiKeyInit();
