@@ -6353,7 +6353,7 @@ namespace MultiChAnemo1
             TmpCmd = RecvByte[TmpCmdPos];
 
             Boolean RS485_OperateFlag = Form1Obj.OperationInfo();
-            Boolean Tcp_ConnectFlag = Form1Obj.UnitConnectScanDuringInfo();
+            Boolean UnitConnectScanFlag = Form1Obj.UnitConnectScanDuringInfo();
             UNIT_SEQ_Enum TmpSeq = BaseUnitSeqGet();
             Boolean bMsrBinFileChkFlg = BaseForm.Storage1.GetMsrBinFileChkDuringFlag();
 
