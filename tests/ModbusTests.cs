@@ -275,6 +275,9 @@ namespace MultiChAnemo1.Tests
                     // A frame of only its start and end codes is dropped (the direct mode reads it alone within 1 s)
                     Stream.Write(new byte[] { 0xAA, 0xAB }, 0, 2);
                     System.Threading.Thread.Sleep(1500);
+                    // What the device sent before this request (the answers to data requests still queued from an
+                    // earlier measurement, which the PC now gets) is not the answer to it
+                    while (Stream.DataAvailable) Stream.ReadByte();
                     // Hub 1, sample number 0x4321: the device's answer with the values it logged
                     byte[] Req = BaseForm.Ocn1.DataAddCRC_ConvAA(new byte[] { 0xAA, 7, 0x48, 1, 0, 0x43, 0x21, 0, 0 });
                     Stream.Write(Req, 0, Req.Length);
