@@ -85,7 +85,7 @@ namespace MultiChAnemo1
                     }
                     else
                     {
-                        for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; PortNo++)
+                        for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; PortNo < OcnPortNoEnum.ENUM_MAX; PortNo++)
                         {
                             Thread.Sleep(2);
 
@@ -413,7 +413,7 @@ namespace MultiChAnemo1
         #region "初期化関係メソッド"
         public void InitBuff()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; PortNo < OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 RecvCmdBuff[(int)PortNo] = new List<byte>();
                 RecvCmdBuff[(int)PortNo].Clear();
@@ -470,7 +470,7 @@ namespace MultiChAnemo1
                 //起動処理完了しているか
                 if (BaseForm.FormLoadCompleted >= 2)
                 {
-                    for (OcnPortNoEnum DeviceKind = OcnPortNoEnum.PIC; (int)DeviceKind < (int)OcnPortNoEnum.ENUM_MAX; DeviceKind++)
+                    for (OcnPortNoEnum DeviceKind = OcnPortNoEnum.PIC; DeviceKind < OcnPortNoEnum.ENUM_MAX; DeviceKind++)
                     {
                         Thread.Sleep(2);
 
@@ -902,7 +902,7 @@ namespace MultiChAnemo1
         //▼▼▼▼▼▼'180629
         public void SendErrCnt_ClearAll()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; PortNo < OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 SendErrCnt_Clear(PortNo);
             }
@@ -918,7 +918,7 @@ namespace MultiChAnemo1
 
         public void RecvErrCnt_ClearAll()
         {
-            for (var PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; ++PortNo)
+            for (var PortNo = OcnPortNoEnum.PIC; PortNo < OcnPortNoEnum.ENUM_MAX; ++PortNo)
             {
                 RecvErrCnt_Clear(PortNo);
             }
@@ -969,7 +969,7 @@ namespace MultiChAnemo1
         {
             bool ret = false;
 
-            for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; (int)PortNo < (int)OcnPortNoEnum.ENUM_MAX; PortNo++)
+            for (OcnPortNoEnum PortNo = OcnPortNoEnum.PIC; PortNo < OcnPortNoEnum.ENUM_MAX; PortNo++)
             {
                 if (BaseForm.Ocn1.SendErrCnt_Chk(PortNo))
                 {
