@@ -477,7 +477,8 @@ namespace MultiChAnemo1
                         if ((DoFlags[(int)DeviceKind] == true))
                         {
                             DataSendThread(DeviceKind);
-                            if ((int)DeviceKind < (int)SerialPortNoEnum.ENUM_MAX) { BaseForm.CommSERIAL.SerialPort_DataReceived(BaseForm.CommSERIAL.ListSerialPorts[(int)DeviceKind], null); } //Mono: DataReceivedイベントが来ないので受信をポーリング
+                            if (DeviceKind == OcnPortNoEnum.PIC && Form1Obj.OperationInfo()) { DataRecvThread(DeviceKind); } //計測中: データ要求の応答を届いた時に読む
+                            else if ((int)DeviceKind < (int)SerialPortNoEnum.ENUM_MAX) { BaseForm.CommSERIAL.SerialPort_DataReceived(BaseForm.CommSERIAL.ListSerialPorts[(int)DeviceKind], null); } //Mono: DataReceivedイベントが来ないので受信をポーリング
                         }
                     }
                 }

@@ -91,6 +91,47 @@ namespace MultiChAnemo1.Tests
         }
 
         [Fact]
+        public void WithMovingAverageOnTheStoredAndShownValuesAreTheMeansOfTheLastSamples()
+        {
+            // Tab 0: moving average on, its size 4, save on
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            bool Saved = BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox507_Value;
+            P.Click("pictureBox506");
+            if (!Saved) P.Click("pictureBox507");
+            for (int i = 0; i < 3; i++) P.Press("PBUP514");
+            P.ClickAnswering("pictureBox522", 1);
+            Assert.True(BaseForm.FileXml1.Set1.KeisokuSettei.CheckBox506_Value && BaseForm.FileXml1.Set1.KeisokuSettei.Pk514Cnt == 4);
+            string[] Before = Directory.GetFiles(CONST.CSV_DIR_NAME1);
+            int From = File.ReadAllLines(P.DeviceLog).Length;
+
+            StartStop(P, true);
+            Assert.True(P.WaitFor(() => BaseForm.BaseUnit1.GetOperationCnt() >= 6, 30));
+            string Shown = P.Ui(() => Panels()[0].V_Value.Text);
+            StartStop(P, false);
+            P.ClickTabKey(TAB_KIND_Enum.KEISOKU_SETTEI);
+            P.Click("pictureBox506");
+            if (!Saved) P.Click("pictureBox507");
+            for (int i = 0; i < 3; i++) P.Press("PBDN514");
+            P.ClickAnswering("pictureBox522", 1);
+
+            // Hub 1 CH1's values as the device sent them (V in 0.01 m/s, T and H in 0.1), by sample number
+            var Sent = File.ReadAllLines(P.DeviceLog).Skip(From).Select(l => Regex.Match(l, @"TX 0x48 hub1 num=(\d+) ch1 V=([\d.]+) T=([\d.]+) H=([\d.]+),")).Where(m => m.Success)
+                .GroupBy(m => int.Parse(m.Groups[1].Value)).ToDictionary(g => g.Key, g => new[] { 100, 10, 10 }.Select((Scale, i) => (int)Math.Round(double.Parse(g.Last().Groups[i + 2].Value) * Scale)).ToArray());
+            Func<int, string[]> Mean = Num => new[] { "F2", "F1", "F1" }.Select((Format, i) => (Enumerable.Range(Num - 3, 4).Sum(n => Sent[n][i]) / 4 / (i == 0 ? 100.0 : 10.0)).ToString(Format)).ToArray();
+
+            string Csv = null;
+            Assert.True(P.WaitFor(() => (Csv = Directory.GetFiles(CONST.CSV_DIR_NAME1).Except(Before).FirstOrDefault()) != null, 30));
+            string[][] Rows = File.ReadAllLines(Csv).SkipWhile(l => !l.StartsWith("No.,")).Skip(1).Select(l => l.Split(',')).ToArray();
+            File.Delete(Csv);
+            Assert.True(Rows.Length >= 6);
+            foreach (string[] Col in Rows.Skip(3))
+            {
+                Assert.Equal(Mean(int.Parse(Col[0])), Col.Skip(2).Take(3));
+            }
+            Assert.Contains(Sent.Keys.Where(n => n >= Sent.Keys.Min() + 3), n => Mean(n)[0] == Shown);
+        }
+
+        [Fact]
         public void TheAnalogOutputMappingIsSentToTheAnalogUnit()
         {
             Assert.True(P.WaitFor(() => !BaseForm.BaseUnit1.FirstScanFlg, 30));
