@@ -1235,16 +1235,12 @@ namespace MultiChAnemo1
                 return false;
             }
 
-            Application.DoEvents();
-
             bool ret = false;
 
             if (Form1Obj.OperationInfo() == true || BaseForm.BaseUnit1.DisableOcnBaseUnitRecvData == 1)
             {
                 while (!(SendPacketQue[(int)spn].Count == 0))
                 {
-                    Application.DoEvents();
-
                     List<byte> SrcPacket;
                     lock (SendPacketQueLock[(int)spn])
                     {
@@ -1309,7 +1305,6 @@ namespace MultiChAnemo1
                         }
                     }
 
-                    Application.DoEvents();
                     Thread.Sleep(0);
                 }
             }
